@@ -1,5 +1,5 @@
 using System;
-using NordeRiaArmCalWrapNameSpace;
+using UniExpArmCalWrapNameSpace;
 
 namespace FenreNo
 {
@@ -17,7 +17,7 @@ namespace FenreNo
         /// <summary>
         /// One shared instance for every caller of this static class.
         /// </summary>
-        public static NordeRiaArmCalWrap ArmCal = new NordeRiaArmCalWrap();
+        public static UniExpArmCalWrap ArmCal = new UniExpArmCalWrap();
         /// <summary>
         /// Shared static axis; both orientation methods measure against it, so changing it changes
         /// every later result. By default it runs along X through the origin.

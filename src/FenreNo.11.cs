@@ -9,9 +9,7 @@ using System.Globalization;
 using UniExpCommon;
 using UniExpTools;
 using UniExpEventProcessing;
-using UniExpJoyStickWrap;
 using UniExpControls;
-using UniExpComponents;
 
 namespace FenreNo
 {

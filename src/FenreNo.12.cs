@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Net.Sockets;
-using UniExp;
 
 namespace FenreNo
 {
@@ -492,7 +491,7 @@ namespace FenreNo
 						TargetList.Targets[i].PosAdjustTotalDis+=TargetList.Targets[i].TargetData.Data.CalDistance3(TargetList.Targets[i].PreviousPos);
 					}
 					
-					float Closeness=TargetList.Targets[i].DestPosOrient.CalDistance6(TargetList.Targets[i].TargetData.Data);
+					float Closeness=(float)TargetList.Targets[i].DestPosOrient.CalDistance6(TargetList.Targets[i].TargetData.Data);
 					// This is a System.Timers handler and runs off the UI thread, so labels must
 					// be touched through Invoke. Invoke blocks until the delegate returns, which
 					// keeps i unchanged while it runs.
@@ -735,22 +734,10 @@ namespace FenreNo
 					this.IfNetCmdPerforming=true;
 					this.Invoke(new Action(delegate()
 					{
-						this.panel_ViewWindow.Parent.Enabled=false;
-						switch(this.CurrentTarget.TargetObjectType)
-						{
-							case object_type.ARM:
-								if(TargetList.Targets[i].TargetData.TempHeadIndex!=null)
-								{
-									SetWindowUpDown(TargetList.Targets[i].TargetData.TempHeadIndex,TargetList.Targets[i].TargetData.TempTailIndex);
-								}
-								break;
-							case object_type.CAMERA:
-								SetWindowUpDown(new int[]{10,9},new int[]{0,0});
-								break;
-							default:
-								break;
-						}
-						this.panel_ViewWindow.Parent.Enabled=true;
+						this.comboBox_ViewWindow.Parent.Enabled=false;
+						SetViewWindow(TargetList.Targets[i].TargetData.ObjectID,(byte)(this.comboBox_ViewWindow.Items.IndexOf(TargetList.Targets[i].ViewWindowName)-1));
+						TargetList.Targets[i].IfToSetViewWindow=false;
+						this.comboBox_ViewWindow.Parent.Enabled=true;
 					}));
 					this.IfNetCmdPerforming=false;
 				}
@@ -785,7 +772,7 @@ namespace FenreNo
 				if(CurrentTarget.IfByAngle==false)
 				{
 					Index0Arm.CalOperator(true);
-					Index0Arm.CalJointAngles(CurrentTarget.TargetData.Data,CurrentTarget.IfWithOperator,this.TeleRobotSettings.IfUseArmCal);
+					Index0Arm.CalJointAngles(CurrentTarget.TargetData.Data,CurrentTarget.IfWithOperator,TeleRobotSettings.IfUseArmCal);
 				}
 				Target.TargetData.Data.Arm=Index0Arm.Arm;
 				if(TeleRobotSettings.IfLocalCal==true)

@@ -6,9 +6,6 @@ using System.Text;
 using Microsoft.Win32;
 using System.Net.Sockets;
 using System.Threading;
-using UniExp;
-using CommonFun = UniExp.Function;
-using MyTools = UniExp.Function;
 using System.Speech.Synthesis;
 using System.Speech.Recognition;
 
@@ -561,10 +558,9 @@ namespace FenreNo
                                     }
                                 }
 
-                                // The car body and arm data are computed from the joystick state
-                                // shared by the form, in that order. The local Speed values are
-                                // not passed to either call.
-                                this.Invoke(new Action(DetermineRunCarBodyUVDataFromJoyStickMovement));
+                                // The logged deltas are mapped back onto the axes the live
+                                // joystick path (RefreshJoyStickStatus) hands to EndMove.
+                                this.Invoke(new Action(() => EndMove(-DeltaY, -DeltaX, DeltaZ, DeltaRz, -DeltaRy, DeltaRx)));
 
                                 float SpeedX = 0;
                                 float SpeedY = 0;
@@ -579,7 +575,7 @@ namespace FenreNo
                                 SpeedRy = DeltaRy / TeleRobotSettings.ControlRatioRotation / (float)deltatime;
                                 SpeedRx = DeltaRx / TeleRobotSettings.ControlRatioRotation / (float)deltatime;
 
-                                this.Invoke(new Action(DetermineRunArmUVDataFromJoyStickMovement));
+                                this.Invoke(new Action(() => ShowJoyStickBars(SpeedX, SpeedY, SpeedZ, SpeedRz, SpeedRy, SpeedRx)));
 
                             }
                             #endregion
@@ -635,7 +631,8 @@ namespace FenreNo
                                         break;
                                 }
                                 this.Invoke(new Action(() => {
-                                    StripTextBox_RouteControlIncrement.Text = Delta.ToString();
+                                    label_VoiceCmd.Text = forbackstr + Delta.ToString();
+                                    EndMove(CurrentEndMove, Delta);
                                 }));
                             }
                             #endregion
@@ -709,12 +706,12 @@ namespace FenreNo
                                     }
                                     if (IfChecked)
                                     {
-                                        this.Invoke(new Action(DetermineUserEvent));
+                                        this.Invoke(new Action(() => DetermineUserEvent(CmdCtrls[0], InteractionCmdParam)));
                                     }
                                 }
                                 else if (InteractionCmdName.IndexOf("checkBox") == 0)
                                 {
-                                    this.Invoke(new Action(DetermineUserEvent));
+                                    this.Invoke(new Action(() => DetermineUserEvent(CmdCtrls[0], InteractionCmdParam)));
                                 }
                                 else if (InteractionCmdName.IndexOf("textBox") == 0)
                                 {
@@ -776,7 +773,7 @@ namespace FenreNo
                                     // "Held" is replayed the same way as a single click.
                                     if (InteractionCmdParam.IndexOf("Clicked") == 0 || InteractionCmdParam.IndexOf("Held") == 0)
                                     {
-                                        this.Invoke(new Action(DetermineUserEvent));
+                                        this.Invoke(new Action(() => DetermineUserEvent(CmdCtrls[0], InteractionCmdParam)));
                                     }
                                 }
                             }
@@ -813,6 +810,36 @@ namespace FenreNo
             }));
             netw.IfTransceiverRequired = TeleRobotSettings.IfTransceiverRequired;
               
+    }
+
+    /// <summary>
+    /// Shows the server action being replayed. ContentProcessing performs it again, except
+    /// Delay, LaunchQuestionnaire, RunProgram and RunPath, whose effect comes from the log's
+    /// timing and "Reach at" lines.
+    /// </summary>
+    private void PlayAction(string ActionName)
+    {
+        label_Feedback.Text = ActionName;
+    }
+
+    /// <summary>
+    /// Replays one logged user action on its control: a radio button is checked, a checkbox set
+    /// as logged ("Checked"/"Unchecked"), a button clicked.
+    /// </summary>
+    private void DetermineUserEvent(Control CmdCtrl, string CmdParam)
+    {
+        if (CmdCtrl is RadioButton)
+        {
+            ((RadioButton)CmdCtrl).Checked = true;
+        }
+        else if (CmdCtrl is CheckBox)
+        {
+            ((CheckBox)CmdCtrl).Checked = CmdParam.IndexOf("Checked") == 0;
+        }
+        else if (CmdCtrl is Button)
+        {
+            ((Button)CmdCtrl).PerformClick();
+        }
     }
 
     /// <summary>

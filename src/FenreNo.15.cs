@@ -10,9 +10,6 @@ using System.Text;
 using System.Net.NetworkInformation;
 using Microsoft.Win32;
 using System.Speech.Recognition;
-using System.Speech.AudioFormat;
-using NordeRiaControls;
-using NordeRiaJoyStickWrap;
 
 namespace FenreNo
 {

@@ -7,10 +7,6 @@ using System.Windows.Forms;
 using System.Timers;
 using System.Diagnostics;
 using FenreNo;
-using NordeRiaArmCalWrap;
-using NordeRiaJoyStickWrap;
-using NordeRiaComponents;
-using NordeRiaTools;
 namespace FenreNo
 {
     public partial class FenreNo : Form

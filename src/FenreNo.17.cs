@@ -4,15 +4,10 @@ using System.Drawing;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 using AxWMPLib;
-using NordeRiaEventProcessing;
 using System.Media;
-using NordeRiaServerLib;
 using System.Net.Sockets;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Reflection.Emit;
-using WMPLib;
-using NordeRiaCommon;
-using NordeRiaInterpolation;
 using System.Speech;
 
 namespace FenreNo

@@ -2,11 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using NordeRiaTools;
-using NordeRiaArmCalWrap;
-using NordeRiaEventProcessing;
-using NordeRiaComponents;
-using WMPLib;
 using AxWMPLib;
 namespace FenreNo
 {

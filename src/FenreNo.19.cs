@@ -3,15 +3,8 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Media;
 using System.Speech.Synthesis;
-using UniExpArmCalWrap;
-using UniExpComponents;
-using UniExpComponents.Path;
 using UniExpEventProcessing;
-using UniExpInterface;
-using UniExpJoyStickWrap;
-using FenreNo.Component;
 using UniExpTools;
-using UniExpVirEnv;
 
 
 namespace FenreNo
@@ -754,15 +747,40 @@ namespace FenreNo
             // groupBox_PosAdjust
             // 
             this.groupBox_PosAdjust.Controls.Add(this.panel_Dev);
+            this.groupBox_PosAdjust.Controls.Add(this.label_CloseValue);
+            this.groupBox_PosAdjust.Controls.Add(this.label_Duration);
+            this.groupBox_PosAdjust.Controls.Add(this.label_DurationUnit);
             this.groupBox_PosAdjust.Location = new System.Drawing.Point(509, 480);
             this.groupBox_PosAdjust.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
             this.groupBox_PosAdjust.Name = "groupBox_PosAdjust";
             this.groupBox_PosAdjust.Padding = new System.Windows.Forms.Padding(3, 2, 3, 2);
-            this.groupBox_PosAdjust.Size = new System.Drawing.Size(135, 77);
+            this.groupBox_PosAdjust.Size = new System.Drawing.Size(135, 97);
             this.groupBox_PosAdjust.TabIndex = 71;
             this.groupBox_PosAdjust.TabStop = false;
             this.groupBox_PosAdjust.Text = "调整作业";
             this.groupBox_PosAdjust.Visible = false;
+            // 
+            // label_CloseValue
+            // 
+            this.label_CloseValue.Location = new System.Drawing.Point(6, 74);
+            this.label_CloseValue.Name = "label_CloseValue";
+            this.label_CloseValue.Size = new System.Drawing.Size(84, 18);
+            this.label_CloseValue.Text = "";
+            // 
+            // label_Duration
+            // 
+            this.label_Duration.Location = new System.Drawing.Point(90, 74);
+            this.label_Duration.Name = "label_Duration";
+            this.label_Duration.Size = new System.Drawing.Size(22, 18);
+            this.label_Duration.Text = "";
+            this.label_Duration.TextAlign = System.Drawing.ContentAlignment.TopRight;
+            // 
+            // label_DurationUnit
+            // 
+            this.label_DurationUnit.Location = new System.Drawing.Point(112, 74);
+            this.label_DurationUnit.Name = "label_DurationUnit";
+            this.label_DurationUnit.Size = new System.Drawing.Size(20, 18);
+            this.label_DurationUnit.Text = "秒";
             // 
             // timer_Animation
             // 

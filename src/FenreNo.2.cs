@@ -5,7 +5,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
-using UniExpComponents;
 using UniExpCommon;
 using UniExpTools;
 using System.Linq;

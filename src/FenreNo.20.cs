@@ -5,7 +5,6 @@ using System.Speech.Recognition;
 using System.Net.Sockets;
 using System.Diagnostics;
 
-using WMPLib;
 using AxWMPLib;
 
 namespace FenreNo

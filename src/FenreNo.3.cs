@@ -8,12 +8,9 @@ using System.Net.Sockets;
 // Additional
 //
 using UniExpCommon;
-using UniExpArmCalWrap;
 using UniExpEventProcessing;
 using UniExpTools;
-using UniExpJoyStickWrap;
 using UniExpControls;
-using UniExpComponents;
 using AxWMPLib;
 using System.Speech.Recognition;
 using System.Speech.Synthesis;

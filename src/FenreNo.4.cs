@@ -1,5 +1,4 @@
 using AxWMPLib;
-using SharpCG_Pro.Datatypes;
 using System;
 using System.Runtime.InteropServices;
 using System.Linq;
@@ -7,17 +6,6 @@ using System.Drawing;
 using System.Net;
 using System.Threading;
 using System.Windows.Forms;
-using NordeRia.Common;
-using NordeRia.Controls;
-using NordeRia.EventProcessing.HandHeldController;
-using NordeRia.Tools;
-using NordeRiaArmCalWrap;
-using FenreNo.Collision.TrajCal;
-using FenreNo.Component.Camera;
-using FenreNo.Component.Communication;
-using FenreNo.Component.EquipmentMater;
-using FenreNo.Component.Path;
-using FenreNo.Component.SmallFunctionArea;
 
 namespace FenreNo
 {

@@ -4,21 +4,6 @@ using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Net;
-using NordeRiaEngineering;
-using NordeRiaCommon;
-using NordeRiaComponents;
-using NordeRiaControls;
-using NordeRiaTools;
-using NordeRiaConnections;
-using NordeRiaListControls;
-using NordeRiaMenus;
-using NordeRiaTrackings;
-using NordeRiaEventProcessing;
-using NordeRia3DGL;
-using NordeRiaVideo;
-using NordeRiaSensorToolkits;
-using NordeRiaLiveMotions;
-using NordeRiaReport;
 
 namespace FenreNo
 {
@@ -359,7 +344,7 @@ namespace FenreNo
                 // Outside control mode the secondary simulators get the message. In control mode
                 // they get it as well, but only for HUMAN targets and only when secondary IPs are
                 // configured.
-                if (!IfControlMode || (TeleRobotSettings.SecondarySimulatorIPs != null && Target.TargetObjectType == object_type.HUMAN))
+                if (!IfControlMode || (TeleRobotSettings.SecondarySimulatorIPs != null && Target.TargetObjectType == object_type.ARM))
                 {
                     for (int i = 0; i < TeleRobotSettings.SecondarySimulatorIPs.Length; i++)
                     {
@@ -416,7 +401,7 @@ namespace FenreNo
                     }
                 }
 
-                if (!IfControlMode || (TeleRobotSettings.SecondarySimulatorIPs != null && Target.TargetObjectType == object_type.HUMAN))
+                if (!IfControlMode || (TeleRobotSettings.SecondarySimulatorIPs != null && Target.TargetObjectType == object_type.ARM))
                 {
                     for (int i = 0; i < TeleRobotSettings.SecondarySimulatorIPs.Length; i++)
                     {
@@ -734,7 +719,7 @@ namespace FenreNo
             {
                 GetObjectState(Target.TargetObjectName);
             }
-            else if (Target.TargetObjectType == object_type.HUMAN && Arms.NameIDs.Values.Contains(Target.TargetData.ObjectID))
+            else if (Target.TargetObjectType == object_type.ARM && Arms.NameIDs.Values.Contains(Target.TargetData.ObjectID))
             {
                 GetArmState(Target.TargetObjectName);
                 GetObjectState(Target.TargetObjectName);

@@ -8,8 +8,6 @@ using System.Windows.Forms;
 
 using UniExpTools;
 using UniExpCommon;
-using UniExpComponents;
-using UniExpArmCalWrap;
 
 namespace FenreNo {
     public partial class FenreNo : Form {

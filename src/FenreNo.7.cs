@@ -11,13 +11,6 @@ using System.Speech.Synthesis;
 using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
-using NordeRiaArmCalWrap;
-using NordeRiaCommon;
-using NordeRiaControls;
-using NordeRiaEventProcessing;
-using NordeRiaJoyStickWrap;
-using NordeRiaTools;
-using WMPLib;
 
 namespace FenreNo
 {    

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Linq;
 using System.Drawing;
 using System.Timers;
-using UniExp;
 using System.IO.Ports;
 
 namespace FenreNo
@@ -466,6 +465,7 @@ namespace FenreNo
                 groupBox_PosAdjust.Visible = true;
                 CurrentTarget.IfPosAdjust = true;
                 CurrentTarget.PosAdjustStartTime = DateTime.Now;
+                CurrentTarget.PosAdjustTrial = new TeleRobotPosAdjustTrial();
 
                 CurrentTarget.PosAdjustCollisionCount = 0;
                 CurrentTarget.PosAdjustCollisionMinDisStr = "";

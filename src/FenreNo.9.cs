@@ -1,13 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.Speech.Recognition;
 using System.Diagnostics.Contracts;
 
-using NordeRiaCommon;
-using NordeRiaTools;
-using NordeRiaArmCalWrap;
-using NordeRiaJoyStickWrap;
-using NordeRiaEventProcessing;
 
 namespace FenreNo
 {
@@ -376,164 +373,164 @@ namespace FenreNo
             }
             if (button_StepMoveV1.Enabled)
             {
-                button_StepMoveV1.BackgroundImage = FenreNo.Properties.Resources.MovePlus;
+                button_StepMoveV1.BackgroundImage = Properties.Resources.MovePlus;
             }
             else
             {
-                button_StepMoveV1.BackgroundImage = FenreNo.Properties.Resources.MovePlusGrey;
+                button_StepMoveV1.BackgroundImage = Properties.Resources.MovePlusGrey;
             }
 
             if (button_StepMoveV2.Enabled)
             {
-                button_StepMoveV2.BackgroundImage = FenreNo.Properties.Resources.MovePlus;
+                button_StepMoveV2.BackgroundImage = Properties.Resources.MovePlus;
             }
             else
             {
-                button_StepMoveV2.BackgroundImage = FenreNo.Properties.Resources.MovePlusGrey;
+                button_StepMoveV2.BackgroundImage = Properties.Resources.MovePlusGrey;
             }
 
             if (button_StepMoveV3.Enabled)
             {
-                button_StepMoveV3.BackgroundImage = FenreNo.Properties.Resources.MovePlus;
+                button_StepMoveV3.BackgroundImage = Properties.Resources.MovePlus;
             }
             else
             {
-                button_StepMoveV3.BackgroundImage = FenreNo.Properties.Resources.MovePlusGrey;
+                button_StepMoveV3.BackgroundImage = Properties.Resources.MovePlusGrey;
             }
 
             if (button_StepMoveV4.Enabled)
             {
-                button_StepMoveV4.BackgroundImage = FenreNo.Properties.Resources.MovePlus;
+                button_StepMoveV4.BackgroundImage = Properties.Resources.MovePlus;
             }
             else
             {
-                button_StepMoveV4.BackgroundImage = FenreNo.Properties.Resources.MovePlusGrey;
+                button_StepMoveV4.BackgroundImage = Properties.Resources.MovePlusGrey;
             }
 
             if (button_StepMoveV5.Enabled)
             {
-                button_StepMoveV5.BackgroundImage = FenreNo.Properties.Resources.MovePlus;
+                button_StepMoveV5.BackgroundImage = Properties.Resources.MovePlus;
             }
             else
             {
-                button_StepMoveV5.BackgroundImage = FenreNo.Properties.Resources.MovePlusGrey;
+                button_StepMoveV5.BackgroundImage = Properties.Resources.MovePlusGrey;
             }
 
             if (button_StepMoveV6.Enabled)
             {
-                button_StepMoveV6.BackgroundImage = FenreNo.Properties.Resources.MovePlus;
+                button_StepMoveV6.BackgroundImage = Properties.Resources.MovePlus;
             }
             else
             {
-                button_StepMoveV6.BackgroundImage = FenreNo.Properties.Resources.MovePlusGrey;
+                button_StepMoveV6.BackgroundImage = Properties.Resources.MovePlusGrey;
             }
 
             if (button_StepMoveV7.Enabled)
             {
-                button_StepMoveV7.BackgroundImage = FenreNo.Properties.Resources.MovePlus;
+                button_StepMoveV7.BackgroundImage = Properties.Resources.MovePlus;
             }
             else
             {
-                button_StepMoveV7.BackgroundImage = FenreNo.Properties.Resources.MovePlusGrey;
+                button_StepMoveV7.BackgroundImage = Properties.Resources.MovePlusGrey;
             }
 
             if (button_StepMoveV8.Enabled)
             {
-                button_StepMoveV8.BackgroundImage = FenreNo.Properties.Resources.MovePlus;
+                button_StepMoveV8.BackgroundImage = Properties.Resources.MovePlus;
             }
             else
             {
-                button_StepMoveV8.BackgroundImage = FenreNo.Properties.Resources.MovePlusGrey;
+                button_StepMoveV8.BackgroundImage = Properties.Resources.MovePlusGrey;
             }
 
             if (button_StepMoveV9.Enabled)
             {
-                button_StepMoveV9.BackgroundImage = FenreNo.Properties.Resources.MovePlus;
+                button_StepMoveV9.BackgroundImage = Properties.Resources.MovePlus;
             }
             else
             {
-                button_StepMoveV9.BackgroundImage = FenreNo.Properties.Resources.MovePlusGrey;
+                button_StepMoveV9.BackgroundImage = Properties.Resources.MovePlusGrey;
             }
 
             if (button_StepMoveV1R.Enabled)
             {
-                button_StepMoveV1R.BackgroundImage = FenreNo.Properties.Resources.MoveMinus;
+                button_StepMoveV1R.BackgroundImage = Properties.Resources.MoveMinus;
             }
             else
             {
-                button_StepMoveV1R.BackgroundImage = FenreNo.Properties.Resources.MoveMinusGrey;
+                button_StepMoveV1R.BackgroundImage = Properties.Resources.MoveMinusGrey;
             }
 
             if (button_StepMoveV2R.Enabled)
             {
-                button_StepMoveV2R.BackgroundImage = FenreNo.Properties.Resources.MoveMinus;
+                button_StepMoveV2R.BackgroundImage = Properties.Resources.MoveMinus;
             }
             else
             {
-                button_StepMoveV2R.BackgroundImage = FenreNo.Properties.Resources.MoveMinusGrey;
+                button_StepMoveV2R.BackgroundImage = Properties.Resources.MoveMinusGrey;
             }
 
             if (button_StepMoveV3R.Enabled)
             {
-                button_StepMoveV3R.BackgroundImage = FenreNo.Properties.Resources.MoveMinus;
+                button_StepMoveV3R.BackgroundImage = Properties.Resources.MoveMinus;
             }
             else
             {
-                button_StepMoveV3R.BackgroundImage = FenreNo.Properties.Resources.MoveMinusGrey;
+                button_StepMoveV3R.BackgroundImage = Properties.Resources.MoveMinusGrey;
             }
 
             if (button_StepMoveV4R.Enabled)
             {
-                button_StepMoveV4R.BackgroundImage = FenreNo.Properties.Resources.MoveMinus;
+                button_StepMoveV4R.BackgroundImage = Properties.Resources.MoveMinus;
             }
             else
             {
-                button_StepMoveV4R.BackgroundImage = FenreNo.Properties.Resources.MoveMinusGrey;
+                button_StepMoveV4R.BackgroundImage = Properties.Resources.MoveMinusGrey;
             }
 
             if (button_StepMoveV5R.Enabled)
             {
-                button_StepMoveV5R.BackgroundImage = FenreNo.Properties.Resources.MoveMinus;
+                button_StepMoveV5R.BackgroundImage = Properties.Resources.MoveMinus;
             }
             else
             {
-                button_StepMoveV5R.BackgroundImage = FenreNo.Properties.Resources.MoveMinusGrey;
+                button_StepMoveV5R.BackgroundImage = Properties.Resources.MoveMinusGrey;
             }
 
             if (button_StepMoveV6R.Enabled)
             {
-                button_StepMoveV6R.BackgroundImage = FenreNo.Properties.Resources.MoveMinus;
+                button_StepMoveV6R.BackgroundImage = Properties.Resources.MoveMinus;
             }
             else
             {
-                button_StepMoveV6R.BackgroundImage = FenreNo.Properties.Resources.MoveMinusGrey;
+                button_StepMoveV6R.BackgroundImage = Properties.Resources.MoveMinusGrey;
             }
 
             if (button_StepMoveV7R.Enabled)
             {
-                button_StepMoveV7R.BackgroundImage = FenreNo.Properties.Resources.MoveMinus;
+                button_StepMoveV7R.BackgroundImage = Properties.Resources.MoveMinus;
             }
             else
             {
-                button_StepMoveV7R.BackgroundImage = FenreNo.Properties.Resources.MoveMinusGrey;
+                button_StepMoveV7R.BackgroundImage = Properties.Resources.MoveMinusGrey;
             }
 
             if (button_StepMoveV8R.Enabled)
             {
-                button_StepMoveV8R.BackgroundImage = FenreNo.Properties.Resources.MoveMinus;
+                button_StepMoveV8R.BackgroundImage = Properties.Resources.MoveMinus;
             }
             else
             {
-                button_StepMoveV8R.BackgroundImage = FenreNo.Properties.Resources.MoveMinusGrey;
+                button_StepMoveV8R.BackgroundImage = Properties.Resources.MoveMinusGrey;
             }
 
             if (button_StepMoveV9R.Enabled)
             {
-                button_StepMoveV9R.BackgroundImage = FenreNo.Properties.Resources.MoveMinus;
+                button_StepMoveV9R.BackgroundImage = Properties.Resources.MoveMinus;
             }
             else
             {
-                button_StepMoveV9R.BackgroundImage = FenreNo.Properties.Resources.MoveMinusGrey;
+                button_StepMoveV9R.BackgroundImage = Properties.Resources.MoveMinusGrey;
             }
 
         }
@@ -550,164 +547,164 @@ namespace FenreNo
             }
             if (button_StepMoveV1.Enabled)
             {
-                button_StepMoveV1.BackgroundImage = FenreNo.Properties.Resources.RotatePlus;
+                button_StepMoveV1.BackgroundImage = Properties.Resources.RotatePlus;
             }
             else
             {
-                button_StepMoveV1.BackgroundImage = FenreNo.Properties.Resources.RotatePlusGrey;
+                button_StepMoveV1.BackgroundImage = Properties.Resources.RotatePlusGrey;
             }
 
             if (button_StepMoveV2.Enabled)
             {
-                button_StepMoveV2.BackgroundImage = FenreNo.Properties.Resources.RotatePlus;
+                button_StepMoveV2.BackgroundImage = Properties.Resources.RotatePlus;
             }
             else
             {
-                button_StepMoveV2.BackgroundImage = FenreNo.Properties.Resources.RotatePlusGrey;
+                button_StepMoveV2.BackgroundImage = Properties.Resources.RotatePlusGrey;
             }
 
             if (button_StepMoveV3.Enabled)
             {
-                button_StepMoveV3.BackgroundImage = FenreNo.Properties.Resources.RotatePlus;
+                button_StepMoveV3.BackgroundImage = Properties.Resources.RotatePlus;
             }
             else
             {
-                button_StepMoveV3.BackgroundImage = FenreNo.Properties.Resources.RotatePlusGrey;
+                button_StepMoveV3.BackgroundImage = Properties.Resources.RotatePlusGrey;
             }
 
             if (button_StepMoveV4.Enabled)
             {
-                button_StepMoveV4.BackgroundImage = FenreNo.Properties.Resources.RotatePlus;
+                button_StepMoveV4.BackgroundImage = Properties.Resources.RotatePlus;
             }
             else
             {
-                button_StepMoveV4.BackgroundImage = FenreNo.Properties.Resources.RotatePlusGrey;
+                button_StepMoveV4.BackgroundImage = Properties.Resources.RotatePlusGrey;
             }
 
             if (button_StepMoveV5.Enabled)
             {
-                button_StepMoveV5.BackgroundImage = FenreNo.Properties.Resources.RotatePlus;
+                button_StepMoveV5.BackgroundImage = Properties.Resources.RotatePlus;
             }
             else
             {
-                button_StepMoveV5.BackgroundImage = FenreNo.Properties.Resources.RotatePlusGrey;
+                button_StepMoveV5.BackgroundImage = Properties.Resources.RotatePlusGrey;
             }
 
             if (button_StepMoveV6.Enabled)
             {
-                button_StepMoveV6.BackgroundImage = FenreNo.Properties.Resources.RotatePlus;
+                button_StepMoveV6.BackgroundImage = Properties.Resources.RotatePlus;
             }
             else
             {
-                button_StepMoveV6.BackgroundImage = FenreNo.Properties.Resources.RotatePlusGrey;
+                button_StepMoveV6.BackgroundImage = Properties.Resources.RotatePlusGrey;
             }
 
             if (button_StepMoveV7.Enabled)
             {
-                button_StepMoveV7.BackgroundImage = FenreNo.Properties.Resources.RotatePlus;
+                button_StepMoveV7.BackgroundImage = Properties.Resources.RotatePlus;
             }
             else
             {
-                button_StepMoveV7.BackgroundImage = FenreNo.Properties.Resources.RotatePlusGrey;
+                button_StepMoveV7.BackgroundImage = Properties.Resources.RotatePlusGrey;
             }
 
             if (button_StepMoveV8.Enabled)
             {
-                button_StepMoveV8.BackgroundImage = FenreNo.Properties.Resources.RotatePlus;
+                button_StepMoveV8.BackgroundImage = Properties.Resources.RotatePlus;
             }
             else
             {
-                button_StepMoveV8.BackgroundImage = FenreNo.Properties.Resources.RotatePlusGrey;
+                button_StepMoveV8.BackgroundImage = Properties.Resources.RotatePlusGrey;
             }
 
             if (button_StepMoveV9.Enabled)
             {
-                button_StepMoveV9.BackgroundImage = FenreNo.Properties.Resources.RotatePlus;
+                button_StepMoveV9.BackgroundImage = Properties.Resources.RotatePlus;
             }
             else
             {
-                button_StepMoveV9.BackgroundImage = FenreNo.Properties.Resources.RotatePlusGrey;
+                button_StepMoveV9.BackgroundImage = Properties.Resources.RotatePlusGrey;
             }
 
             if (button_StepMoveV1R.Enabled)
             {
-                button_StepMoveV1R.BackgroundImage = FenreNo.Properties.Resources.RotateMinus;
+                button_StepMoveV1R.BackgroundImage = Properties.Resources.RotateMinus;
             }
             else
             {
-                button_StepMoveV1R.BackgroundImage = FenreNo.Properties.Resources.RotateMinusGrey;
+                button_StepMoveV1R.BackgroundImage = Properties.Resources.RotateMinusGrey;
             }
 
             if (button_StepMoveV2R.Enabled)
             {
-                button_StepMoveV2R.BackgroundImage = FenreNo.Properties.Resources.RotateMinus;
+                button_StepMoveV2R.BackgroundImage = Properties.Resources.RotateMinus;
             }
             else
             {
-                button_StepMoveV2R.BackgroundImage = FenreNo.Properties.Resources.RotateMinusGrey;
+                button_StepMoveV2R.BackgroundImage = Properties.Resources.RotateMinusGrey;
             }
 
             if (button_StepMoveV3R.Enabled)
             {
-                button_StepMoveV3R.BackgroundImage = FenreNo.Properties.Resources.RotateMinus;
+                button_StepMoveV3R.BackgroundImage = Properties.Resources.RotateMinus;
             }
             else
             {
-                button_StepMoveV3R.BackgroundImage = FenreNo.Properties.Resources.RotateMinusGrey;
+                button_StepMoveV3R.BackgroundImage = Properties.Resources.RotateMinusGrey;
             }
 
             if (button_StepMoveV4R.Enabled)
             {
-                button_StepMoveV4R.BackgroundImage = FenreNo.Properties.Resources.RotateMinus;
+                button_StepMoveV4R.BackgroundImage = Properties.Resources.RotateMinus;
             }
             else
             {
-                button_StepMoveV4R.BackgroundImage = FenreNo.Properties.Resources.RotateMinusGrey;
+                button_StepMoveV4R.BackgroundImage = Properties.Resources.RotateMinusGrey;
             }
 
             if (button_StepMoveV5R.Enabled)
             {
-                button_StepMoveV5R.BackgroundImage = FenreNo.Properties.Resources.RotateMinus;
+                button_StepMoveV5R.BackgroundImage = Properties.Resources.RotateMinus;
             }
             else
             {
-                button_StepMoveV5R.BackgroundImage = FenreNo.Properties.Resources.RotateMinusGrey;
+                button_StepMoveV5R.BackgroundImage = Properties.Resources.RotateMinusGrey;
             }
 
             if (button_StepMoveV6R.Enabled)
             {
-                button_StepMoveV6R.BackgroundImage = FenreNo.Properties.Resources.RotateMinus;
+                button_StepMoveV6R.BackgroundImage = Properties.Resources.RotateMinus;
             }
             else
             {
-                button_StepMoveV6R.BackgroundImage = FenreNo.Properties.Resources.RotateMinusGrey;
+                button_StepMoveV6R.BackgroundImage = Properties.Resources.RotateMinusGrey;
             }
 
             if (button_StepMoveV7R.Enabled)
             {
-                button_StepMoveV7R.BackgroundImage = FenreNo.Properties.Resources.RotateMinus;
+                button_StepMoveV7R.BackgroundImage = Properties.Resources.RotateMinus;
             }
             else
             {
-                button_StepMoveV7R.BackgroundImage = FenreNo.Properties.Resources.RotateMinusGrey;
+                button_StepMoveV7R.BackgroundImage = Properties.Resources.RotateMinusGrey;
             }
 
             if (button_StepMoveV8R.Enabled)
             {
-                button_StepMoveV8R.BackgroundImage = FenreNo.Properties.Resources.RotateMinus;
+                button_StepMoveV8R.BackgroundImage = Properties.Resources.RotateMinus;
             }
             else
             {
-                button_StepMoveV8R.BackgroundImage = FenreNo.Properties.Resources.RotateMinusGrey;
+                button_StepMoveV8R.BackgroundImage = Properties.Resources.RotateMinusGrey;
             }
 
             if (button_StepMoveV9R.Enabled)
             {
-                button_StepMoveV9R.BackgroundImage = FenreNo.Properties.Resources.RotateMinus;
+                button_StepMoveV9R.BackgroundImage = Properties.Resources.RotateMinus;
             }
             else
             {
-                button_StepMoveV9R.BackgroundImage = FenreNo.Properties.Resources.RotateMinusGrey;
+                button_StepMoveV9R.BackgroundImage = Properties.Resources.RotateMinusGrey;
             }
 
         }
@@ -967,5 +964,260 @@ namespace FenreNo
             IfRefreshButtonsForLock = true;
             RefreshButtonsForLock();
         }
+            #region Target type and pose entry
+
+        private void radioButton_Camera_CheckedChanged(object sender, EventArgs e)
+        {
+            if (!radioButton_Camera.Checked) return;
+            ChooseTargetType(object_type.CAMERA, CameraIDList, CameraNameList, SelectedCameraIndex);
+            ProcessInteraction(sender, e, "Checked");
+        }
+
+        private void radioButton_Arm_CheckedChanged(object sender, EventArgs e)
+        {
+            if (!radioButton_Arm.Checked) return;
+            ChooseTargetType(object_type.ARM, ArmIDList, ArmNameList, SelectedArmIndex);
+            ProcessInteraction(sender, e, "Checked");
+        }
+
+        private void radioButton_HTY_CheckedChanged(object sender, EventArgs e)
+        {
+            if (!radioButton_HTY.Checked) return;
+            ChooseTargetType(object_type.HTY, HTYs.NameIDs.Values.ToList(), HTYs.NameIDs.Keys.ToList(), SelectedHTYIndex);
+            ProcessInteraction(sender, e, "Checked");
+        }
+
+        private void radioButton_Other_CheckedChanged(object sender, EventArgs e)
+        {
+            if (!radioButton_Other.Checked) return;
+            ChooseTargetType(object_type.OTHER, ObjectIDList, ObjectNameList, SelectedOtherIndex);
+            ProcessInteraction(sender, e, "Checked");
+        }
+
+        /// <summary>
+        /// Binds the target combo to one type's names and selects the name last chosen for that
+        /// type; the selection change then makes it the current target.
+        /// </summary>
+        private void ChooseTargetType(object_type ObjectType, List<short> IDList, List<string> NameList, int SelectedIndex)
+        {
+            TargetObjectType = ObjectType;
+            TargetObjectIDList = IDList;
+            bool IfCamera = ObjectType == object_type.CAMERA;
+            label_Base.Visible = IfCamera;
+            comboBox_Base.Visible = IfCamera;
+            label_ViewWindow.Visible = IfCamera;
+            comboBox_ViewWindow.Visible = IfCamera;
+            groupBox_ArmCtrl.Visible = ObjectType == object_type.ARM;
+            if (IfCamera && comboBox_Base.DataSource == null)
+            {
+                comboBox_Base.DataSource = CameraBaseNameList;
+            }
+            comboBox_Target.SelectedIndexChanged -= new EventHandler(comboBox_Target_SelectedIndexChanged);
+            comboBox_Target.DataSource = NameList.ToList();
+            comboBox_Target.SelectedIndex = -1;
+            comboBox_Target.SelectedIndexChanged += new EventHandler(comboBox_Target_SelectedIndexChanged);
+            comboBox_Target.SelectedIndex = Math.Min(SelectedIndex, NameList.Count - 1);
+            ShowValueCaptions();
+        }
+
+        /// <summary>
+        /// Names V1..V9 after what they hold for the current type and mode, and hides the unused
+        /// rows.
+        /// </summary>
+        private void ShowValueCaptions()
+        {
+            string[] Captions = { "X:", "Y:", "Z:", "Rz:", "Ry:", "Rx:" };
+            if (TargetObjectType == object_type.CAMERA)
+            {
+                Captions = new string[] { "X:", "Y:", "Z:", "Rz:", "Ry:", "Rx:", "视场角:" };
+            }
+            if (TargetObjectType == object_type.ARM)
+            {
+                Captions = radioButton_Angle.Checked
+                    ? new string[] { "关节1:", "关节2:", "关节3:", "关节4:", "关节5:", "关节6:", "关节7:", "俯仰:", "偏航:" }
+                    : new string[] { "X:", "Y:", "Z:", "Rz:", "Ry:", "Rx:", "俯仰:", "偏航:" };
+            }
+            Label[] Labels = { label_V1, label_V2, label_V3, label_V4, label_V5, label_V6, label_V7, label_V8, label_V9 };
+            Control[][] Rows = {
+                new Control[] { textBox_V7, textBox_TargetV7, button_StepMoveV7, button_StepMoveV7R, textBox_StepMoveDeltaV7, label_V7 },
+                new Control[] { textBox_V8, textBox_TargetV8, button_StepMoveV8, button_StepMoveV8R, textBox_StepMoveDeltaV8, label_V8 },
+                new Control[] { textBox_V9, textBox_TargetV9, button_StepMoveV9, button_StepMoveV9R, textBox_StepMoveDeltaV9, label_V9 } };
+            for (int i = 0; i < Labels.Length; i++)
+            {
+                Labels[i].Text = i < Captions.Length ? Captions[i] : "";
+                if (i >= 6)
+                {
+                    foreach (Control RowControl in Rows[i - 6]) RowControl.Visible = i < Captions.Length;
+                }
+            }
+        }
+
+        private void radioButton_Angle_CheckedChanged(object sender, EventArgs e)
+        {
+            if (!radioButton_Angle.Checked || CurrentTarget == null) return;
+            CurrentTarget.IfByAngle = true;
+            RefreshForModeChange();
+            ProcessInteraction(sender, e, "Checked");
+        }
+
+        private void radioButton_Pos_CheckedChanged(object sender, EventArgs e)
+        {
+            if (!radioButton_Pos.Checked || CurrentTarget == null) return;
+            CurrentTarget.IfByAngle = false;
+            RefreshForModeChange();
+            ProcessInteraction(sender, e, "Checked");
+        }
+
+        /// <summary>
+        /// Shows the target in the chosen mode; the step increments switch between the joint
+        /// steps and the distance/angle steps, as RefreshTargetChange sets them first.
+        /// </summary>
+        private void RefreshForModeChange()
+        {
+            ShowValueCaptions();
+            float[] Steps = { TeleRobotSettings.StepMoveDelta1, TeleRobotSettings.StepMoveDelta2, TeleRobotSettings.StepMoveDelta3, TeleRobotSettings.StepMoveDelta4, TeleRobotSettings.StepMoveDelta5, TeleRobotSettings.StepMoveDelta6, TeleRobotSettings.StepMoveDelta7 };
+            for (int i = 0; i < 7; i++)
+            {
+                CurrentTarget.Speed[i] = CurrentTarget.IfByAngle ? Steps[i] : (i < 3 ? TeleRobotSettings.EndMoveDeltaDis : TeleRobotSettings.EndMoveDeltaAngle);
+            }
+            RefreshTargetMoving();
+            if (checkBox_StepMove.Checked)
+            {
+                EnableMoveButtons();
+                RefreshButtonsForLock();
+            }
+            else
+            {
+                DisableMoveButtons();
+            }
+            RefreshObjectData();
+            RefreshTargetData();
+            RefreshCandidatePointsListBox(false);
+            RefreshPathPoints(false);
+        }
+
+        private void comboBox_Base_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (CurrentTarget == null || CurrentTarget.TargetObjectType != object_type.CAMERA || comboBox_Base.SelectedIndex < 0) return;
+            short BaseID = Cameras.BaseIDNames.Keys.ToList()[comboBox_Base.SelectedIndex];
+            if (BaseID == CurrentTarget.TargetData.BaseID) return;
+            CurrentTarget.TargetData.BaseID = BaseID;
+            Cameras.CameraList[CurrentTarget.TargetObjectIndex].Camera.BaseID = BaseID;
+            CurrentTarget.IfDataUpdated = true;
+            IfDataNotUpdated = true;
+            ProcessInteraction(sender, e, "SelectedIndexChanged to " + comboBox_Base.SelectedIndex.ToString());
+        }
+
+        private void comboBox_ViewWindow_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (CurrentTarget == null || CurrentTarget.TargetObjectType != object_type.CAMERA || comboBox_ViewWindow.SelectedIndex < 0) return;
+            CurrentTarget.ViewWindowName = comboBox_ViewWindow.Text;
+            SetViewWindow(CurrentTarget.TargetData.ObjectID, (byte)(comboBox_ViewWindow.SelectedIndex - 1));
+            CurrentTarget.IfToSetViewWindow = false;
+            ProcessInteraction(sender, e, "SelectedIndexChanged to " + comboBox_ViewWindow.SelectedIndex.ToString());
+        }
+
+        /// <summary>
+        /// Puts the chosen predefined point into the target boxes, in the layout the boxes have
+        /// for the current type and mode.
+        /// </summary>
+        private void comboBox_PreDefinedPoints_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (CurrentTarget == null || comboBox_PreDefinedPoints.SelectedIndex < 0) return;
+            TeleRobotPosOrientClass Point = PreDefinedPoints.Points[comboBox_PreDefinedPoints.SelectedIndex];
+            string PointStr = Point.GetPosOrientStr6();
+            if (CurrentTarget.TargetObjectType == object_type.CAMERA)
+            {
+                PointStr = Point.GetPosOrientStr7();
+            }
+            if (CurrentTarget.TargetObjectType == object_type.ARM)
+            {
+                PointStr = radioButton_Angle.Checked ? Point.GetPosOrientStr9() : PointStr + "," + Point.Arm.TH_Pitch.ToString() + "," + Point.Arm.TH_Yaw.ToString();
+            }
+            TextBox[] TargetBoxes = { textBox_TargetV1, textBox_TargetV2, textBox_TargetV3, textBox_TargetV4, textBox_TargetV5, textBox_TargetV6, textBox_TargetV7, textBox_TargetV8, textBox_TargetV9 };
+            string[] Values = PointStr.Split(',');
+            for (int i = 0; i < Values.Length; i++)
+            {
+                TargetBoxes[i].Text = Values[i];
+            }
+            CurrentTarget.IfToInitTargetV = false;
+            ProcessInteraction(sender, e, "SelectedIndexChanged to " + comboBox_PreDefinedPoints.SelectedIndex.ToString());
+        }
+
+        private void comboBox_Target_Validated(object sender, EventArgs e)
+        {
+            ProcessInteraction(sender, e, "Validated with " + comboBox_Target.Text);
+        }
+
+        private void checkBox_ShowCCS_CheckedChanged(object sender, EventArgs e)
+        {
+            ShowCoordinateSystem(checkBox_ShowCCS.Checked);
+            ProcessInteraction(sender, e, checkBox_ShowCCS.Checked ? "Checked" : "Unchecked");
+        }
+
+        /// <summary>
+        /// Sends the typed target pose: arms through the safety-checked arm path, everything else
+        /// directly.
+        /// </summary>
+        private void button_SetPos_Click(object sender, EventArgs e)
+        {
+            string PosOrientStr = textBox_TargetV1.Text + "," + textBox_TargetV2.Text + "," + textBox_TargetV3.Text + "," + textBox_TargetV4.Text + "," + textBox_TargetV5.Text + "," + textBox_TargetV6.Text;
+            if (textBox_TargetV7.Visible) PosOrientStr += "," + textBox_TargetV7.Text;
+            if (textBox_TargetV8.Visible) PosOrientStr += "," + textBox_TargetV8.Text;
+            if (textBox_TargetV9.Visible) PosOrientStr += "," + textBox_TargetV9.Text;
+            try
+            {
+                if (CurrentTarget.TargetObjectType == object_type.ARM)
+                {
+                    SetArmPosOrient(CurrentTarget, PosOrientStr);
+                }
+                else
+                {
+                    SetPos(new TeleRobotPosOrientClass(PosOrientStr));
+                }
+            }
+            catch (FormatException)
+            {
+                DisplayMsg("目标位姿必须是数字：" + PosOrientStr);
+                return;
+            }
+            CurrentTarget.IfToInitTargetV = false;
+            ProcessInteraction(sender, e, "Clicked with " + PosOrientStr);
+        }
+
+        /// <summary>
+        /// Moves the current (non-arm) target to the given pose.
+        /// </summary>
+        private void SetPos(TeleRobotPosOrientClass PosOrient)
+        {
+            CommonFun.CopyPosOrient(CurrentTarget.TargetData.Data, PosOrient);
+            CurrentTarget.IfDataUpdated = true;
+            IfDataNotUpdated = true;
+        }
+
+        /// <summary>
+        /// The current pose as a list row (as ListPointsWithFilter shows points), and for arms the
+        /// full point (joints, end effector, pose) that CommonFun.GetPosOrient reads back.
+        /// </summary>
+        private void GetPointText(ref string PointText, ref string PointText6D)
+        {
+            TeleRobotPosOrientClass Data = CurrentTarget.TargetData.Data;
+            PointText = Data.GetPosOrientStr6();
+            if (CurrentTarget.TargetObjectType == object_type.CAMERA)
+            {
+                PointText = Data.GetPosOrientStr7();
+            }
+            if (CurrentTarget.TargetObjectType == object_type.ARM)
+            {
+                PointText = radioButton_Angle.Checked ? Data.GetPosOrientStr9() : PointText + "," + Data.Arm.TH_Pitch.ToString() + "," + Data.Arm.TH_Yaw.ToString();
+                PointText6D = Data.GetPosOrientStr9() + "," + new TeleRobotPosOrientClass(Data.EndEffector).GetPosOrientStr6() + "," + Data.GetPosOrientStr6();
+            }
+            else
+            {
+                PointText6D = PointText;
+            }
+        }
+
+        #endregion
     }
 }

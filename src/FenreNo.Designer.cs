@@ -395,6 +395,9 @@ namespace FenreNo
             this.radioButton_Animation = new System.Windows.Forms.RadioButton();
             this.radioButton_DirectGo = new System.Windows.Forms.RadioButton();
             this.groupBox_PosAdjust = new System.Windows.Forms.GroupBox();
+            this.label_CloseValue = new System.Windows.Forms.Label();
+            this.label_Duration = new System.Windows.Forms.Label();
+            this.label_DurationUnit = new System.Windows.Forms.Label();
             this.timer_Animation = new System.Timers.Timer();
             this.groupBox_RealPos.SuspendLayout();
             this.groupBox_TargetPos.SuspendLayout();

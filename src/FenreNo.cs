@@ -4,12 +4,9 @@ using System.Windows.Forms;
 using System.Threading;
 using UniExpCommon;
 using UniExpTools;
-using UniExpArmCalWrap;
 using System.Net.Sockets;
-using UniExpJoyStickWrap;
 using FenreNo;
 using System.Speech.Synthesis;
-using UniExpComponents;
 using UniExpControls;
 
 
@@ -569,5 +566,8 @@ namespace FenreNo
         private System.Windows.Forms.CheckBox checkBox_SafetyConstrains;
         private System.Windows.Forms.TrackBar trackBar_CtrlRatioTranslation;
         private System.Windows.Forms.TrackBar trackBar_CtrlRatioRotation;
+        private System.Windows.Forms.Label label_CloseValue;
+        private System.Windows.Forms.Label label_Duration;
+        private System.Windows.Forms.Label label_DurationUnit;
     }
 }

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Timers;
 
-using UniExpArmCalWrap;
-using UniExpJoyStickWrap;
 using UniExpCommon;
 using UniExpTools;
 using UniExpControls;
@@ -58,7 +56,7 @@ namespace FenreNo
 
             // Stored before any delta is added, so the pose ahead of this step can be restored
             // later.
-            CurrentTarget.PreviousPos = new FenreNo.TeleRobotPosOrientClass(CurrentTarget.TargetData.Data);
+            CurrentTarget.PreviousPos = new TeleRobotPosOrientClass(CurrentTarget.TargetData.Data);
 
             // A timer-driven repeat records the start pose only when the target is under emergency
             // stop or no recent moves exist yet; a direct click always records it.
@@ -69,7 +67,7 @@ namespace FenreNo
 
             // A copy, not a reference, because the deltas below change TargetData.Data in place
             // and the animation needs the untouched start.
-            FenreNo.TeleRobotPosOrientClass StartPosOrient = new FenreNo.TeleRobotPosOrientClass(CurrentTarget.TargetData.Data);
+            TeleRobotPosOrientClass StartPosOrient = new TeleRobotPosOrientClass(CurrentTarget.TargetData.Data);
 
             if (CurrentTarget.TargetObjectType == object_type.ARM) //if arm, convert angle to pos or pos to angle
             {
@@ -167,11 +165,11 @@ namespace FenreNo
                 // angle, distances for everything else.
                 if (CurrentTarget.TargetObjectType == object_type.ARM && CurrentTarget.IfByAngle)
                 {
-                    move.ControlMethod = FenreNo.control_method.DIRECT_CTRL_ANGLE;
+                    move.ControlMethod = control_method.DIRECT_CTRL_ANGLE;
                 }
                 else
                 {
-                    move.ControlMethod = FenreNo.control_method.DIRECT_CTRL_DIS;
+                    move.ControlMethod = control_method.DIRECT_CTRL_DIS;
                 }
                 // The reached point is copied, so later steps on the target do not change the
                 // logged move.
@@ -247,15 +245,15 @@ namespace FenreNo
         /// EndPos and runs it on a background thread. Returns false, doing nothing, when direct go
         /// is on or no path can be made.
         /// </summary>
-        public bool AnimateMove(FenreNo.TeleRobotPosOrientClass StartPos, FenreNo.TeleRobotPosOrientClass EndPos)
+        public bool AnimateMove(TeleRobotPosOrientClass StartPos, TeleRobotPosOrientClass EndPos)
         {
-            if (FenreNo.TeleRobotSettings.IfDirectGo)
+            if (TeleRobotSettings.IfDirectGo)
             {
                 return false;
             }
             else
             {
-                FenreNo.TeleRobotTarget AnimatingTarget = new TeleRobotTarget(CurrentTarget);
+                TeleRobotTarget AnimatingTarget = new TeleRobotTarget(CurrentTarget);
                 // The avatar gets its own name so it is not taken for the real object in the
                 // target list.
                 AnimatingTarget.TargetObjectName = "Avator_" + CurrentTarget.TargetObjectName + "_Animating";
@@ -264,7 +262,7 @@ namespace FenreNo
                 bool OK = false;
                 // This checks the form's TargetObjectType, not CurrentTarget's, so the two are
                 // expected to agree.
-                if (TargetObjectType == FenreNo.object_type.ARM)
+                if (TargetObjectType == object_type.ARM)
                 {
                     TeleRobotArmClass TargetArm = Arms.ArmList[CurrentTarget.TargetObjectIndex];
                     OK = AnimatingTarget.GenMoveForArm(TargetArm, StartPos, EndPos);
@@ -317,11 +315,11 @@ namespace FenreNo
                       System.Globalization.NumberFormatInfo.InvariantInfo, out SmartMove.MaxMoveAngle);
                 double.TryParse(textBox_SmartMoveSpeed.Text, System.Globalization.NumberStyles.Float,
                       System.Globalization.NumberFormatInfo.InvariantInfo, out SmartMove.MovingTarget.MovingPath.MovingSpeed);
-                FenreNo.TeleRobotTarget NewTarget = null;
+                TeleRobotTarget NewTarget = null;
                 if (SmartMove.GenSmartMove(CurrentTarget, ref NewTarget))
                 {
                     string Str = "";
-                    if (CurrentTarget.TargetObjectType == FenreNo.object_type.ARM
+                    if (CurrentTarget.TargetObjectType == object_type.ARM
                         && CurrentTarget.IfByAngle)
                     {
                         // The text logged is the last recorded move's target, shown as angles or

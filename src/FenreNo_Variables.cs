@@ -9,13 +9,9 @@ using System.Management;
 using Microsoft.Win32;
 using System.Threading;
 using System.Speech.Synthesis;
-using ArmCalWrap;
 using UniExpControls;
-using UniExpComponents;
 using UniExpCommon;
 using UniExpTools;
-using ActiveTrak;
-using JoyStickWrap;
 
 namespace FenreNo
 {
@@ -63,7 +59,7 @@ namespace FenreNo
             // ArmCopy is only created for arms. Every arm branch below relies on it being
             // non-null.
             TeleRobotArmClass ArmCopy = null;
-            if (Target.TargetObjectType == object_type.armclass)
+            if (Target.TargetObjectType == object_type.ARM)
             {
                 // Stamps the live arm's identity onto the target data. Nodes copied into it later
                 // then still refer to this arm.
@@ -108,7 +104,7 @@ namespace FenreNo
                         // For an arm, the node's position is recomputed from its joint angles
                         // through ArmCopy. The stored node is overwritten, so distances compare
                         // like with like.
-                        if (Target.TargetObjectType == object_type.armclass)
+                        if (Target.TargetObjectType == object_type.ARM)
                         {
                             ArmCopy.CopyAngles(Target.MovingPath.RunningPathNodes.Points[j].Arm);
                             ArmCopy.CalOperator(true);
@@ -143,7 +139,7 @@ namespace FenreNo
                             relocateTarget.IfAvator = true;
                             relocateTarget.MovingPath.AutoPath.RawPathPoints.Points.Add(TargetPos_Copy);
                             relocateTarget.MovingPath.AutoPath.RawPathPoints.Points.Add(Target.MovingPath.RunningPathNodes.Points[iTarget]);
-                            if (relocateTarget.TargetObjectType == object_type.armclass)
+                            if (relocateTarget.TargetObjectType == object_type.ARM)
                                 relocateTarget.MovingPath.GeneratePathNodesFromPathPointsForArm(Arms.ArmList[relocateTarget.TargetObjectIndex]);
                             else
                                 relocateTarget.MovingPath.GeneratePathNodesFromPathPointsForOther();
@@ -189,7 +185,7 @@ namespace FenreNo
                 else
                     CommonFun.CopyPosOrient(Target.TargetData.Data, Target.MovingPath.OptionalPathNodes.Points[i1]);
                 string Str = Target.TargetData.Data.GetPosOrientStr6();
-                if (Target.TargetObjectType == object_type.armclass)
+                if (Target.TargetObjectType == object_type.ARM)
                 {
                     Str = Target.TargetData.Data.GetJointAngleStr();
                     ArmCopy.CopyAngles(Target.TargetData.Data.Arm);
@@ -241,17 +237,17 @@ namespace FenreNo
                     }
                     // Single-axis checks apply only to non-arm targets. Any single axis within
                     // Closeness is enough to count as reached.
-                    if (Target.IfStopByX && Target.TargetObjectType != object_type.armclass)
+                    if (Target.IfStopByX && Target.TargetObjectType != object_type.ARM)
                     {
                         if (Math.Abs(Target.StopAtPos.Pos_X - Target.TargetData.Data.Pos_X) < Target.Closeness)
                             allReached = true;
                     }
-                    if (Target.IfStopByY && Target.TargetObjectType != object_type.armclass)
+                    if (Target.IfStopByY && Target.TargetObjectType != object_type.ARM)
                     {
                         if (Math.Abs(Target.StopAtPos.Pos_Y - Target.TargetData.Data.Pos_Y) < Target.Closeness)
                             allReached = true;
                     }
-                    if (Target.IfStopByZ && Target.TargetObjectType != object_type.armclass)
+                    if (Target.IfStopByZ && Target.TargetObjectType != object_type.ARM)
                     {
                         if (Math.Abs(Target.StopAtPos.Pos_Z - Target.TargetData.Data.Pos_Z) < Target.Closeness)
                             allReached = true;
@@ -292,7 +288,7 @@ namespace FenreNo
                     if (!TargetList.Targets[i2].IfAvator && TargetList.Targets[i2].TargetObjectType == Target.TargetObjectType && TargetList.Targets[i2].TargetObjectIndex == Target.TargetObjectIndex)
                     {
                         CommonFun.CopyPosOrient(TargetList.Targets[i2].TargetData.Data, Target.TargetData.Data);
-                        if (TargetList.Targets[i2].TargetObjectType == object_type.armclass)
+                        if (TargetList.Targets[i2].TargetObjectType == object_type.ARM)
                             MakeConcurrentChange();
                     }
             }
@@ -353,7 +349,7 @@ namespace FenreNo
             {
                 // IfPosAdjust and IfDrifting count as active here, in addition to moving or
                 // running a path.
-                if (TargetList.Targets[i].TargetObjectType == object_type.armclass && (TargetList.Targets[i].IfMoving || TargetList.Targets[i].IfPathRunning || TargetList.Targets[i].IfPosAdjust || TargetList.Targets[i].IfDrifting))
+                if (TargetList.Targets[i].TargetObjectType == object_type.ARM && (TargetList.Targets[i].IfMoving || TargetList.Targets[i].IfPathRunning || TargetList.Targets[i].IfPosAdjust || TargetList.Targets[i].IfDrifting))
                 {
                     CurrentTarget = TargetList.Targets[i];
                     if (IfCollisionDetected)
@@ -442,7 +438,7 @@ namespace FenreNo
             string Str = "";
             for (int i = 0; i < TargetList.Targets.Count; i++)
             {
-                if (TargetList.Targets[i].TargetObjectType == object_type.armclass && (TargetList.Targets[i].IfMoving || TargetList.Targets[i].IfPathRunning))
+                if (TargetList.Targets[i].TargetObjectType == object_type.ARM && (TargetList.Targets[i].IfMoving || TargetList.Targets[i].IfPathRunning))
                 {
                     if (!TargetList.Targets[i].IfAvator)
                     {
@@ -481,7 +477,7 @@ namespace FenreNo
             string Str = "";
             for (int i = 0; i < TargetList.Targets.Count; i++)
             {
-                if (TargetList.Targets[i].TargetObjectType == object_type.armclass && (TargetList.Targets[i].IfMoving || TargetList.Targets[i].IfPathRunning))
+                if (TargetList.Targets[i].TargetObjectType == object_type.ARM && (TargetList.Targets[i].IfMoving || TargetList.Targets[i].IfPathRunning))
                 {
                     if (!TargetList.Targets[i].IfAvator)
                     {
@@ -516,20 +512,20 @@ namespace FenreNo
             int i;
             for (i = 0; i < TargetList.Targets.Count; i++)
             {
-                if (TargetList.Targets[i] != CurrentTarget && TargetList.Targets[i].TargetObjectType == object_type.armclass && TargetList.Targets[i].TargetObjectType == CurrentTarget.TargetObjectType && TargetList.Targets[i].TargetObjectIndex == CurrentTarget.TargetObjectIndex && TargetList.Targets[i].IfPathRunning)
+                if (TargetList.Targets[i] != CurrentTarget && TargetList.Targets[i].TargetObjectType == object_type.ARM && TargetList.Targets[i].TargetObjectType == CurrentTarget.TargetObjectType && TargetList.Targets[i].TargetObjectIndex == CurrentTarget.TargetObjectIndex && TargetList.Targets[i].IfPathRunning)
                 {
                     TargetList.Targets[i].IfToStop = true;
                     // A StopReason is set, so RunPath leaves without logging a "Stopped for" line.
                     TargetList.Targets[i].StopReason = "User Operation";
                     CommonFun.CopyPosOrient(CurrentTarget.TargetData.Data, TargetList.Targets[i].TargetData.Data);
-                    if (CurrentTarget.TargetObjectType == object_type.armclass) MakeConcurrentChange();
+                    if (CurrentTarget.TargetObjectType == object_type.ARM) MakeConcurrentChange();
                 }
             }
             bool IfShowedFeedback = false;
             string Str = "";
             for (i = 0; i < TargetList.Targets.Count; i++)
             {
-                if (TargetList.Targets[i].TargetObjectType == object_type.armclass)
+                if (TargetList.Targets[i].TargetObjectType == object_type.ARM)
                 {
                     // The pause is cleared on every arm target. Only targets that are still moving
                     // and not being stopped are reported as resumed.
@@ -568,19 +564,19 @@ namespace FenreNo
             int i;
             for (i = 0; i < TargetList.Targets.Count; i++)
             {
-                if (TargetList.Targets[i] != CurrentTarget && TargetList.Targets[i].TargetObjectType == object_type.armclass && TargetList.Targets[i].TargetObjectType == CurrentTarget.TargetObjectType && TargetList.Targets[i].TargetObjectIndex == CurrentTarget.TargetObjectIndex && TargetList.Targets[i].IfPathRunning)
+                if (TargetList.Targets[i] != CurrentTarget && TargetList.Targets[i].TargetObjectType == object_type.ARM && TargetList.Targets[i].TargetObjectType == CurrentTarget.TargetObjectType && TargetList.Targets[i].TargetObjectIndex == CurrentTarget.TargetObjectIndex && TargetList.Targets[i].IfPathRunning)
                 {
                     TargetList.Targets[i].IfToStop = true;
                     TargetList.Targets[i].StopReason = "User Operation";
                     CommonFun.CopyPosOrient(CurrentTarget.TargetData.Data, TargetList.Targets[i].TargetData.Data);
-                    if (CurrentTarget.TargetObjectType == object_type.armclass) MakeConcurrentChange();
+                    if (CurrentTarget.TargetObjectType == object_type.ARM) MakeConcurrentChange();
                 }
             }
             bool IfShowedFeedback = false;
             string Str = "";
             for (i = 0; i < TargetList.Targets.Count; i++)
             {
-                if (TargetList.Targets[i].TargetObjectType == object_type.armclass)
+                if (TargetList.Targets[i].TargetObjectType == object_type.ARM)
                 {
                     if (TargetList.Targets[i].IfMoving || TargetList.Targets[i].IfPathRunning)
                     {
@@ -624,7 +620,7 @@ namespace FenreNo
                     TargetList.Targets[i].IfToStop = true;
                     TargetList.Targets[i].StopReason = "User Operation";
                     CommonFun.CopyPosOrient(CurrentTarget.TargetData.Data, TargetList.Targets[i].TargetData.Data);
-                    if (CurrentTarget.TargetObjectType == object_type.armclass) MakeConcurrentChange();
+                    if (CurrentTarget.TargetObjectType == object_type.ARM) MakeConcurrentChange();
                 }
             }
             bool IfShowedFeedback = false;
@@ -669,7 +665,7 @@ namespace FenreNo
                     TargetList.Targets[i].IfToStop = true;
                     TargetList.Targets[i].StopReason = "User Operation";
                     CommonFun.CopyPosOrient(CurrentTarget.TargetData.Data, TargetList.Targets[i].TargetData.Data);
-                    if (CurrentTarget.TargetObjectType == object_type.armclass) MakeConcurrentChange();
+                    if (CurrentTarget.TargetObjectType == object_type.ARM) MakeConcurrentChange();
                 }
             }
             bool IfShowedFeedback = false;

@@ -245,9 +245,9 @@ namespace FenreNo
                 string msg = "Error encounted when reading path file " + FileName + ", Line "+n.ToString() +": " + ex.Message;
                 MessageBox.Show(msg, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                if (FenreNo.CommonFun.EnternalWriteLog != null)
+                if (CommonFun.EnternalWriteLog != null)
                 {
-                    FenreNo.CommonFun.EnternalWriteLog(msg);
+                    CommonFun.EnternalWriteLog(msg);
                 }
                 
                 return false;
@@ -298,7 +298,7 @@ namespace FenreNo
                     // end-effector position and Rz, Ry, Rx. In both cases they are followed by
                     // TH_Pitch and TH_Yaw. A camera writes the pose plus FieldOfView, and OTHER
                     // writes the pose alone. Any other target type produces an empty file.
-                    if (Target.TargetObjectType == object_type.ROBOT_ARM)
+                    if (Target.TargetObjectType == object_type.ARM)
                     {
                         for (int i = 0; i < ToSavePathNodes.Points.Count; i++)
                         {
@@ -332,9 +332,9 @@ namespace FenreNo
 
                 MessageBox.Show(msg, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                if (FenreNo.CommonFun.EnternalWriteLog != null)
+                if (CommonFun.EnternalWriteLog != null)
                 {
-                    FenreNo.CommonFun.EnternalWriteLog(msg);
+                    CommonFun.EnternalWriteLog(msg);
                 }
 
                 return false;

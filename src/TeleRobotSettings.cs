@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 using System.IO;
-using NordeRiaCommon;
+using UniExpCommon;
 
 namespace FenreNo
 {
@@ -98,13 +98,13 @@ namespace FenreNo
         private TeleRobotSettings()
         {
             ReadSettings("TeleRobot_Settings.txt");
-            LocalIP = NordeRiaNetwork.GetLocalIP();
+            LocalIP = UniExpNetwork.GetLocalIP();
         }
 
         public TeleRobotSettings(string FileName)
         {
             ReadSettings(FileName);
-            LocalIP = NordeRiaNetwork.GetLocalIP();
+            LocalIP = UniExpNetwork.GetLocalIP();
         }
 
         /// <summary>

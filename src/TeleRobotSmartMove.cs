@@ -9,11 +9,8 @@ using System.Speech.Synthesis;
 
 
 
-using NordeRiaTools;
 
-using NordeRiaTools.UniMsg;
 
-using NordeRiaEventProcessing;
 
 
 
@@ -266,7 +263,7 @@ namespace FenreNo
                 NextPoint.Orient_Ry = RecentMoves[RecentMoves.Count - 1].PointToReach.Orient_Ry;
                 NextPoint.Orient_Rx = RecentMoves[RecentMoves.Count - 1].PointToReach.Orient_Rx;
 
-                if (AvatorTarget.TargetObjectType == TeleRobotObjectTypeEnum.raw_arm)
+                if (AvatorTarget.TargetObjectType == object_type.ARM)
                 {
                     // The arm copy starts from the joint angles at the path start, so the inverse
                     // solution for NextPoint is searched from there rather than from MovingArm's
@@ -280,12 +277,12 @@ namespace FenreNo
                 AvatorTarget.MovingPath.AutoPath.RawPathPoints.Points.Add(NextPoint);
 
             //生成关节点用于插值
-                if (AvatorTarget.TargetObjectType == TeleRobotObjectTypeEnum.raw_arm)
+                if (AvatorTarget.TargetObjectType == object_type.ARM)
                     AvatorTarget.MovingPath.GeneratePathNodesFromPathPointsForArm(MovingArm);
                 else 
                     AvatorTarget.MovingPath.GeneratePathNodesFromPathPointsForOther();
             }
-            else if (RecentMoves[RecentMoves.Count - 1].ControlMethod == control_method.STEP_CTRL)
+            else if (RecentMoves[RecentMoves.Count - 1].ControlMethod == control_method.DIRECT_CTRL_ANGLE)
             {
             //如果是对单个关节的控制则控制量增加
                 TeleRobotPosOrientClass NewPoint = new TeleRobotPosOrientClass(RecentMoves[RecentMoves.Count - 2].PointToReach);
@@ -342,7 +339,7 @@ namespace FenreNo
                 bool OldIfInterp = AvatorTarget.MovingPath.IfInterp;
                 AvatorTarget.MovingPath.IfInterp = false;
 
-                if (AvatorTarget.TargetObjectType == TeleRobotObjectTypeEnum.raw_arm)
+                if (AvatorTarget.TargetObjectType == object_type.ARM)
                     AvatorTarget.MovingPath.GeneratePathNodesFromPathPointsForArm(MovingArm);
                 else
                     AvatorTarget.MovingPath.GeneratePathNodesFromPathPointsForOther();
@@ -391,7 +388,7 @@ namespace FenreNo
                 bool OldIfInterp = AvatorTarget.MovingPath.IfInterp;
                 AvatorTarget.MovingPath.IfInterp = false;
 
-                if (AvatorTarget.TargetObjectType == TeleRobotObjectTypeEnum.raw_arm)
+                if (AvatorTarget.TargetObjectType == object_type.ARM)
                     AvatorTarget.MovingPath.GeneratePathNodesFromPathPointsForArm(MovingArm);
                 else
                     AvatorTarget.MovingPath.GeneratePathNodesFromPathPointsForOther();

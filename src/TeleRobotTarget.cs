@@ -100,6 +100,7 @@ namespace FenreNo
         public bool IfAutoCompleted;                     // 如果是，则自动调整达到了可以认定为“相同”的程度
         public bool IfConfirmCompleted;                  // 如果是，则确认链路是一致的
         public bool IfCancelled;                         // 如果是，表示实验人员未能在规定时间内完成一致性调整，或遍历15个路径后都不能完成一致性调整，或人为退出本次调整环节
+        public TeleRobotPosAdjustTrial PosAdjustTrial;                 // 当前位姿调整的计时
         public bool IfTimeOut = false;                       // 是否超过时间，该设定主要针对位姿偏移目标运动过程，在预设时间内主视窗位姿不与目标吻合则报告监视失败
 
 
@@ -555,5 +556,17 @@ namespace FenreNo
             IfRandomDriftInited = true;
         }
 
+    }
+
+    /// <summary>
+    /// The clock of one position-adjust trial: the time since TimerStartTime plus the time held
+    /// before a pause, shown counting down from MinDuration seconds, or up with IfUpCountTimer.
+    /// </summary>
+    public class TeleRobotPosAdjustTrial
+    {
+        public DateTime TimerStartTime = DateTime.Now;
+        public TimeSpan TimerPauseDuration = TimeSpan.Zero;
+        public bool IfUpCountTimer = false;
+        public double MinDuration = 0;
     }
 }

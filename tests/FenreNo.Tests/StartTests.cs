@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Xunit;
+
+namespace FenreNo.Tests
+{
+    [Collection("Form")]
+    public class StartTests
+    {
+        readonly FormHost Host;
+
+        public StartTests(FormHost Host)
+        {
+            this.Host = Host;
+        }
+
+        [Fact]
+        public void StartLoadsTheListsAndAnnouncesTheClient()
+        {
+            string Announcement = Host.WaitServerMessage("NewClient#");
+            Assert.Contains("Name:Participant_1;", Announcement);
+            Assert.Contains("Port:" + Host.ClientEndPoint.Port + ";", Announcement);
+            ComboBox Target = Host.Get<ComboBox>("comboBox_Target");
+            Assert.Equal(new[] { "大臂", "小臂" }, Host.Do(() => new List<string>((List<string>)Target.DataSource)));
+            Assert.Equal("大臂", Host.Do(() => Target.Text));
+            FormHost.WaitFor(() => { lock (Host.SimulatorRecords) return Host.SimulatorRecords.Exists(r => r[1] == 112); });
+        }
+    }
+}
