@@ -259,7 +259,7 @@ namespace FenreNo
 		private void textBox_KeyDown(object sender, KeyEventArgs e)
 		{
 			if(!ValidInput(sender,e))
-				e.Handled=true;
+				e.SuppressKeyPress=true;
 		}
 
 		#endregion

@@ -313,25 +313,25 @@ namespace FenreNo
             this.TargetList.GetTarget(ref this.TargetHTY2, object_type.OTHER, "航天员2");
             this.TargetHTY2.TargetObjectIndex = Objects.NameIDs.Keys.ToList<string>().IndexOf(this.TargetHTY2.TargetObjectName);
             this.TargetHTY2.TargetData.ObjectID = Objects.NameIDs[this.TargetHTY2.TargetObjectName];
-            this.TargetHTY1.MovingPath.IfHTY = true;
+            this.TargetHTY2.MovingPath.IfHTY = true;
             GetObjectPos(this.TargetHTY2);
 
             this.TargetList.GetTarget(ref this.TargetHTY3, object_type.OTHER, "航天员3");
             this.TargetHTY3.TargetObjectIndex = Objects.NameIDs.Keys.ToList<string>().IndexOf(this.TargetHTY3.TargetObjectName);
             this.TargetHTY3.TargetData.ObjectID = Objects.NameIDs[this.TargetHTY3.TargetObjectName];
-            this.TargetHTY1.MovingPath.IfHTY = true;
+            this.TargetHTY3.MovingPath.IfHTY = true;
             GetObjectPos(this.TargetHTY3);
 
             this.TargetList.GetTarget(ref this.TargetHTY4, object_type.OTHER, "航天员4");
             this.TargetHTY4.TargetObjectIndex = Objects.NameIDs.Keys.ToList<string>().IndexOf(this.TargetHTY4.TargetObjectName);
             this.TargetHTY4.TargetData.ObjectID = Objects.NameIDs[this.TargetHTY4.TargetObjectName];
-            this.TargetHTY1.MovingPath.IfHTY = true;
+            this.TargetHTY4.MovingPath.IfHTY = true;
             GetObjectPos(this.TargetHTY4);
 
             this.TargetList.GetTarget(ref this.TargetHTY5, object_type.OTHER, "航天员5");
             this.TargetHTY5.TargetObjectIndex = Objects.NameIDs.Keys.ToList<string>().IndexOf(this.TargetHTY5.TargetObjectName);
             this.TargetHTY5.TargetData.ObjectID = Objects.NameIDs[this.TargetHTY5.TargetObjectName];
-            this.TargetHTY1.MovingPath.IfHTY = true;
+            this.TargetHTY5.MovingPath.IfHTY = true;
             GetObjectPos(this.TargetHTY5);
 
             #endregion

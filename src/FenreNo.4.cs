@@ -173,7 +173,7 @@ namespace FenreNo
                 // target then starts from where the arm is, whichever mode is shown.
                 if (CurrentTarget.IfToInitTargetV) 
                 { 
-                    CommonFun.CopyPosOrient(CurrentTarget.TargetData.Data, Arms.ArmList[CurrentTarget.TargetObjectIndex].OperatorStatus); 
+                    CommonFun.CopyPosOrient6(CurrentTarget.TargetData.Data, Arms.ArmList[CurrentTarget.TargetObjectIndex].OperatorStatus); 
                     CommonFun.CopyPosOrient(ref CurrentTarget.TargetData.Data.EndEffector, Arms.ArmList[CurrentTarget.TargetObjectIndex].EndEffectorStatus); 
                     textBox_TargetV1.Text = textBox_V1.Text; 
                     textBox_TargetV2.Text = textBox_V2.Text; 
@@ -187,7 +187,7 @@ namespace FenreNo
                     CurrentTarget.IfToInitTargetV = false; 
                 } 
             }
-            if (CurrentTarget != null && (CurrentTarget.TargetObjectType == object_type.OTHER && CurrentTarget.TargetData.ObjectID == ObjectState.ObjectID)) 
+            if (CurrentTarget != null && ((CurrentTarget.TargetObjectType == object_type.OTHER || CurrentTarget.TargetObjectType == object_type.HTY) && CurrentTarget.TargetData.ObjectID == ObjectState.ObjectID)) 
             { 
                 textBox_V1.Text = ObjectState.PosOrient6.Pos_X.ToString("0.#"); 
                 textBox_V2.Text = ObjectState.PosOrient6.Pos_Y.ToString("0.#"); 
@@ -197,14 +197,14 @@ namespace FenreNo
                 textBox_V6.Text = ObjectState.PosOrient6.Orient_Rx.ToString("0.#"); 
                 if (CurrentTarget.IfToInitTargetV) { CommonFun.CopyPosOrient(CurrentTarget.TargetData.Data, ObjectState.PosOrient6); textBox_TargetV1.Text = textBox_V1.Text; textBox_TargetV2.Text = textBox_V2.Text; textBox_TargetV3.Text = textBox_V3.Text; textBox_TargetV4.Text = textBox_V4.Text; textBox_TargetV5.Text = textBox_V5.Text; textBox_TargetV6.Text = textBox_V6.Text; CurrentTarget.IfToInitTargetV = false; } 
             }
+            // The comparison colouring runs only while the target is moving, running a path or
+            // being adjusted, and before the IDs it compares against are reset.
+            if (CurrentTarget != null) { if (CurrentTarget.IfMoving || CurrentTarget.IfPathRunning || CurrentTarget.IfPosAdjust) { ShowConsistency(); } }
             // Resetting the IDs to -1 marks each packet as used. A later refresh with no new
             // packet then skips these blocks instead of showing the same data again.
             ObjectState.ObjectID = -1; 
             ArmState.ArmID = -1; 
             CameraState.CameraID = -1;
-            // The comparison colouring runs only while the target is moving, running a path or
-            // being adjusted.
-            if (CurrentTarget != null) { if (CurrentTarget.IfMoving || CurrentTarget.IfPathRunning || CurrentTarget.IfPosAdjust) { ShowConsistency(); } }
         }
 
         /// <summary>

@@ -712,10 +712,10 @@ namespace FenreNo
 
         public void GetObjectPos(TeleRobotTarget Target)
         {
-            // OTHER targets query only the object state. HUMAN targets listed as arms query both
-            // the arm and the object, so the object name must also be in Objects.NameIDs. Anything
-            // else sends nothing.
-            if (Target.TargetObjectType == object_type.OTHER && Objects.NameIDs.Values.Contains(Target.TargetData.ObjectID))
+            // OTHER and HTY targets query only the object state. Arm targets query both the arm
+            // and the object, so the arm name must also be in Objects.NameIDs. Cameras have no
+            // state query.
+            if ((Target.TargetObjectType == object_type.OTHER || Target.TargetObjectType == object_type.HTY) && Objects.NameIDs.Values.Contains(Target.TargetData.ObjectID))
             {
                 GetObjectState(Target.TargetObjectName);
             }

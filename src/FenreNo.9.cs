@@ -19,6 +19,11 @@ namespace FenreNo
             // GetTarget replaces CurrentTarget through ref with the entry for the chosen index.
             // All of the following lines act on that new target.
             bool IfInited = TargetList.GetTarget(ref CurrentTarget, TargetObjectType, comboBox_Target.SelectedIndex);
+            // TargetObjectIndex must be a valid index into TargetObjectIDList, and into the list
+            // for the matching type (cameras, arms or objects). The ID and name are set before the
+            // state query below, which sends the ID.
+            CurrentTarget.TargetData.ObjectID = TargetObjectIDList[CurrentTarget.TargetObjectIndex];
+            CurrentTarget.TargetObjectName = comboBox_Target.Text;
             if (IfInited)
             {
                 // The flag and the position fetch are set only when GetTarget reports true.
@@ -36,11 +41,6 @@ namespace FenreNo
             {
                 checkBox_ShowPosByBigArm.Enabled = false;
             }
-
-            // TargetObjectIndex must be a valid index into TargetObjectIDList, and into the list
-            // for the matching type (cameras, arms or objects).
-            CurrentTarget.TargetData.ObjectID = TargetObjectIDList[CurrentTarget.TargetObjectIndex];
-            CurrentTarget.TargetObjectName = comboBox_Target.Text;
 
             switch (CurrentTarget.TargetObjectType)
             {

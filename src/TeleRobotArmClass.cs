@@ -149,12 +149,13 @@ namespace FenreNo
         }
 
         /// <summary>
-        /// Copies identity, angles and lock flags. Link geometry comes from SetParams, so changes
+        /// Copies identity, base, angles and lock flags. Link geometry comes from SetParams, so changes
         /// made to the source's link frames afterwards are not carried over.
         /// </summary>
         public TeleRobotArmClass(TeleRobotArmClass ArmClass) : this() 
         {
             Arm.ArmID = ArmClass.Arm.ArmID;
+            CommonFun.CopyPosOrient6(Base, ArmClass.Base);
             SetParams(Arm.ArmID);
             CopyAnglesAndStatus(ArmClass);
         }
@@ -167,6 +168,7 @@ namespace FenreNo
             Arm.ArmID = Arms.ArmList[Index].Arm.ArmID;
             Arm.idcode1 = Arms.ArmList[Index].Arm.idcode1;
             Arm.idcode2 = Arms.ArmList[Index].Arm.idcode2;
+            CommonFun.CopyPosOrient6(Base, Arms.ArmList[Index].Base);
             SetParams(Arm.ArmID);
             CopyAnglesAndStatus(Arms.ArmList[Index]);
         }
@@ -312,11 +314,12 @@ namespace FenreNo
                 FootLocatorInEndEffector.Orient_Rz = -90; FootLocatorInEndEffector.Orient_Ry = -90; FootLocatorInEndEffector.Orient_Rx = -90;
                 EndEffectorInJ7.Pos_X = 0; EndEffectorInJ7.Pos_Y = 0; EndEffectorInJ7.Pos_Z = 0;
                 EndEffectorInJ7.Orient_Rz = 0; EndEffectorInJ7.Orient_Ry = -90; EndEffectorInJ7.Orient_Rx = 90;
-                // Only Pos_X is guarded. Pos_Y, Pos_Z and the orientation on the next line are
-                // always overwritten, so a base set beforehand keeps only its X.
+                // The whole default base applies only when no base was set beforehand.
                 if ((Base.Pos_X == 0 & Base.Pos_Y == 0 & Base.Pos_Z == 0) | (Base.Pos_X == -Const.inf & Base.Pos_Y == -Const.inf & Base.Pos_Z == -Const.inf))  //如果未设置机械臂第1个关节的坐标，则直接采用此值
+                {
                     Base.Pos_X = 7704;
-                Base.Pos_Y = -847.8417F; Base.Pos_Z = -1211.3F; Base.Orient_Rz = 89.8386F; Base.Orient_Ry = -54.7827F; Base.Orient_Rx = 0.7055F;
+                    Base.Pos_Y = -847.8417F; Base.Pos_Z = -1211.3F; Base.Orient_Rz = 89.8386F; Base.Orient_Ry = -54.7827F; Base.Orient_Rx = 0.7055F;
+                }
                 J7InJ6.Pos_X = 0; J7InJ6.Pos_Y = ArmParam.d7; J7InJ6.Pos_Z = 0;
                 J7InJ6.Orient_Rz = 0; J7InJ6.Orient_Ry = 0; J7InJ6.Orient_Rx = -90;
                 J6InJ5.Pos_X = 0; J6InJ5.Pos_Y = -ArmParam.d6; J6InJ5.Pos_Z = 0;
@@ -343,10 +346,12 @@ namespace FenreNo
                 FootLocatorInEndEffector.Orient_Rz = 0; FootLocatorInEndEffector.Orient_Ry = 90; FootLocatorInEndEffector.Orient_Rx = 0;
                 EndEffectorInJ7.Pos_X = 0; EndEffectorInJ7.Pos_Y = 0; EndEffectorInJ7.Pos_Z = 0;
                 EndEffectorInJ7.Orient_Rz = 0; EndEffectorInJ7.Orient_Ry = -90; EndEffectorInJ7.Orient_Rx = 90;
-                // Same as the ID 1 branch: only Pos_X is kept when a base was set beforehand.
+                // Same as the ID 1 branch: a base set beforehand is kept.
                 if ((Base.Pos_X == 0 & Base.Pos_Y == 0 & Base.Pos_Z == 0) | (Base.Pos_X == -Const.inf & Base.Pos_Y == -Const.inf & Base.Pos_Z == -Const.inf))  //如果未设置机械臂第1个关节的坐标，则直接采用此值
+                {
                     Base.Pos_X = 7704;
-                Base.Pos_Y = -847.8417F; Base.Pos_Z = -1211.3F; Base.Orient_Rz = 89.8386F; Base.Orient_Ry = -54.7827F; Base.Orient_Rx = 0.7055F;
+                    Base.Pos_Y = -847.8417F; Base.Pos_Z = -1211.3F; Base.Orient_Rz = 89.8386F; Base.Orient_Ry = -54.7827F; Base.Orient_Rx = 0.7055F;
+                }
                 J7InJ6.Pos_X = 0; J7InJ6.Pos_Y = ArmParam.d7; J7InJ6.Pos_Z = 0;
                 J7InJ6.Orient_Rz = 0; J7InJ6.Orient_Ry = 0; J7InJ6.Orient_Rx = -90;
                 J6InJ5.Pos_X = 0; J6InJ5.Pos_Y = -ArmParam.d6; J6InJ5.Pos_Z = 0;
@@ -421,6 +426,9 @@ namespace FenreNo
         // calculate 
         public void CalMatrices()
         {
+            // The base may have moved since SetParams, so its matrix and joint 1 are rebuilt first.
+            MatrixJointToWorld[0] = TeleRobotPosOrientClass.CalTransMatrixZYX(Base);
+            CalJointWithoutInit(1);
             LocalTransFormMatrix[1] = Matrix.Product3(LocalMatrix[1], TeleRobotPosOrientClass.CalTransMatrixZ(Arm.Angle_1));
             LocalTransFormMatrix[2] = Matrix.Product3(LocalMatrix[2], TeleRobotPosOrientClass.CalTransMatrixZ(Arm.Angle_2));
             LocalTransFormMatrix[3] = Matrix.Product3(LocalMatrix[3], TeleRobotPosOrientClass.CalTransMatrixZ(Arm.Angle_3));

@@ -288,10 +288,11 @@ namespace FenreNo
         }
         public void GenPointNames()
         {
-            // PointNames is kept index-parallel to Points; entry i is the Name of Points[i].
+            // PointNames is kept index-parallel to Points; entry i names Points[i] by its ID, the
+            // name the point files give it.
             PointNames.Clear();
             for (int i = 0; i < Points.Count; i++)
-                PointNames.Add(Points[i].Name);
+                PointNames.Add(Points[i].ID);
         }
 
         /// <summary>

@@ -143,6 +143,59 @@ namespace FenreNo.Tests
                 .First(m => m.Name == Name && m.GetParameters().Length == Args.Length).Invoke(Form, Args));
         }
 
+        /// <summary>
+        /// Waits for a message box, answers it with the button of that caption ("Yes", "No",
+        /// "OK") and returns its text.
+        /// </summary>
+        public string AnswerMessageBox(string Button, int Milliseconds = 5000)
+        {
+            Form Box = null;
+            WaitFor(() => (Box = Do(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm"))) != null, Milliseconds);
+            string Text = (string)Box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Box);
+            Box.BeginInvoke(new Action(() => Box.Controls.OfType<Button>().First(b => b.Text == Button).PerformClick()));
+            WaitFor(() => Do(() => !Application.OpenForms.Cast<Form>().Contains(Box)));
+            return Text;
+        }
+
+        /// <summary>
+        /// Starts a user action that may open a modal dialog, without waiting for it.
+        /// </summary>
+        public void DoLater(Action Action)
+        {
+            Form.BeginInvoke(Action);
+        }
+
+        public void ClearRecords()
+        {
+            lock (SimulatorRecords) SimulatorRecords.Clear();
+        }
+
+        /// <summary>
+        /// The first record from the client, since the last clear, that starts with these bytes.
+        /// </summary>
+        public byte[] WaitRecord(params byte[] Start)
+        {
+            byte[] Found = null;
+            WaitFor(() => { lock (SimulatorRecords) Found = SimulatorRecords.FirstOrDefault(r => r.Length >= Start.Length && r.Take(Start.Length).SequenceEqual(Start)); return Found != null; });
+            return Found;
+        }
+
+        /// <summary>
+        /// Sends a record to the client as the simulator does.
+        /// </summary>
+        public void SendToClient(byte[] Record)
+        {
+            Simulator.Send(Record, Record.Length, new IPEndPoint(IPAddress.Loopback, ReceivingPort));
+        }
+
+        public static byte[] Record(byte Code, short ID, params float[] Values)
+        {
+            List<byte> Bytes = new List<byte> { 14, Code };
+            Bytes.AddRange(BitConverter.GetBytes(ID));
+            foreach (float Value in Values) Bytes.AddRange(BitConverter.GetBytes(Value));
+            return Bytes.ToArray();
+        }
+
         public string WaitServerMessage(string Contains, int Milliseconds = 5000)
         {
             string Found = null;
