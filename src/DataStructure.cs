@@ -180,7 +180,7 @@ namespace FenreNo
                 
                 // UnReachablePointIDs is a '+'-separated list of point IDs that this point cannot
                 // see. The pair is marked unreachable if the other point's ID is in that list.
-                string [] UnReachableN城堡List= PointList.Points[i].UnReachablePointIDs.Split(new char[] { '+' });
+                string [] UnReachableN城堡List= PointList.Points[i].UnReachablePointIDs.Split(new char[] { '+' }, StringSplitOptions.RemoveEmptyEntries);
                 
 
                 for (int j = i + 1; j < PointList.Points.Count; j++)
@@ -209,35 +209,16 @@ namespace FenreNo
             ShortestDistance[0, PointList.Points.Count - 1] = Const.inf;//禁止从开始点直接到达终点。
 
             //2、迭代算法求出Start到End的最短路线，moveable_array表示每个点间的不穿越障碍物的距离， 大于指定值的认为是inf
-            for (int i = 0; i < PointList.Points.Count; i++)
-            {
-                int TempIndex = -1;
-                double MinDistance = Const.inf;
-                ShortestDistance[i, i] = 0;//需要n+1次比较，第n次比较实际上是(n,n)位置的比较。
-                for (int j = i + 1; j < PointList.Points.Count - 1; j++)//不涉及最后的结束点。
-                {
-                    if (ShortestDistance[i, j] < MinDistance)
-                    {
-                        TempIndex = j;
-                        MinDistance = ShortestDistance[i, j];
-                    }
-                }
-                if (TempIndex != -1)
-                {
-                    for (int j = i + 1; j < PointList.Points.Count - 1; j++)
-                    {
-                        // When the path through TempIndex is shorter, it replaces the direct entry
-                        // and its route string is extended. For example, "0-3" plus j = 5 gives
-                        // "0-3-5".
-                        if (ShortestDistance[i, j] > (MinDistance + ShortestDistance[TempIndex, j]))
+            // Floyd-Warshall through the candidates only (k never is Start or Dest), leaving the
+            // Dest column direct, so RouteNodes[0, j] is the shortest hop chain from Start to j.
+            for (int k = 1; k < PointList.Points.Count - 1; k++)
+                for (int i = 0; i < PointList.Points.Count - 1; i++)
+                    for (int j = 1; j < PointList.Points.Count - 1; j++)//不涉及最后的结束点。
+                        if (ShortestDistance[i, j] > ShortestDistance[i, k] + ShortestDistance[k, j])
                         {
-                            ShortestDistance[i, j] = MinDistance + ShortestDistance[TempIndex, j];
-                            RouteNodes[i, j] = RouteNodes[i, TempIndex] + "-" + j;
+                            ShortestDistance[i, j] = ShortestDistance[i, k] + ShortestDistance[k, j];
+                            RouteNodes[i, j] = RouteNodes[i, k] + RouteNodes[k, j].Substring(RouteNodes[k, j].IndexOf('-'));
                         }
-                    }
-                }
-
-            }
 
             //在符合条件的序列中选出最优序列
             double TempMinDistance = Const.inf;

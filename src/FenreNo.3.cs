@@ -724,11 +724,39 @@ namespace FenreNo
             }
         }
 
+        /// <summary>
+        /// A step button is usable while step control is on and its increment is a non-zero
+        /// number; in angle mode a locked joint's buttons stay off. The icons follow.
+        /// </summary>
         public void RefreshButtons()
         {
             if (this.InvokeRequired == true)
             {
                 this.Invoke(new RefreshButtonsDel(RefreshButtons), new object[] { });
+            }
+            else if (CurrentTarget != null)
+            {
+                TextBox[] Deltas = { textBox_StepMoveDeltaV1, textBox_StepMoveDeltaV2, textBox_StepMoveDeltaV3, textBox_StepMoveDeltaV4, textBox_StepMoveDeltaV5, textBox_StepMoveDeltaV6, textBox_StepMoveDeltaV7, textBox_StepMoveDeltaV8, textBox_StepMoveDeltaV9 };
+                Button[] Plus = { button_StepMoveV1, button_StepMoveV2, button_StepMoveV3, button_StepMoveV4, button_StepMoveV5, button_StepMoveV6, button_StepMoveV7, button_StepMoveV8, button_StepMoveV9 };
+                Button[] Minus = { button_StepMoveV1R, button_StepMoveV2R, button_StepMoveV3R, button_StepMoveV4R, button_StepMoveV5R, button_StepMoveV6R, button_StepMoveV7R, button_StepMoveV8R, button_StepMoveV9R };
+                bool IfByJoint = CurrentTarget.TargetObjectType == object_type.ARM && CurrentTarget.IfByAngle;
+                for (int i = 0; i < Deltas.Length; i++)
+                {
+                    float Delta;
+                    bool IfUsable = checkBox_StepMove.Checked
+                        && float.TryParse(Deltas[i].Text, System.Globalization.NumberStyles.Float, System.Globalization.NumberFormatInfo.InvariantInfo, out Delta) && Delta != 0
+                        && !(IfByJoint && i < 7 && Arms.ArmList[CurrentTarget.TargetObjectIndex].IfLocked[i]);
+                    Plus[i].Enabled = IfUsable;
+                    Minus[i].Enabled = IfUsable;
+                }
+                if (CurrentTarget.IfByAngle)
+                {
+                    SetRotateButtonImages();
+                }
+                else
+                {
+                    SetMoveButtonImages();
+                }
             }
         }
 

@@ -800,8 +800,12 @@ namespace FenreNo
                     button_StepMoveV7.Enabled = true;
                     button_StepMoveV7R.Enabled = true;
                 }
+                SetRotateButtonImages();
             }
-            SetMoveButtonImages();
+            else
+            {
+                SetMoveButtonImages();
+            }
         }
 
         /// <summary>
@@ -1081,15 +1085,7 @@ namespace FenreNo
                 CurrentTarget.Speed[i] = CurrentTarget.IfByAngle ? Steps[i] : (i < 3 ? TeleRobotSettings.EndMoveDeltaDis : TeleRobotSettings.EndMoveDeltaAngle);
             }
             RefreshTargetMoving();
-            if (checkBox_StepMove.Checked)
-            {
-                EnableMoveButtons();
-                RefreshButtonsForLock();
-            }
-            else
-            {
-                DisableMoveButtons();
-            }
+            RefreshButtons();
             RefreshObjectData();
             RefreshTargetData();
             RefreshCandidatePointsListBox(false);

@@ -289,7 +289,7 @@ namespace FenreNo
                     {
                         CommonFun.CopyPosOrient(TargetList.Targets[i2].TargetData.Data, Target.TargetData.Data);
                         if (TargetList.Targets[i2].TargetObjectType == object_type.ARM)
-                            MakeConcurrentChange();
+                            SetArmPosOrient(TargetList.Targets[i2]);
                     }
             }
         }

@@ -122,8 +122,8 @@ namespace FenreNo
             // dividing by zero.
             if (line.Vector.mod == 0) return 0;
             Vector3D v1 = new Vector3D(line.Point, this);//点与直线上原点的矢量
-            v1.CrossProduct(line.Vector);//走向矢量与点到直线距离矢量方向垂直，进而两者与它们的叉积组成一个三角形
-            return v1.mod / line.Vector.mod;
+            //走向矢量与点到直线距离矢量方向垂直，进而两者与它们的叉积组成一个三角形
+            return v1.CrossProduct(line.Vector).mod / line.Vector.mod;
         }
         /// <summary>
         /// 计算与平面的距离
@@ -346,9 +346,11 @@ namespace FenreNo
         /// <returns></returns>
         public Vector3D CrossProduct(Vector3D vector)
         {
-            // The constructor normalizes the components. Afterwards mod is overwritten with the
-            // product of the two input lengths.
-            return new Vector3D(m * vector.n - n * vector.m, n * vector.l - l * vector.n, l * vector.m - m * vector.l) { mod = mod * vector.mod };
+            // The constructor normalizes the components and leaves mod = |a'×b'| = sinθ for the
+            // unit components; scaling by both lengths gives |a||b|sinθ.
+            Vector3D v = new Vector3D(m * vector.n - n * vector.m, n * vector.l - l * vector.n, l * vector.m - m * vector.l);
+            v.mod *= mod * vector.mod;
+            return v;
         }
         /// <summary>
         /// 矢量和point1到point2的矢量叉乘
@@ -680,15 +682,15 @@ namespace FenreNo
         /// <returns></returns>
         public bool IfIntersect(Point3D Ps, Point3D Pe)
         {
-            // Face hits are found on the infinite line through Ps and Pe. A hit counts only when
-            // it lies on the box, within ErrorAllowance.
+            // A face hit counts only when it lies between Ps and Pe and on the box, within
+            // ErrorAllowance.
             Line3D line = new Line3D(Ps, Pe);
             for (int i = 0; i < Faces.Length; i++)
             {
                 // 计算当前机器人两个位姿之间的直线与长方体各个面的交点
                 Point3D p = line.IntersectWithPlane(Faces[i]);
                 // 如果交点在长方体上，则相交
-                if (p != null && IfInside(p))
+                if (p != null && p.CalDistance(Ps) + p.CalDistance(Pe) <= line.tEnd + Const.ErrorAllowance && IfInside(p))
                     return true;
             }
             // 没有交点，但可能在内部
@@ -939,28 +941,26 @@ namespace FenreNo
             // I2·t² + I1·t + I0 = 0 where the radial distance equals the radius. The real roots
             // are where the segment line crosses the infinite cylinder wall.
             double I0 = ABsX * ABsX + ACsY * ACsY + ADsZ * ADsZ - BaseCircle.Radius * BaseCircle.Radius;
-            double t1 = 0, t2 = 0;
-            // num is read as the number of roots placed in t1 and t2.
-            int num = EquationSolver.Quadratic(I2, I1, I0, ref t1, ref t2);
-            if (num <= 0)// 没有（在该方向矢量走向上）交点，在圆柱上或者在圆柱内，都可以，因为本函数只考虑是否在圆柱内部或者在将来途中碰到。
-                return false;
-            else if (num >= 1 && t1 >= 0 && t1 <= line.tEnd)//有一个交点
+            // The segment meets the solid cylinder where t is in [0, tEnd], the radial distance is
+            // at most the radius (I2·t² + I1·t + I0 <= 0) and the axial height ADsOrient + MOrient·t
+            // is in [0, Height]; each condition narrows [lo, hi]. Boundaries count as inside.
+            double lo = 0, hi = line.tEnd;
+            if (I2 == 0) { if (I0 > 0) return false; }// 平行于轴线
+            else
             {
-                double k = BaseCircle.Orient.l * (Ps.x + line.Vector.l * t1 - BaseCircle.Center.x)
-                            + BaseCircle.Orient.m * (Ps.y + line.Vector.m * t1 - BaseCircle.Center.y)
-                            + BaseCircle.Orient.n * (Ps.z + line.Vector.n * t1 - BaseCircle.Center.z);
-                // The crossing counts only strictly between the two end circles. Touching a cap
-                // height exactly does not count.
-                if (k > 0 && k < Height) return true;//交点在圆柱高的两个圆之间
+                double Delt = I1 * I1 - 4 * I2 * I0;
+                if (Delt < 0) return false;
+                lo = Math.Max(lo, (-I1 - Math.Sqrt(Delt)) / 2 / I2);
+                hi = Math.Min(hi, (-I1 + Math.Sqrt(Delt)) / 2 / I2);
             }
-            if (num == 2 && t2 >= 0 && t2 <= line.tEnd)//有另外一个交点
+            if (MOrient == 0) { if (ADsOrient < 0 || ADsOrient > Height) return false; }// 垂直于轴线
+            else
             {
-                double k = BaseCircle.Orient.l * (Ps.x + line.Vector.l * t2 - BaseCircle.Center.x)
-                            + BaseCircle.Orient.m * (Ps.y + line.Vector.m * t2 - BaseCircle.Center.y)
-                            + BaseCircle.Orient.n * (Ps.z + line.Vector.n * t2 - BaseCircle.Center.z);
-                if (k > 0 && k < Height) return true;
+                double ta = -ADsOrient / MOrient, tb = (Height - ADsOrient) / MOrient;
+                lo = Math.Max(lo, Math.Min(ta, tb));
+                hi = Math.Min(hi, Math.Max(ta, tb));
             }
-            return false;
+            return lo <= hi;
         }
 
         /// <summary>

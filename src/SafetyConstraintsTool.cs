@@ -141,9 +141,8 @@ namespace FenreNo
                                 continue;
                             }
 
-                            // The cube's name is never set from curname, so CubeConstrain.Name
-                            // stays empty.
                             CubeConstrain curcu = new CubeConstrain();
+                            curcu.Name = curname;
                             // Fields are an origin point, two more points and a height, passed to
                             // Cube3D.Init in that order.
                             Point3D O = new Point3D(strs[1]);

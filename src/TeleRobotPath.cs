@@ -3,6 +3,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace FenreNo
 {
@@ -262,7 +263,7 @@ namespace FenreNo
         /// </summary>
         public bool SavePathNodes(string FileName,TeleRobotTarget Target)
         {
-            if((string.IsNullOrEmpty(FileName)) || ((File.Exists(FileName))&&(MessageBox.Show("文件"+FileName+"已存在，是否覆盖？","问题", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)))
+            if (string.IsNullOrEmpty(FileName))
             {
                 return false;
             }
@@ -385,6 +386,7 @@ namespace FenreNo
 
             CommonFun.CopyPosOrient6(P1, TempArmClass.Operator);
             CommonFun.CopyPosOrient(ref P1.EndEffector, TempArmClass.EndEffector);
+            P1.Arm = TempArmClass.Arm;
 
             for (i = 0; i < AutoPath.FinePathPoints.Points.Count - 1; i++)
             {
@@ -395,6 +397,7 @@ namespace FenreNo
 
                 CommonFun.CopyPosOrient6(P2, TempArmClass.Operator);
                 CommonFun.CopyPosOrient(ref P2.EndEffector, TempArmClass.EndEffector);
+                P2.Arm = TempArmClass.Arm;
 
                 dd = P1.CalDistance3(P2);
                 // Short segments, or any segment when interpolation is off, add only their start
@@ -427,10 +430,10 @@ namespace FenreNo
                     float stepTh_Pitch = (AutoPath.FinePathPoints.Points[i + 1].Arm.TH_Pitch - AutoPath.FinePathPoints.Points[i].Arm.TH_Pitch) / j;
                     float stepTh_Yaw = (AutoPath.FinePathPoints.Points[i + 1].Arm.TH_Yaw - AutoPath.FinePathPoints.Points[i].Arm.TH_Yaw) / j;
 
-                    // t0 is the pose one step before the segment end, solved with the start
+                    // t0 is the pose one step before the segment end, solved with the end
                     // point's angles as the IK seed. t1 is the pose one step after the segment
-                    // start, solved with the end point's angles as the seed. They are the first
-                    // steps of a forward walk and of a backward walk.
+                    // start, solved with the start point's angles as the seed. They are the first
+                    // steps of a backward walk and of a forward walk.
                     TeleRobotPosOrientClass t0 = new TeleRobotPosOrientClass();
                     t0.EndEffector.Pos_X = AutoPath.FinePathPoints.Points[i].EndEffector.Pos_X + stepX * (j-1);
                     t0.EndEffector.Pos_Y = AutoPath.FinePathPoints.Points[i].EndEffector.Pos_Y + stepY * (j-1);
@@ -438,7 +441,7 @@ namespace FenreNo
                     t0.EndEffector.Orient_Rz = AutoPath.FinePathPoints.Points[i].EndEffector.Orient_Rz + stepRZ * (j-1);
                     t0.EndEffector.Orient_Ry = AutoPath.FinePathPoints.Points[i].EndEffector.Orient_Ry + stepRY * (j-1);
                     t0.EndEffector.Orient_Rx = AutoPath.FinePathPoints.Points[i].EndEffector.Orient_Rx + stepRX * (j-1);
-                    TempArmClass.CopyAngles(AutoPath.FinePathPoints.Points[i].Arm);
+                    TempArmClass.CopyAngles(AutoPath.FinePathPoints.Points[i + 1].Arm);
                     TempArmClass.CalJointAngles(t0, false, TeleRobotSettings.IfUseArmCal);
                     t0.Arm = TempArmClass.Arm;
                     TempArmClass.CalOperator(true);
@@ -452,7 +455,7 @@ namespace FenreNo
                     t1.EndEffector.Orient_Rz = AutoPath.FinePathPoints.Points[i + 1].EndEffector.Orient_Rz - stepRZ * (j-1);
                     t1.EndEffector.Orient_Ry = AutoPath.FinePathPoints.Points[i + 1].EndEffector.Orient_Ry - stepRY * (j-1);
                     t1.EndEffector.Orient_Rx = AutoPath.FinePathPoints.Points[i + 1].EndEffector.Orient_Rx - stepRX * (j-1);
-                    TempArmClass.CopyAngles(AutoPath.FinePathPoints.Points[i + 1].Arm);
+                    TempArmClass.CopyAngles(AutoPath.FinePathPoints.Points[i].Arm);
                     TempArmClass.CalJointAngles(t1, false, TeleRobotSettings.IfUseArmCal);
                     t1.Arm = TempArmClass.Arm;
                     TempArmClass.CalOperator(true);
@@ -578,8 +581,9 @@ namespace FenreNo
                         }
                     }                   
                 }               
-                // Only the six-axis pose is carried over to P1 for the next segment's distance.
+                // The six-axis pose and the joints are carried over to P1 for the next segment.
                 CommonFun.CopyPosOrient6(P1, P2);//上一个点P1进行了插值计算,故赋值为下一点
+                P1.Arm = P2.Arm;
             }
             dd = P1.CalDistance3(AutoPath.FinePathPoints.Points[AutoPath.FinePathPoints.Points.Count - 1]);
             // The final node gets the default distance and time so that all three lists end with
@@ -910,8 +914,8 @@ namespace FenreNo
             if (PathNodes.Points.Count > 1)
             {
                 TotalTime = 0;
-                // The loop covers indexes 0 to Count - 3. The last index is set separately below.
-                for (int i = 0; i < (PathNodes.Points.Count - 2); i++)
+                // The loop covers indexes 0 to Count - 2. The last index is set separately below.
+                for (int i = 0; i < (PathNodes.Points.Count - 1); i++)
                 {
                     if (NodeDistances[i] != 0)
                     {
@@ -930,7 +934,7 @@ namespace FenreNo
             if (RunningPathNodes.Points.Count > 1)
             {
                 TotalTime = 0;
-                for (int i = 0; i < (RunningPathNodes.Points.Count - 2); i++)
+                for (int i = 0; i < (RunningPathNodes.Points.Count - 1); i++)
                 {
                     if (RunningNodeDistances[i] != 0)
                     {
@@ -960,7 +964,7 @@ namespace FenreNo
             if (PathNodes.Points.Count > 1)
             {
                 TotalTime = 0;
-                for (int i = 0; i < (PathNodes.Points.Count - 2); i++)
+                for (int i = 0; i < (PathNodes.Points.Count - 1); i++)
                 {
                     if (NodeDistances[i] != 0)
                     {
@@ -979,7 +983,7 @@ namespace FenreNo
             if (RunningPathNodes.Points.Count > 1)
             {
                 TotalTime = 0;
-                for (int i = 0; i < (RunningPathNodes.Points.Count - 2); i++)
+                for (int i = 0; i < (RunningPathNodes.Points.Count - 1); i++)
                 {
                     if (RunningNodeDistances[i] != 0)
                     {
@@ -1013,7 +1017,7 @@ namespace FenreNo
             ReCalTimeBySpeed(fff);
             if ((PathNodes.Points.Count > 1) && (TotalTime != 0))
             {
-                double t1 = SpecifiedTime / TotalTime;
+                double t1 = SpecifiedTime / NodeTimes.Sum();
 
                 // Every entry is scaled, including the final default time, so the new times sum to
                 // SpecifiedTime.
@@ -1023,12 +1027,11 @@ namespace FenreNo
                 }
 
                 MovingSpeed = fff / t1;
+                TotalTime = SpecifiedTime;
             }
-            // Uses the TotalTime left by ReCalTimeBySpeed, which belongs to the running path when
-            // that path has nodes.
             if ((RunningPathNodes.Points.Count > 1) && (TotalTime != 0))
             {
-                double t1 = SpecifiedTime / TotalTime;
+                double t1 = SpecifiedTime / RunningNodeTimes.Sum();
 
                 for (int i = 0; i < RunningNodeTimes.Count; i++)
                 {
@@ -1036,6 +1039,7 @@ namespace FenreNo
                 }
 
                 MovingSpeed = fff / t1;
+                TotalTime = SpecifiedTime;
             }
         }//由时间重新计算速度
     }//end of class TeleRobotPath

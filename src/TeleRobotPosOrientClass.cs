@@ -23,9 +23,10 @@ namespace FenreNo
         public string Name = "";
         public string ID = "";             // 保存的点的ID，例如 E5, E10 
         /// <summary>
-        /// Comma-separated IDs of nodes this point cannot reach; empty means all are reachable.
+        /// '+'-separated IDs of nodes this point cannot reach, e.g. "E5+E11+E12" (a point file is
+        /// comma-separated, so commas are written as '+'); empty means all are reachable.
         /// </summary>
-        public string UnReachablePointIDs = "";    // 当前点不能到达的node id , "E5,E11,E12"，不能为空，空代表所有可达
+        public string UnReachablePointIDs = "";    // 当前点不能到达的node id , "E5+E11+E12"，空代表所有可达
         public float FieldOfView = 60;
         /// <summary>
         /// Per-joint weights for CalDistanceByAngleWeights and CalDifferenceByAngleWeights.
@@ -398,8 +399,9 @@ namespace FenreNo
         }
         /// <summary>
         /// Estimates the tool path length by cutting the joint move into equal slices and summing
-        /// straight-line distances between the operator positions. The slice count is the integer
-        /// part of the weighted max difference, at least 1. Example: a max of 45.7 gives 45 slices,
+        /// straight-line distances between the operator positions, walking from this pose towards p.
+        /// The slice count is the integer part of the largest weighted difference in either
+        /// direction, at least 1. Example: a max of 45.7 gives 45 slices,
         /// each 1/45 of every joint difference. The slice count is based on wrapped differences but
         /// the per-slice steps are not wrapped, hence the note that p must be normalized.
         /// </summary>
@@ -407,15 +409,15 @@ namespace FenreNo
         {
             double[] arm_Angle = new double[7];
 
-            arm_Angle[0] = (Arm.Angle_1 - p.Arm.Angle_1) / PowerWeights[0];
-            arm_Angle[1] = (Arm.Angle_2 - p.Arm.Angle_2) / PowerWeights[1];
-            arm_Angle[2] = (Arm.Angle_3 - p.Arm.Angle_3) / PowerWeights[2];
-            arm_Angle[3] = (Arm.Angle_4 - p.Arm.Angle_4) / PowerWeights[3];
-            arm_Angle[4] = (Arm.Angle_5 - p.Arm.Angle_5) / PowerWeights[4];
-            arm_Angle[5] = (Arm.Angle_6 - p.Arm.Angle_6) / PowerWeights[5];
-            arm_Angle[6] = (Arm.Angle_7 - p.Arm.Angle_7) / PowerWeights[6];
+            arm_Angle[0] = p.Arm.Angle_1 - Arm.Angle_1;
+            arm_Angle[1] = p.Arm.Angle_2 - Arm.Angle_2;
+            arm_Angle[2] = p.Arm.Angle_3 - Arm.Angle_3;
+            arm_Angle[3] = p.Arm.Angle_4 - Arm.Angle_4;
+            arm_Angle[4] = p.Arm.Angle_5 - Arm.Angle_5;
+            arm_Angle[5] = p.Arm.Angle_6 - Arm.Angle_6;
+            arm_Angle[6] = p.Arm.Angle_7 - Arm.Angle_7;
 
-            double MaxAngle = CalMaxAngleDifferenceByPowerWeights(p);
+            double MaxAngle = Math.Max(CalMaxAngleDifferenceByPowerWeights(p), p.CalMaxAngleDifferenceByPowerWeights(this));
             double Length = 0;
             int ForNumber = Math.Max((int)MaxAngle, 1);
             if (ForNumber != 1)

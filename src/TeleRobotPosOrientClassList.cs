@@ -397,7 +397,7 @@ namespace FenreNo
                                     + "," + Points[i].EndEffector.Pos_X.ToString("0.##") + "," + Points[i].EndEffector.Pos_Y.ToString("0.##") + "," + Points[i].EndEffector.Pos_Z.ToString("0.##") + "," + Points[i].EndEffector.Orient_Rz.ToString("0.##") + "," + Points[i].EndEffector.Orient_Ry.ToString("0.##") + "," + Points[i].EndEffector.Orient_Rx.ToString("0.##") + ","
                                     + Points[i].Pos_X.ToString("0.##") + "," + Points[i].Pos_Y.ToString("0.##") + "," + Points[i].Pos_Z.ToString("0.##") + "," + Points[i].Orient_Rz.ToString("0.##") + "," + Points[i].Orient_Ry.ToString("0.##") + "," + Points[i].Orient_Rx.ToString("0.##") + ","
                                     + Points[i].Base.Pos_X.ToString("0.##") + "," + Points[i].Base.Pos_Y.ToString("0.##") + "," + Points[i].Base.Pos_Z.ToString("0.##") + "," + Points[i].Base.Orient_Rz.ToString("0.##") + "," + Points[i].Base.Orient_Ry.ToString("0.##") + "," + Points[i].Base.Orient_Rx.ToString("0.##") + ","
-                                    + Points[i].ID + "," + Points[i].UnReachablePointIDs);
+                                    + Points[i].ID + "," + Points[i].UnReachablePointIDs.Replace(',', '+'));
                                 break;
                             case object_type.OTHER:
                                 sw.WriteLine(Points[i].Pos_X.ToString("0.##") + "," + Points[i].Pos_Y.ToString("0.##") + "," + Points[i].Pos_Z.ToString("0.##") + "," + Points[i].Orient_Rz.ToString("0.##") + "," + Points[i].Orient_Ry.ToString("0.##") + "," + Points[i].Orient_Rx.ToString("0.##"));
@@ -438,7 +438,7 @@ namespace FenreNo
                                 + "," + PointToSave.EndEffector.Pos_X.ToString("0.##") + "," + PointToSave.EndEffector.Pos_Y.ToString("0.##") + "," + PointToSave.EndEffector.Pos_Z.ToString("0.##") + "," + PointToSave.EndEffector.Orient_Rz.ToString("0.##") + "," + PointToSave.EndEffector.Orient_Ry.ToString("0.##") + "," + PointToSave.EndEffector.Orient_Rx.ToString("0.##") + ","
                                 + PointToSave.Pos_X.ToString("0.##") + "," + PointToSave.Pos_Y.ToString("0.##") + "," + PointToSave.Pos_Z.ToString("0.##") + "," + PointToSave.Orient_Rz.ToString("0.##") + "," + PointToSave.Orient_Ry.ToString("0.##") + "," + PointToSave.Orient_Rx.ToString("0.##") + ","
                                 + PointToSave.Base.Pos_X.ToString("0.##") + "," + PointToSave.Base.Pos_Y.ToString("0.##") + "," + PointToSave.Base.Pos_Z.ToString("0.##") + "," + PointToSave.Base.Orient_Rz.ToString("0.##") + "," + PointToSave.Base.Orient_Ry.ToString("0.##") + "," + PointToSave.Base.Orient_Rx.ToString("0.##") + ","
-                                + PointToSave.ID + "," + PointToSave.UnReachablePointIDs);
+                                + PointToSave.ID + "," + PointToSave.UnReachablePointIDs.Replace(',', '+'));
                             break;
                         case object_type.OTHER:
                             sw.WriteLine(PointToSave.Pos_X.ToString("0.##") + "," + PointToSave.Pos_Y.ToString("0.##") + "," + PointToSave.Pos_Z.ToString("0.##") + "," + PointToSave.Orient_Rz.ToString("0.##") + "," + PointToSave.Orient_Ry.ToString("0.##") + "," + PointToSave.Orient_Rx.ToString("0.##"));
@@ -508,8 +508,6 @@ namespace FenreNo
                 {
                     if (Math.Abs(Points[j].Pos_X - Points[i].Pos_X) > 25)
                         continue;
-                    // Compared against point i's angle as taken before this inner loop, even if a
-                    // swap has since changed the contents of point i.
                     double CurTheta2 = Math.Atan2(Points[j].Pos_Z, Points[j].Pos_Y);
                     if (CurTheta2 < CurTheta)
                     {
@@ -517,6 +515,7 @@ namespace FenreNo
                         CommonFun.CopyPosOrient(ExPoint, Points[i]);
                         CommonFun.CopyPosOrient(Points[i], Points[j]);
                         CommonFun.CopyPosOrient(Points[j], ExPoint);
+                        CurTheta = CurTheta2;
                     }
                 }
             }

@@ -227,6 +227,8 @@ namespace FenreNo
             // points are replaced. The first point is the start of the latest control period.
             AvatorTarget = new TeleRobotTarget(Target);
             AvatorTarget.TargetObjectName = "Avator_" + Target.TargetObjectName + "_SmartMoving";
+            // The phantom moves at the smart-move speed, which ProcessSmartMove put on MovingTarget.
+            AvatorTarget.MovingPath.MovingSpeed = MovingTarget.MovingPath.MovingSpeed;
 
             AvatorTarget.IfAvator = true;
             AvatorTarget.MovingPath.AutoPath.RawPathPoints = new TeleRobotPosOrientClassList();
@@ -257,8 +259,9 @@ namespace FenreNo
             //生成一个直线方式2的目标点
                 TeleRobotPosOrientClass NextPoint = new TeleRobotPosOrientClass(l.GetPoint(MaxMoveDis));
 
-                // The orientation of the latest reached pose is held for the whole extrapolated
-                // segment.
+                // The orientation (and a camera's field of view) of the latest reached pose is held
+                // for the whole extrapolated segment.
+                NextPoint.FieldOfView = RecentMoves[RecentMoves.Count - 1].PointToReach.FieldOfView;
                 NextPoint.Orient_Rz = RecentMoves[RecentMoves.Count - 1].PointToReach.Orient_Rz;
                 NextPoint.Orient_Ry = RecentMoves[RecentMoves.Count - 1].PointToReach.Orient_Ry;
                 NextPoint.Orient_Rx = RecentMoves[RecentMoves.Count - 1].PointToReach.Orient_Rx;

@@ -267,7 +267,7 @@ namespace FenreNo
         }
 
         /// <summary>
-        /// Builds a straight two-point move for an arm. Interpolation and the user's raw path are
+        /// Builds a straight, interpolated move for an arm. The interpolation switch and the raw path are
         /// saved first and restored afterwards, so only the generated nodes change.
         /// </summary>
         public bool GenMoveForArm(TeleRobotArmClass arm, TeleRobotPosOrientClass StartPos, TeleRobotPosOrientClass EndPos)
@@ -285,7 +285,7 @@ namespace FenreNo
             MovingPath.AutoPath.RawPathPoints.Points.Add(new TeleRobotPosOrientClass(EndPos));
 
 
-            MovingPath.IfInterp = false;
+            MovingPath.IfInterp = true;
             MovingPath.GeneratePathNodesFromPathPointsForArm(arm);
             MovingPath.IfInterp = I;
             MovingPath.AutoPath.RawPathPoints = OrigianlPath;
@@ -305,7 +305,7 @@ namespace FenreNo
             MovingPath.AutoPath.RawPathPoints.Points.Add(StartPos);
             MovingPath.AutoPath.RawPathPoints.Points.Add(EndPos);
 
-            MovingPath.IfInterp = false;
+            MovingPath.IfInterp = true;
             MovingPath.GeneratePathNodesFromPathPointsForOther();
             MovingPath.IfInterp = I;
             MovingPath.AutoPath.RawPathPoints = OrigianlPath;

@@ -26,6 +26,8 @@ namespace FenreNo.Tests
         public readonly List<string> ServerMessages = new List<string>();
         public readonly List<byte[]> SimulatorRecords = new List<byte[]>();
         public IPEndPoint ClientEndPoint;
+        public List<string> StartTargetNames;
+        public string StartTargetName;
 
         public FormHost()
         {
@@ -68,6 +70,8 @@ namespace FenreNo.Tests
             Created.WaitOne();
             if (Failure != null) throw Failure;
             WaitFor(() => Form.IsHandleCreated && Form.Visible);
+            ComboBox Target = Get<ComboBox>("comboBox_Target");
+            Do(() => { StartTargetNames = new List<string>((List<string>)Target.DataSource); StartTargetName = Target.Text; });
         }
 
         static int FreePort()
@@ -194,6 +198,53 @@ namespace FenreNo.Tests
             Bytes.AddRange(BitConverter.GetBytes(ID));
             foreach (float Value in Values) Bytes.AddRange(BitConverter.GetBytes(Value));
             return Bytes.ToArray();
+        }
+
+        public void ChooseTarget(string Radio, string Name)
+        {
+            Do(() =>
+            {
+                Get<RadioButton>(Radio).Checked = true;
+                ComboBox Target = Get<ComboBox>("comboBox_Target");
+                Target.SelectedIndex = ((List<string>)Target.DataSource).IndexOf(Name);
+            });
+        }
+
+        public string Text(string Name)
+        {
+            return Do(() => Get<Control>(Name).Text);
+        }
+
+        public void Click(string Name)
+        {
+            Do(() => Get<Button>(Name).PerformClick());
+        }
+
+        /// <summary>
+        /// A mouse click on a button: pressed, released, clicked.
+        /// </summary>
+        public void MouseClick(string Name)
+        {
+            MouseEventArgs Args = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
+            Raise(Name, "OnMouseDown", Args);
+            Raise(Name, "OnMouseUp", Args);
+            Click(Name);
+        }
+
+        /// <summary>
+        /// Raises one of a control's events (OnMouseDown, OnValidated, ...) as Windows Forms does.
+        /// </summary>
+        public void Raise(string Name, string OnEvent, EventArgs Args)
+        {
+            Do(() => typeof(Control).GetMethod(OnEvent, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Get<Control>(Name), new object[] { Args }));
+        }
+
+        /// <summary>
+        /// The records since the last clear that start with these bytes.
+        /// </summary>
+        public List<byte[]> Records(params byte[] Start)
+        {
+            lock (SimulatorRecords) return SimulatorRecords.Where(r => r.Length >= Start.Length && r.Take(Start.Length).SequenceEqual(Start)).ToList();
         }
 
         public string WaitServerMessage(string Contains, int Milliseconds = 5000)

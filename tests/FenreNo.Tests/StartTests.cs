@@ -20,9 +20,8 @@ namespace FenreNo.Tests
             string Announcement = Host.WaitServerMessage("NewClient#");
             Assert.Contains("Name:Participant_1;", Announcement);
             Assert.Contains("Port:" + Host.ClientEndPoint.Port + ";", Announcement);
-            ComboBox Target = Host.Get<ComboBox>("comboBox_Target");
-            Assert.Equal(new[] { "大臂", "小臂" }, Host.Do(() => new List<string>((List<string>)Target.DataSource)));
-            Assert.Equal("大臂", Host.Do(() => Target.Text));
+            Assert.Equal(new[] { "大臂", "小臂" }, Host.StartTargetNames);
+            Assert.Equal("大臂", Host.StartTargetName);
             FormHost.WaitFor(() => { lock (Host.SimulatorRecords) return Host.SimulatorRecords.Exists(r => r[1] == 112); });
         }
     }

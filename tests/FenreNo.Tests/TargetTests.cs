@@ -21,21 +21,6 @@ namespace FenreNo.Tests
             this.Host = Host;
         }
 
-        void ChooseTarget(string Radio, string Name)
-        {
-            Host.Do(() =>
-            {
-                Host.Get<RadioButton>(Radio).Checked = true;
-                ComboBox Target = Host.Get<ComboBox>("comboBox_Target");
-                Target.SelectedIndex = ((List<string>)Target.DataSource).IndexOf(Name);
-            });
-        }
-
-        string Text(string Name)
-        {
-            return Host.Do(() => Host.Get<Control>(Name).Text);
-        }
-
         void TypeTarget(params string[] Values)
         {
             Host.Do(() => { for (int i = 0; i < Values.Length; i++) Host.Get<TextBox>("textBox_TargetV" + (i + 1)).Text = Values[i]; });
@@ -45,26 +30,26 @@ namespace FenreNo.Tests
         public void ChoosingAnObjectListsItsTypeAndShowsItsPose()
         {
             Host.ClearRecords();
-            ChooseTarget("radioButton_Other", "工作台");
+            Host.ChooseTarget("radioButton_Other", "工作台");
             Assert.Contains("航天员2", Host.Do(() => (List<string>)Host.Get<ComboBox>("comboBox_Target").DataSource));
             Host.WaitRecord(14, 101, 11, 0);
             Host.SendToClient(FormHost.Record(0x65, 11, 3100, 2100, 3200, 10, 20, 30));
-            FormHost.WaitFor(() => Text("textBox_V1") == "3100");
-            Assert.Equal(new[] { "3100", "2100", "3200", "10", "20", "30" }, Enumerable.Range(1, 6).Select(i => Text("textBox_V" + i)));
-            Assert.Equal("3100", Text("textBox_TargetV1"));
-            Assert.Equal("X:", Text("label_V1"));
+            FormHost.WaitFor(() => Host.Text("textBox_V1") == "3100");
+            Assert.Equal(new[] { "3100", "2100", "3200", "10", "20", "30" }, Enumerable.Range(1, 6).Select(i => Host.Text("textBox_V" + i)));
+            Assert.Equal("3100", Host.Text("textBox_TargetV1"));
+            Assert.Equal("X:", Host.Text("label_V1"));
             Assert.False(Host.Do(() => Host.Get<TextBox>("textBox_V7").Visible));
 
-            ChooseTarget("radioButton_Arm", "小臂");
-            Assert.Equal("关节1:", Text("label_V1"));
+            Host.ChooseTarget("radioButton_Arm", "小臂");
+            Assert.Equal("关节1:", Host.Text("label_V1"));
             Assert.True(Host.Do(() => Host.Get<TextBox>("textBox_V9").Visible));
-            ChooseTarget("radioButton_Arm", "大臂");
+            Host.ChooseTarget("radioButton_Arm", "大臂");
         }
 
         [Fact]
         public void ATypedJointPoseGoesToTheSimulatorAndItsStateIsShown()
         {
-            ChooseTarget("radioButton_Arm", "大臂");
+            Host.ChooseTarget("radioButton_Arm", "大臂");
             Host.Do(() => Host.Get<RadioButton>("radioButton_Angle").Checked = true);
             TypeTarget("10", "35", "-50", "5", "25", "3", "2", "60", "60");
             Host.ClearRecords();
@@ -74,30 +59,30 @@ namespace FenreNo.Tests
             Assert.Equal(new float[] { 10, 35, -50, 5, 25, 3, 2, 60, 60 }, Enumerable.Range(0, 9).Select(i => BitConverter.ToSingle(Record, 4 + 4 * i)));
 
             Host.SendToClient(FormHost.Record(0x70, 1, 10, 35, -50, 5, 25, 3, 2, 60, 60, 1000, 2000, 3000, 4, 5, 6));
-            FormHost.WaitFor(() => Text("textBox_BigArm_J2") == "35");
-            Assert.Equal("-50", Text("textBox_V3"));
-            Assert.Equal("2000", Text("textBox_BigArm_Y"));
+            FormHost.WaitFor(() => Host.Text("textBox_BigArm_J2") == "35");
+            Assert.Equal("-50", Host.Text("textBox_V3"));
+            Assert.Equal("2000", Host.Text("textBox_BigArm_Y"));
         }
 
         [Fact]
         public void APredefinedPointFillsTheTargetAndAnObjectPoseIsSent()
         {
-            ChooseTarget("radioButton_Other", "货架");
+            Host.ChooseTarget("radioButton_Other", "货架");
             Host.Do(() => Host.Get<ComboBox>("comboBox_PreDefinedPoints").SelectedIndex = 1);
-            Assert.Equal("展开位置", Text("comboBox_PreDefinedPoints"));
-            Assert.Equal(new[] { "6000", "2000", "2000" }, new[] { 1, 2, 3 }.Select(i => Text("textBox_TargetV" + i)));
+            Assert.Equal("展开位置", Host.Text("comboBox_PreDefinedPoints"));
+            Assert.Equal(new[] { "6000", "2000", "2000" }, new[] { 1, 2, 3 }.Select(i => Host.Text("textBox_TargetV" + i)));
             Host.ClearRecords();
             Host.Do(() => Host.Get<Button>("button_SetPos").PerformClick());
             byte[] Record = Host.WaitRecord(14, 100, 10, 0);
             Assert.Equal(28, Record.Length);
             Assert.Equal(new float[] { 6000, 2000, 2000, 0, 0, 0 }, Enumerable.Range(0, 6).Select(i => BitConverter.ToSingle(Record, 4 + 4 * i)));
-            ChooseTarget("radioButton_Arm", "大臂");
+            Host.ChooseTarget("radioButton_Arm", "大臂");
         }
 
         [Fact]
         public void ALetterInAPoseBoxIsReportedAndNothingIsSent()
         {
-            ChooseTarget("radioButton_Arm", "大臂");
+            Host.ChooseTarget("radioButton_Arm", "大臂");
             Host.Do(() => Host.Get<RadioButton>("radioButton_Angle").Checked = true);
             TypeTarget("1", "3O", "-50", "5", "25", "3", "2", "60", "60");
             Host.ClearRecords();
@@ -110,15 +95,15 @@ namespace FenreNo.Tests
         [Fact]
         public void StatesFillTheMonitorPanelAndTheConsistencyColours()
         {
-            ChooseTarget("radioButton_Arm", "小臂");
+            Host.ChooseTarget("radioButton_Arm", "小臂");
             Host.Do(() => Host.Get<RadioButton>("radioButton_Angle").Checked = true);
             Host.SendToClient(FormHost.Record(0x70, 2, 1, 2, 3, 4, 5, 6, 7, 60, 60, 100, 200, 300, 0, 0, 0));
-            FormHost.WaitFor(() => Text("textBox_SmallArm_J7") == "7");
-            Assert.Equal("300", Text("textBox_SmallArm_Z"));
-            string Obj2 = Text("comboBox_Obj2");
+            FormHost.WaitFor(() => Host.Text("textBox_SmallArm_J7") == "7");
+            Assert.Equal("300", Host.Text("textBox_SmallArm_Z"));
+            string Obj2 = Host.Text("comboBox_Obj2");
             short Obj2ID = Host.Get<TeleRobotObjectList>("Objects").NameIDs[Obj2];
             Host.SendToClient(FormHost.Record(0x65, Obj2ID, 11, 22, 33, 0, 0, 0));
-            FormHost.WaitFor(() => Text("textBox_Obj2_Y") == "22");
+            FormHost.WaitFor(() => Host.Text("textBox_Obj2_Y") == "22");
 
             // While the pose is being adjusted, each actual value is coloured by whether it
             // matches the target.
@@ -129,15 +114,15 @@ namespace FenreNo.Tests
             FormHost.WaitFor(() => Host.Do(() => Host.Get<TextBox>("textBox_V1").ForeColor) == Color.Red);
             Assert.Equal(Color.Black, Host.Do(() => Host.Get<TextBox>("textBox_V2").ForeColor));
             Host.Do(() => Host.Get<CheckBox>("checkBox_PosAdjust").Checked = false);
-            ChooseTarget("radioButton_Arm", "大臂");
+            Host.ChooseTarget("radioButton_Arm", "大臂");
         }
 
         [Fact]
         public void SavingTheCurrentPoseRewritesTheListThatIsReadBack()
         {
-            ChooseTarget("radioButton_Other", "天线");
+            Host.ChooseTarget("radioButton_Other", "天线");
             Host.SendToClient(FormHost.Record(0x65, 8, 2100, -3100, 2600, 1, 2, 3));
-            FormHost.WaitFor(() => Text("textBox_V1") == "2100");
+            FormHost.WaitFor(() => Host.Text("textBox_V1") == "2100");
             Host.DoLater(() => Host.Get<Button>("button_SavePos").PerformClick());
             Assert.Contains("Objects.txt", Host.AnswerMessageBox("Yes"));
             FormHost.WaitFor(() => File.ReadAllText(Path.Combine(Host.WorkDir, "Objects.txt")).Contains("2100"));
@@ -145,7 +130,7 @@ namespace FenreNo.Tests
             TeleRobotPosOrient6 Pose = Saved.ObjectList[Saved.NameIDs.Keys.ToList().IndexOf("天线")].Object.PosOrient6;
             Assert.Equal(new float[] { 2100, -3100, 2600, 1, 2, 3 }, new[] { Pose.Pos_X, Pose.Pos_Y, Pose.Pos_Z, Pose.Orient_Rz, Pose.Orient_Ry, Pose.Orient_Rx });
             Assert.Equal(16, Saved.ObjectList.Count);
-            ChooseTarget("radioButton_Arm", "大臂");
+            Host.ChooseTarget("radioButton_Arm", "大臂");
         }
 
         [Fact]
