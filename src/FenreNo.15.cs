@@ -279,6 +279,9 @@ namespace FenreNo
 
 		private void checkBox_OnBigArm_CheckedChanged(object sender, System.EventArgs e)
 		{
+			// Showing a target's state (RefreshTargetChange, RefreshForCurrentTarget) sets the box
+			// to what the target already is; only a change of state grasps or releases.
+			if(checkBox_OnBigArm.Checked == CurrentTarget.IfOnBigArm) return;
 			if(checkBox_OnBigArm.Checked) 
 			{
 				ProcessInteraction(sender, e, "Checked"); //这里必须在操作之前记录
@@ -299,6 +302,7 @@ namespace FenreNo
 
 		private void checkBox_OnSmallArm_CheckedChanged(object sender, System.EventArgs e)
 		{
+			if(checkBox_OnSmallArm.Checked == CurrentTarget.IfOnSmallArm) return;
 			if(checkBox_OnSmallArm.Checked) 
 			{
 				ProcessInteraction(sender, e, "Checked"); //这里必须在操作之前记录

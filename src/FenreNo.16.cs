@@ -251,9 +251,9 @@ namespace FenreNo
                 // The lock applies to whichever arm TargetBigArm currently points at. If the
                 // big-arm target is switched, later unchecks act on the new arm.
                 Arms.ArmList[TargetBigArm.TargetObjectIndex].IfLocked[0] = true;
-                // No message is sent when GlobalVariables[ObjName] already reads "Yes". Unlocking
-                // sends only when it reads "Yes".
-                if (GlobalVariables.ContainsKey(ObjName) == false || GlobalVariables[ObjName] != "Yes")
+                // No message is sent when the variable it sets, ObjName + "Locked", already reads
+                // "Yes". Unlocking sends only when it reads "Yes".
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == false || GlobalVariables[ObjName + "Locked"] != "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:Yes");
                 }
@@ -262,7 +262,7 @@ namespace FenreNo
             {
                 checkBox_LockBigArmAngle1.ForeColor = Color.Black;
                 Arms.ArmList[TargetBigArm.TargetObjectIndex].IfLocked[0] = false;
-                if (GlobalVariables.ContainsKey(ObjName) == true && GlobalVariables[ObjName] == "Yes")
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == true && GlobalVariables[ObjName + "Locked"] == "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:No");
                 }
@@ -279,7 +279,7 @@ namespace FenreNo
             {
                 checkBox_LockBigArmAngle2.ForeColor = Color.Red;
                 Arms.ArmList[TargetBigArm.TargetObjectIndex].IfLocked[1] = true;
-                if (GlobalVariables.ContainsKey(ObjName) == false || GlobalVariables[ObjName] != "Yes")
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == false || GlobalVariables[ObjName + "Locked"] != "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:Yes");
                 }
@@ -288,7 +288,7 @@ namespace FenreNo
             {
                 checkBox_LockBigArmAngle2.ForeColor = Color.Black;
                 Arms.ArmList[TargetBigArm.TargetObjectIndex].IfLocked[1] = false;
-                if (GlobalVariables.ContainsKey(ObjName) == true && GlobalVariables[ObjName] == "Yes")
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == true && GlobalVariables[ObjName + "Locked"] == "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:No");
                 }
@@ -303,7 +303,7 @@ namespace FenreNo
             {
                 checkBox_LockBigArmAngle3.ForeColor = Color.Red;
                 Arms.ArmList[TargetBigArm.TargetObjectIndex].IfLocked[2] = true;
-                if (GlobalVariables.ContainsKey(ObjName) == false || GlobalVariables[ObjName] != "Yes")
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == false || GlobalVariables[ObjName + "Locked"] != "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:Yes");
                 }
@@ -312,7 +312,7 @@ namespace FenreNo
             {
                 checkBox_LockBigArmAngle3.ForeColor = Color.Black;
                 Arms.ArmList[TargetBigArm.TargetObjectIndex].IfLocked[2] = false;
-                if (GlobalVariables.ContainsKey(ObjName) == true && GlobalVariables[ObjName] == "Yes")
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == true && GlobalVariables[ObjName + "Locked"] == "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:No");
                 }
@@ -327,7 +327,7 @@ namespace FenreNo
             {
                 checkBox_LockBigArmAngle4.ForeColor = Color.Red;
                 Arms.ArmList[TargetBigArm.TargetObjectIndex].IfLocked[3] = true;
-                if (GlobalVariables.ContainsKey(ObjName) == false || GlobalVariables[ObjName] != "Yes")
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == false || GlobalVariables[ObjName + "Locked"] != "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:Yes");
                 }
@@ -336,7 +336,7 @@ namespace FenreNo
             {
                 checkBox_LockBigArmAngle4.ForeColor = Color.Black;
                 Arms.ArmList[TargetBigArm.TargetObjectIndex].IfLocked[3] = false;
-                if (GlobalVariables.ContainsKey(ObjName) == true && GlobalVariables[ObjName] == "Yes")
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == true && GlobalVariables[ObjName + "Locked"] == "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:No");
                 }
@@ -351,7 +351,7 @@ namespace FenreNo
             {
                 checkBox_LockBigArmAngle5.ForeColor = Color.Red;
                 Arms.ArmList[TargetBigArm.TargetObjectIndex].IfLocked[4] = true;
-                if (GlobalVariables.ContainsKey(ObjName) == false || GlobalVariables[ObjName] != "Yes")
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == false || GlobalVariables[ObjName + "Locked"] != "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:Yes");
                 }
@@ -360,7 +360,7 @@ namespace FenreNo
             {
                 checkBox_LockBigArmAngle5.ForeColor = Color.Black;
                 Arms.ArmList[TargetBigArm.TargetObjectIndex].IfLocked[4] = false;
-                if (GlobalVariables.ContainsKey(ObjName) == true && GlobalVariables[ObjName] == "Yes")
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == true && GlobalVariables[ObjName + "Locked"] == "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:No");
                 }
@@ -375,7 +375,7 @@ namespace FenreNo
             {
                 checkBox_LockBigArmAngle6.ForeColor = Color.Red;
                 Arms.ArmList[TargetBigArm.TargetObjectIndex].IfLocked[5] = true;
-                if (GlobalVariables.ContainsKey(ObjName) == false || GlobalVariables[ObjName] != "Yes")
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == false || GlobalVariables[ObjName + "Locked"] != "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:Yes");
                 }
@@ -384,7 +384,7 @@ namespace FenreNo
             {
                 checkBox_LockBigArmAngle6.ForeColor = Color.Black;
                 Arms.ArmList[TargetBigArm.TargetObjectIndex].IfLocked[5] = false;
-                if (GlobalVariables.ContainsKey(ObjName) == true && GlobalVariables[ObjName] == "Yes")
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == true && GlobalVariables[ObjName + "Locked"] == "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:No");
                 }
@@ -399,7 +399,7 @@ namespace FenreNo
             {
                 checkBox_LockBigArmAngle7.ForeColor = Color.Red;
                 Arms.ArmList[TargetBigArm.TargetObjectIndex].IfLocked[6] = true;
-                if (GlobalVariables.ContainsKey(ObjName) == false || GlobalVariables[ObjName] != "Yes")
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == false || GlobalVariables[ObjName + "Locked"] != "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:Yes");
                 }
@@ -408,7 +408,7 @@ namespace FenreNo
             {
                 checkBox_LockBigArmAngle7.ForeColor = Color.Black;
                 Arms.ArmList[TargetBigArm.TargetObjectIndex].IfLocked[6] = false;
-                if (GlobalVariables.ContainsKey(ObjName) == true && GlobalVariables[ObjName] == "Yes")
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == true && GlobalVariables[ObjName + "Locked"] == "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:No");
                 }
@@ -426,7 +426,7 @@ namespace FenreNo
                 // The small-arm locks index the arm chosen by TargetSmallArm, with the same 0 to 6
                 // joint mapping as the big arm.
                 Arms.ArmList[TargetSmallArm.TargetObjectIndex].IfLocked[0] = true;
-                if (GlobalVariables.ContainsKey(ObjName) == false || GlobalVariables[ObjName] != "Yes")
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == false || GlobalVariables[ObjName + "Locked"] != "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:Yes");
                 }
@@ -435,7 +435,7 @@ namespace FenreNo
             {
                 checkBox_LockSmallArmAngle1.ForeColor = Color.Black;
                 Arms.ArmList[TargetSmallArm.TargetObjectIndex].IfLocked[0] = false;
-                if (GlobalVariables.ContainsKey(ObjName) == true && GlobalVariables[ObjName] == "Yes")
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == true && GlobalVariables[ObjName + "Locked"] == "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:No");
                 }
@@ -450,7 +450,7 @@ namespace FenreNo
             {
                 checkBox_LockSmallArmAngle2.ForeColor = Color.Red;
                 Arms.ArmList[TargetSmallArm.TargetObjectIndex].IfLocked[1] = true;
-                if (GlobalVariables.ContainsKey(ObjName) == false || GlobalVariables[ObjName] != "Yes")
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == false || GlobalVariables[ObjName + "Locked"] != "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:Yes");
                 }
@@ -459,7 +459,7 @@ namespace FenreNo
             {
                 checkBox_LockSmallArmAngle2.ForeColor = Color.Black;
                 Arms.ArmList[TargetSmallArm.TargetObjectIndex].IfLocked[1] = false;
-                if (GlobalVariables.ContainsKey(ObjName) == true && GlobalVariables[ObjName] == "Yes")
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == true && GlobalVariables[ObjName + "Locked"] == "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:No");
                 }
@@ -474,7 +474,7 @@ namespace FenreNo
             {
                 checkBox_LockSmallArmAngle3.ForeColor = Color.Red;
                 Arms.ArmList[TargetSmallArm.TargetObjectIndex].IfLocked[2] = true;
-                if (GlobalVariables.ContainsKey(ObjName) == false || GlobalVariables[ObjName] != "Yes")
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == false || GlobalVariables[ObjName + "Locked"] != "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:Yes");
                 }
@@ -483,7 +483,7 @@ namespace FenreNo
             {
                 checkBox_LockSmallArmAngle3.ForeColor = Color.Black;
                 Arms.ArmList[TargetSmallArm.TargetObjectIndex].IfLocked[2] = false;
-                if (GlobalVariables.ContainsKey(ObjName) == true && GlobalVariables[ObjName] == "Yes")
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == true && GlobalVariables[ObjName + "Locked"] == "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:No");
                 }
@@ -498,7 +498,7 @@ namespace FenreNo
             {
                 checkBox_LockSmallArmAngle4.ForeColor = Color.Red;
                 Arms.ArmList[TargetSmallArm.TargetObjectIndex].IfLocked[3] = true;
-                if (GlobalVariables.ContainsKey(ObjName) == false || GlobalVariables[ObjName] != "Yes")
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == false || GlobalVariables[ObjName + "Locked"] != "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:Yes");
                 }
@@ -507,7 +507,7 @@ namespace FenreNo
             {
                 checkBox_LockSmallArmAngle4.ForeColor = Color.Black;
                 Arms.ArmList[TargetSmallArm.TargetObjectIndex].IfLocked[3] = false;
-                if (GlobalVariables.ContainsKey(ObjName) == true && GlobalVariables[ObjName] == "Yes")
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == true && GlobalVariables[ObjName + "Locked"] == "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:No");
                 }
@@ -522,7 +522,7 @@ namespace FenreNo
             {
                 checkBox_LockSmallArmAngle5.ForeColor = Color.Red;
                 Arms.ArmList[TargetSmallArm.TargetObjectIndex].IfLocked[4] = true;
-                if (GlobalVariables.ContainsKey(ObjName) == false || GlobalVariables[ObjName] != "Yes")
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == false || GlobalVariables[ObjName + "Locked"] != "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:Yes");
                 }
@@ -531,7 +531,7 @@ namespace FenreNo
             {
                 checkBox_LockSmallArmAngle5.ForeColor = Color.Black;
                 Arms.ArmList[TargetSmallArm.TargetObjectIndex].IfLocked[4] = false;
-                if (GlobalVariables.ContainsKey(ObjName) == true && GlobalVariables[ObjName] == "Yes")
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == true && GlobalVariables[ObjName + "Locked"] == "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:No");
                 }
@@ -546,7 +546,7 @@ namespace FenreNo
             {
                 checkBox_LockSmallArmAngle6.ForeColor = Color.Red;
                 Arms.ArmList[TargetSmallArm.TargetObjectIndex].IfLocked[5] = true;
-                if (GlobalVariables.ContainsKey(ObjName) == false || GlobalVariables[ObjName] != "Yes")
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == false || GlobalVariables[ObjName + "Locked"] != "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:Yes");
                 }
@@ -555,7 +555,7 @@ namespace FenreNo
             {
                 checkBox_LockSmallArmAngle6.ForeColor = Color.Black;
                 Arms.ArmList[TargetSmallArm.TargetObjectIndex].IfLocked[5] = false;
-                if (GlobalVariables.ContainsKey(ObjName) == true && GlobalVariables[ObjName] == "Yes")
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == true && GlobalVariables[ObjName + "Locked"] == "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:No");
                 }
@@ -570,7 +570,7 @@ namespace FenreNo
             {
                 checkBox_LockSmallArmAngle7.ForeColor = Color.Red;
                 Arms.ArmList[TargetSmallArm.TargetObjectIndex].IfLocked[6] = true;
-                if (GlobalVariables.ContainsKey(ObjName) == false || GlobalVariables[ObjName] != "Yes")
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == false || GlobalVariables[ObjName + "Locked"] != "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:Yes");
                 }
@@ -579,7 +579,7 @@ namespace FenreNo
             {
                 checkBox_LockSmallArmAngle7.ForeColor = Color.Black;
                 Arms.ArmList[TargetSmallArm.TargetObjectIndex].IfLocked[6] = false;
-                if (GlobalVariables.ContainsKey(ObjName) == true && GlobalVariables[ObjName] == "Yes")
+                if (GlobalVariables.ContainsKey(ObjName + "Locked") == true && GlobalVariables[ObjName + "Locked"] == "Yes")
                 {
                     SendMessage("[FOR_ALL][]SetVariable#" + ObjName + "Locked:No");
                 }

@@ -41,11 +41,11 @@ namespace FenreNo
                             // pose gets copied.
                             Target.TargetObjectIndex = Cameras.NameIDs.Keys.ToList().IndexOf(Target.TargetObjectName);
                             Target.TargetData.ObjectID = Cameras.NameIDs[Target.TargetObjectName];
-                            if (IfTargetProcessSuccessful == true)
+                            if (IfTargetProcessSuccessful == true || Target.IfInited == false)
                             {
-                                // Live pose and field of view are copied only when both the name
-                                // is known and GetTarget succeeded; otherwise the target keeps
-                                // whatever data it already had.
+                                // Live pose and field of view are copied only when the name is
+                                // known and the target is new or not yet set up (a target made at
+                                // start but never shown); otherwise it keeps the data it has.
                                 CommonFun.CopyPosOrient(Target.TargetData.Data, Cameras.CameraList[Target.TargetObjectIndex].Camera.PosOrient6);                               
                                 Target.TargetData.Data.FieldOfView = Cameras.CameraList[Target.TargetObjectIndex].Camera.FieldOfView;
                             }
@@ -68,7 +68,7 @@ namespace FenreNo
                             // both must be filled in the same order.
                             Target.TargetObjectIndex = Arms.NameIDs.Keys.ToList().IndexOf(Target.TargetObjectName);
                             Target.TargetData.ObjectID = Arms.NameIDs[Target.TargetObjectName];
-                            if (IfTargetProcessSuccessful == true)
+                            if (IfTargetProcessSuccessful == true || Target.IfInited == false)
                             {
                                 // Base, operator pose, end effector and joint angles are all taken
                                 // from the live arm, so a later pose calculation starts from the
@@ -103,7 +103,7 @@ namespace FenreNo
                             // Objects.ObjectList; both must hold entries in the same order.
                             Target.TargetObjectIndex = Objects.NameIDs.Keys.ToList().IndexOf(Target.TargetObjectName);
                             Target.TargetData.ObjectID = Objects.NameIDs[Target.TargetObjectName];
-                            if (IfTargetProcessSuccessful == true)
+                            if (IfTargetProcessSuccessful == true || Target.IfInited == false)
                             {
                                 CommonFun.CopyPosOrient(Target.TargetData.Data, Objects.ObjectList[Target.TargetObjectIndex].Object.PosOrient6);
                             }
@@ -140,16 +140,17 @@ namespace FenreNo
         {
             TeleRobotArmClass CurrArm = new TeleRobotArmClass(Arms.ArmList[ArmTarget.TargetObjectIndex]);
 
-            // A return value of 8 means the string gave a full pose, so joint angles are solved
-            // from it. Any other count falls back to the joint angles already stored on the
-            // target.
-            if (CommonFun.GetPosOrient(ArmTarget.TargetData.Data, PosOrientStr) == 8)
+            // The string is read into a copy, so a pose that fails the check leaves the target
+            // untouched. A return value of 8 means the string gave a full pose, so joint angles
+            // are solved from it. Any other count takes the joint angles the string gave.
+            TeleRobotPosOrientClass Pose = new TeleRobotPosOrientClass(ArmTarget.TargetData.Data);
+            if (CommonFun.GetPosOrient(Pose, PosOrientStr) == 8)
             {
-                CurrArm.CalJointAngles(ArmTarget.TargetData.Data, false, TeleRobotSettings.IfUseArmCal);
+                CurrArm.CalJointAngles(Pose, false, TeleRobotSettings.IfUseArmCal);
             }
             else
             {
-                CurrArm.CopyAngles(ArmTarget.TargetData.Data.Arm);
+                CurrArm.CopyAngles(Pose.Arm);
             }
 
             return CalArmPosOrient(ArmTarget, CurrArm);

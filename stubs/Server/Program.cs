@@ -1,8 +1,9 @@
 // Stand-in for the experiment server, a server that commands the participants' machines; it is
 // not rebuilt. It listens on the address and port of UniExpNetwork.txt (the client's network
 // settings, read from the working directory), prints every message a client sends, remembers
-// each client from its NewClient# message, passes [FOR_ALL] messages on to the other clients and
-// sends each line typed on its standard input to every client it knows, until that input ends.
+// each client from its NewClient# message, passes [FOR_ALL] messages on to every client (the
+// sender included) and sends each line typed on its standard input to every client it knows,
+// until that input ends.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -67,10 +68,9 @@ namespace ServerStandIn
                     }
                     else if (Message.StartsWith("[FOR_ALL]"))
                     {
-                        foreach (IPEndPoint Client in Clients.Values)
-                        {
-                            if (!Client.Equals(From)) Send(Socket, Message, Client);
-                        }
+                        // The sender gets it too: that is how a client learns the value of a
+                        // variable it broadcast.
+                        foreach (IPEndPoint Client in Clients.Values) Send(Socket, Message, Client);
                     }
                 }
             }

@@ -1,9 +1,10 @@
 // Stand-in for the 3D simulator, a renderer that is not rebuilt. It keeps the scene the client
 // sends it (arms, objects and crew, cameras, grasps), prints every record, answers the state
 // queries and sends the new state after each record that changes the scene, to the sender's
-// address on the client's ReceivingPort. Arm poses come from the client's own arm model
-// (TeleRobotArmClass), object poses from the scene file Objects.txt. Ports and the address come
-// from TeleRobot_Settings.txt in the working directory.
+// address on the client's ReceivingPort, with a collision record: the distances between the
+// positions it knows. Arm poses come from the client's own arm model (TeleRobotArmClass), object
+// poses from the scene file Objects.txt, the objects it may report from CollisionObjects.txt.
+// Ports and the address come from TeleRobot_Settings.txt in the working directory.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,6 +21,7 @@ namespace SimulatorStandIn
         static readonly Dictionary<short, TeleRobotArmClass> Arms = new Dictionary<short, TeleRobotArmClass>();
         static readonly Dictionary<short, TeleRobotPosOrient6> Objects = new Dictionary<short, TeleRobotPosOrient6>();
         static readonly Dictionary<short, short> Grasped = new Dictionary<short, short>();
+        static Dictionary<short, string> CollisionIDs;
         static UdpClient Socket;
 
         static int Main()
@@ -27,6 +29,7 @@ namespace SimulatorStandIn
             TeleRobotSettings.ReadSettings("TeleRobot_Settings.txt");
             foreach (TeleRobotArmClass Arm in new TeleRobotArmList("Arms.txt").ArmList) Arms[Arm.Arm.ArmID] = Arm;
             foreach (TeleRobotObjectClass Object in new TeleRobotObjectList("Objects.txt").ObjectList) Objects[Object.Object.ObjectID] = Object.Object.PosOrient6;
+            CollisionIDs = new TeleRobotCollision("CollisionObjects.txt").IDNames;
 
             Socket = new UdpClient();
             Socket.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, 1);
@@ -60,12 +63,14 @@ namespace SimulatorStandIn
                     Console.WriteLine("arm " + ID + " angles " + string.Join(",", Arm.Angle_1, Arm.Angle_2, Arm.Angle_3, Arm.Angle_4, Arm.Angle_5, Arm.Angle_6, Arm.Angle_7) + " pitch/yaw " + Arm.TH_Pitch + "," + Arm.TH_Yaw);
                     SendArmState(ID, Client);
                     if (Grasped.ContainsKey(ID)) MoveWithArm(ID, Client);
+                    SendCollision(ID, Client);
                     break;
                 case 100:
                     TeleRobotObject Object = FromBytes<TeleRobotObject>(Record);
                     Objects[ID] = Object.PosOrient6;
                     Console.WriteLine("object " + ID + " pose " + PoseText(Object.PosOrient6));
                     SendObjectState(ID, Client);
+                    SendCollision(1, Client);
                     break;
                 case 97:
                     Console.WriteLine("camera " + ID + " \"" + Encoding.Unicode.GetString(Record, 34, Record.Length - 34) + "\" base " + BitConverter.ToInt16(Record, 4)
@@ -118,6 +123,42 @@ namespace SimulatorStandIn
             CommonFun.CopyPosOrient(ref Pose, Arm.Operator);
             Objects[Grasped[ArmID]] = Pose;
             SendObjectState(Grasped[ArmID], Client);
+        }
+
+        /// <summary>
+        /// The nearest object to the arm (its joints and end) and the nearest object to what the
+        /// arm carries (the arm again when it carries nothing). The arm and base markers (1-4) and
+        /// the carried object are not obstacles.
+        /// </summary>
+        static void SendCollision(short ArmID, IPEndPoint Client)
+        {
+            if (!Arms.ContainsKey(ArmID)) return;
+            TeleRobotArmClass Arm = Arms[ArmID];
+            Arm.CalOperator(true);
+            short Carried = Grasped.ContainsKey(ArmID) ? Grasped[ArmID] : (short)-1;
+            List<short> Obstacles = Objects.Keys.Where(ID => ID > 4 && ID != Carried && CollisionIDs.ContainsKey(ID)).ToList();
+            Func<TeleRobotPosOrient6, TeleRobotPosOrientClass, double> Distance = (a, b) =>
+                Math.Sqrt((a.Pos_X - b.Pos_X) * (a.Pos_X - b.Pos_X) + (a.Pos_Y - b.Pos_Y) * (a.Pos_Y - b.Pos_Y) + (a.Pos_Z - b.Pos_Z) * (a.Pos_Z - b.Pos_Z));
+            Func<short, double> ToArm = ID => Enumerable.Range(2, 7).Min(i => Distance(Objects[ID], Arm.GlobalPos[i]));
+            TeleRobotCollisionData Data = new TeleRobotCollisionData();
+            Data.idcode1 = Const.idcode1;
+            Data.idcode2 = Const.idcode2_GetCollision;
+            Data.CollisionType = (byte)ArmID;
+            Data.ObjectID1 = ArmID;
+            Data.ObjectID2 = Obstacles.OrderBy(ToArm).First();
+            Data.MinDistance = (float)ToArm(Data.ObjectID2);
+            Data.ObjectID11 = Data.ObjectID1;
+            Data.ObjectID22 = Data.ObjectID2;
+            Data.MinDistanceHTY = Data.MinDistance;
+            if (Carried > 0)
+            {
+                TeleRobotPosOrientClass Held = new TeleRobotPosOrientClass(Objects[Carried]);
+                Data.ObjectID11 = Carried;
+                Data.ObjectID22 = Obstacles.OrderBy(ID => Distance(Objects[ID], Held)).First();
+                Data.MinDistanceHTY = (float)Distance(Objects[Data.ObjectID22], Held);
+            }
+            Console.WriteLine("collision: arm " + ArmID + " nearest " + Data.ObjectID2 + " at " + Data.MinDistance.ToString("0") + ", " + Data.ObjectID11 + " nearest " + Data.ObjectID22 + " at " + Data.MinDistanceHTY.ToString("0"));
+            Send(Data, Client);
         }
 
         static void SendArmState(short ID, IPEndPoint Client)

@@ -192,6 +192,15 @@ namespace FenreNo.Tests
             Simulator.Send(Record, Record.Length, new IPEndPoint(IPAddress.Loopback, ReceivingPort));
         }
 
+        /// <summary>
+        /// Sends a text message to the client as the experiment server does.
+        /// </summary>
+        public void ServerSends(string Message)
+        {
+            byte[] Data = Encoding.UTF8.GetBytes(Message);
+            Server.Send(Data, Data.Length, ClientEndPoint);
+        }
+
         public static byte[] Record(byte Code, short ID, params float[] Values)
         {
             List<byte> Bytes = new List<byte> { 14, Code };

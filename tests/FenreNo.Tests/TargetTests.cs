@@ -30,10 +30,10 @@ namespace FenreNo.Tests
         public void ChoosingAnObjectListsItsTypeAndShowsItsPose()
         {
             Host.ClearRecords();
-            Host.ChooseTarget("radioButton_Other", "工作台");
+            Host.ChooseTarget("radioButton_Other", "舱体");
             Assert.Contains("航天员2", Host.Do(() => (List<string>)Host.Get<ComboBox>("comboBox_Target").DataSource));
-            Host.WaitRecord(14, 101, 11, 0);
-            Host.SendToClient(FormHost.Record(0x65, 11, 3100, 2100, 3200, 10, 20, 30));
+            Host.WaitRecord(14, 101, 6, 0);
+            Host.SendToClient(FormHost.Record(0x65, 6, 3100, 2100, 3200, 10, 20, 30));
             FormHost.WaitFor(() => Host.Text("textBox_V1") == "3100");
             Assert.Equal(new[] { "3100", "2100", "3200", "10", "20", "30" }, Enumerable.Range(1, 6).Select(i => Host.Text("textBox_V" + i)));
             Assert.Equal("3100", Host.Text("textBox_TargetV1"));
