@@ -60,6 +60,7 @@ namespace FenreNo
             {
                 MessageBox.Show("Error encounted when reading log file " + replayFile + ": " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 netw.IfTransceiverRequired = TeleRobotSettings.IfTransceiverRequired;
+                IfReplaying = false;
                 return;
             }
 
@@ -101,9 +102,10 @@ namespace FenreNo
                     #region 当用户设置回放进度
                     this.Invoke(new Action(delegate
                     {
-                        // The track bar value is the array index, so its Maximum must be at least
-                        // Lines.Length-1 or this Invoke throws.
+                        // The track bar value is the array index, so Maximum follows the log length.
+                        trackBar_ReplayStatus.Maximum = Math.Max(Lines.Length - 1, 1);
                         trackBar_ReplayStatus.Value = i;
+                        label_LineNum.Text = (i + 1) + "/" + Lines.Length;
                     }));
                     // Pause is polled before any wait for a previous action, so a paused replay
                     // never issues the next line.
@@ -120,7 +122,9 @@ namespace FenreNo
                     {
                         Thread.Sleep(200);
                     }
-                    while (!IfLastMoveFinished || IfDataNotUpdated)
+                    // Animated and smart moves run on avatar threads after EndMove has returned; the
+                    // animation and smart-move timers clear these when the avatar's path ends.
+                    while (!IfLastMoveFinished || IfDataNotUpdated || AnimatedTarget != null || (SmartMovingTarget != null && SmartMovingTarget.IfAvator))
                     {
                         Thread.Sleep(200);
                     }
@@ -261,7 +265,7 @@ namespace FenreNo
                             {
                                 string conditionalstr = InteractionCmdParam.Substring(InteractionCmdParam.IndexOf("EndCondition") + "EndCondition".Length);
                                 if (conditionalstr.Contains(";"))
-                                    conditionalstr.Substring(0, conditionalstr.IndexOf(";"));
+                                    conditionalstr = conditionalstr.Substring(0, conditionalstr.IndexOf(";"));
                                 MyTools.GetPairs(endConditions, conditionalstr);
                             }
                         }
@@ -642,11 +646,10 @@ namespace FenreNo
                                 #region 中途离开交互的情况，如键盘极限状态，可以按照对象类型与名称重新设备目标点以保证最后的状态一致
                                 if (InteractionCmdParam.Contains("Reach at "))
                                 {
-                                    // Both substrings run to the end of the parameter, so the type
-                                    // test only matches when "TargetObjectType-…" ends the text.
-                                    // Any other type stays OTHER.
-                                    string targetNamestr = InteractionCmdParam.Substring(InteractionCmdParam.IndexOf("TargetObjectName-") + "TargetObjectName-".Length);
-                                    string typestr = InteractionCmdParam.Substring(InteractionCmdParam.IndexOf("TargetObjectType-") + "TargetObjectType-".Length);
+                                    // RunPath writes "TargetObjectType-T;TargetObjectName-N;Reach at …",
+                                    // so both fields end at their ';'.
+                                    string targetNamestr = InteractionCmdParam.Substring(InteractionCmdParam.IndexOf("TargetObjectName-") + "TargetObjectName-".Length).Split(';')[0];
+                                    string typestr = InteractionCmdParam.Substring(InteractionCmdParam.IndexOf("TargetObjectType-") + "TargetObjectType-".Length).Split(';')[0];
 
                                     object_type ctype = object_type.OTHER;//这样，像机械臂S-Arm等对象名称不会进入任何一个选择语句
                                     if (typestr == "ARM")
@@ -668,12 +671,17 @@ namespace FenreNo
                                         newvalstr = newvalstr.Substring(0, newvalstr.IndexOf(" when "));
                                     }
 
-                                    TeleRobotTarget destTarget = null;
-                                    TargetList.GetTarget(ref destTarget, ctype, targetNamestr);
-                                    // GetTarget is expected to fill destTarget; if no target
-                                    // matches, the next line throws and the replay stops with the
-                                    // line message. The new pose comes from the text between
-                                    // "Reach at " and " when ".
+                                    // Only existing targets: avatar lines ("Avator_…") come from a
+                                    // replayed move's own animation and are skipped.
+                                    TeleRobotTarget destTarget = TargetList.Targets.Find(t => !t.IfAvator && t.TargetObjectType == ctype && t.TargetObjectName == targetNamestr);
+                                    if (destTarget == null) continue;
+                                    if (ctype == object_type.ARM)
+                                    {
+                                        // An arm's line holds its 7 joint angles; with TH_Pitch and
+                                        // TH_Yaw they are the 9-value joint layout of GetPosOrient.
+                                        SetArmPosOrient(destTarget, newvalstr + "," + destTarget.TargetData.Data.Arm.TH_Pitch + "," + destTarget.TargetData.Data.Arm.TH_Yaw);
+                                        continue;
+                                    }
                                     CommonFun.GetPosOrient(destTarget.TargetData.Data, newvalstr);
                                     destTarget.IfDataUpdated = true;
                                     // Holds the next line at the wait loop at the top until the
@@ -770,7 +778,9 @@ namespace FenreNo
                                 }
                                 else if (InteractionCmdName.IndexOf("button") == 0)
                                 {
-                                    // "Held" is replayed the same way as a single click.
+                                    // "Held" is replayed the same way as a single click. A path run
+                                    // is replayed by its "Reach at" lines, as for the RunPath command.
+                                    if (InteractionCmdName == "button_RunPath" || InteractionCmdName == "button_TestPath") continue;
                                     if (InteractionCmdParam.IndexOf("Clicked") == 0 || InteractionCmdParam.IndexOf("Held") == 0)
                                     {
                                         this.Invoke(new Action(() => DetermineUserEvent(CmdCtrls[0], InteractionCmdParam)));
@@ -792,14 +802,13 @@ namespace FenreNo
                     // can cause errors while a wait is in progress.
                     MessageBox.Show("Error encounted when replayign log file " + replayFile + ", Line " + k + ": " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
-                netw.IfTransceiverRequired = TeleRobotSettings.IfTransceiverRequired;
-                return;
+                // An error goes on to the reset below (an abort by Stop rethrows here).
             }
 
             //以下内容用于当回放完毕后用户仍可以重放
             IfReplaying = false;
-            // These flags and the button state are reset only when the loop ends normally or is
-            // stopped. The error return leaves them as they were.
+            // These flags and the button state are reset when the loop ends normally, is stopped
+            // or fails.
             IfReplaySuspended = false;
             IfReplayStopped = true;
             this.Invoke(new Action(delegate ()

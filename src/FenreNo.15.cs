@@ -717,7 +717,7 @@ namespace FenreNo
 			Arm.PredefinedPointsToReach.ReadPosOrientFileWithNames("大臂预设点pre.txt", false);
 
 			TeleRobotPosOrientClassList PointsCal = new TeleRobotPosOrientClassList();
-			PointsCal.ReadPosOrientFileWithNames("大臂预设点unsorted.txt", false);
+			PointsCal.ReadPosOrientFileWithNames("大臂预设点Unsorted.txt", false);
 
 			// Points are matched by ID; any point from the pre file with no matching ID in the
 			// unsorted file is written to Unsolved.txt. Each point scans the whole list.
@@ -750,8 +750,9 @@ namespace FenreNo
 			Arm.PredefinedPointsToReach.Points.Clear();
 			Arm.PredefinedPointsToReach.ReadPosOrientFileWithNames("大臂预设点Unsorted.txt", false);
 			// Points read after this index come from Unsolved.txt; only those are recalculated,
-			// while the earlier ones serve as neighbours for the search.
+			// while the earlier ones, solved, serve as neighbours for the search.
 			int previous = Arm.PredefinedPointsToReach.Points.Count;
+			for(int i=0; i<previous; i++) Arm.PredefinedPointsToReach.Points[i].Marked = true;
 
 			Arm.PredefinedPointsToReach.ReadPosOrientFileWithNames("Unsolved.txt", true);
 
@@ -805,8 +806,9 @@ namespace FenreNo
 			TeleRobotPosOrientClassList PointsCal = new TeleRobotPosOrientClassList();
 			PointsCal.ReadPosOrientFileWithNames("大臂预设点Unsorted.txt", false);
 
-			// Keeps only the unsolved points whose ID still has no match among the solved points
-			// read from the unsorted file.
+			// Unsolved.txt is written anew with only the unsolved points whose ID still has no
+			// match among the solved points read from the unsorted file.
+			File.Delete("Unsolved.txt");
 			for(int i=0; i<Arm.PredefinedPointsToReach.Points.Count; i++)
 			{
 				TeleRobotPosOrientClass TPOC_i = Arm.PredefinedPointsToReach.Points[i];

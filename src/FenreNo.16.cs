@@ -126,6 +126,15 @@ namespace FenreNo
             TeleRobotSettings.IfShowArmLock = !TeleRobotSettings.IfShowArmLock;
             AdjustLayoutAndSize();
         }
+        /// <summary>
+        /// Shows or hides the preset-point tools, over the lower part of the path group.
+        /// </summary>
+        private void label3_DoubleClick(Object sender, System.EventArgs e)
+        {
+            groupBox_PathTool.Visible = !groupBox_PathTool.Visible;
+            groupBox_PathTool.Location = new Point(groupBox_Path.Left + (groupBox_Path.Width - groupBox_PathTool.Width) / 2, groupBox_Path.Bottom - groupBox_PathTool.Height - 6);
+            groupBox_PathTool.BringToFront();
+        }
         #region 交互回放相关
         private void button_SelectLogFile_Click(object sender, EventArgs e)
         {
@@ -154,19 +163,17 @@ namespace FenreNo
         {
             if (IfReplaying)
             {
-                // IfReplaySuspended must track the real thread state. Resuming a thread that was
-                // never suspended, or suspending twice, would throw.
+                // The replay loop polls IfReplaySuspended before each line, so the thread is
+                // never suspended and Stop can always abort it.
                 if (IfReplaySuspended == false)
                 {
                     button_ReplayStart.Text = "继续";
-                    ReplayThread.Suspend();
                     IfReplaySuspended = true;
                 }
                 else
                 {
                     IfReplaySuspended = false;
                     button_ReplayStart.Text = "暂停";
-                    ReplayThread.Resume();
                 }
                 return;
             }
@@ -835,14 +842,15 @@ namespace FenreNo
         private void trackBar_CtrlRatioTranslation_Scroll(object sender, EventArgs e)
         {
             // The track bar's integer value is divided by 20, so a value of 20 gives a translation
-            // ratio of 1.0. The new ratio is broadcast so all participants use it.
+            // ratio of 1.0. The new ratio is broadcast; the other clients apply it in
+            // NetworkCmdSpecialProcessing.
             TeleRobotSettings.ControlRatioTranslation = trackBar_CtrlRatioTranslation.Value / 20.0f;
             SendMessage("[FOR_ALL][]SetVariable#ControlRatioTranslation:"+TeleRobotSettings.ControlRatioTranslation.ToString());
         }
         private void trackBar_CtrlRatioRotation_Scroll(object sender, EventArgs e)
         {
-            // The rotation divisor is 500, so a value of 250 gives 0.5. This makes the rotation
-            // control much finer than translation for the same slider travel.
+            // The rotation divisor is 500, so a value of 10 gives 0.02; with Maximum 100 the
+            // ratio is at most 0.2. This makes the rotation control much finer than translation.
             TeleRobotSettings.ControlRatioRotation = trackBar_CtrlRatioRotation.Value / 500.0f;
             SendMessage("[FOR_ALL][]SetVariable#ControlRatioRotation:" + TeleRobotSettings.ControlRatioRotation.ToString());
         } 

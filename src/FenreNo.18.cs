@@ -23,7 +23,7 @@ namespace FenreNo
             this.checkBox_Reverse.TabIndex = 61;
             this.checkBox_Reverse.Text = "反向运动";
             this.checkBox_Reverse.UseVisualStyleBackColor = true;
-            this.checkBox_Reverse.CheckedChanged += new System.EventHandler(this.checkBox_Interp_CheckedChanged);
+            this.checkBox_Reverse.CheckedChanged += new System.EventHandler(this.checkBox_Reverse_CheckedChanged);
             //
             // checkBox_Interp
             //

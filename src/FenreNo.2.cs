@@ -123,6 +123,10 @@ namespace FenreNo
             {
                 ClientName = TeleRobotSettings.ClientName;
             }
+            if (!string.IsNullOrEmpty(TeleRobotSettings.InterestedData))
+            {
+                InterestedData = TeleRobotSettings.InterestedData;
+            }
 
             if (netw.Config.ClientPort != 0)
             {

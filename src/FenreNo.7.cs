@@ -51,11 +51,14 @@ namespace FenreNo
 
                 JoyStickCtrl.Start();
 
-                if (ReceivingThread.ThreadState == System.Threading.ThreadState.Unstarted ||
-                    ReceivingThread.ThreadState == System.Threading.ThreadState.Stopped)
+                IfStarted = true;
+                IfReceiving = true;
+                // Init already runs the receive loop; after Pause/Stop it has ended, and a
+                // finished Thread cannot be started again, so a new one is made.
+                if (IfReceivingStopped || !ReceivingThread.IsAlive)
                 {
-                    IfStarted = true;
-                    IfReceiving = true;
+                    ReceivingThread = new Thread(NetReceiving);
+                    ReceivingThread.IsBackground = true;
                     ReceivingThread.Start();
                 }
 
@@ -1113,29 +1116,16 @@ namespace FenreNo
                     }
                 }
 
+                // AdjustLayout derives both boxes' Visible from these settings.
                 if (Pairs.ContainsKey("ShowArmLock"))
                 {
-                    if (Pairs["ShowArmLock"] == "Yes")
-                    {
-                        groupBox_ArmLock.Visible = true;
-                    }
-                    else
-                    {
-                        groupBox_ArmLock.Visible = false;
-                    }
+                    TeleRobotSettings.IfShowArmLock = Pairs["ShowArmLock"] == "Yes";
+                    AdjustLayoutAndSize();
                 }
 
                 if (Pairs.ContainsKey("ShowParam"))
                 {
-                    if (Pairs["ShowParam"] == "Yes")
-                    {
-                        groupBox_Param.Visible = true;
-                    }
-                    else
-                    {
-                        groupBox_Param.Visible = false;
-                    }
-
+                    TeleRobotSettings.IfShowParam = Pairs["ShowParam"] == "Yes";
                     AdjustLayoutAndSize();
                 }
 
@@ -1293,6 +1283,20 @@ namespace FenreNo
                     TeleRobotSettings.IfUpdateClosenessForAll = false;
             }           
 
+            // A partner's track bar broadcast (FenreNo.16.cs) is applied here; setting Value
+            // raises no Scroll, so nothing is sent back.
+            float Ratio;
+            if (ActionCommand == "SetVariable" && Pairs.ContainsKey("ControlRatioTranslation") && float.TryParse(Pairs["ControlRatioTranslation"], out Ratio))
+            {
+                TeleRobotSettings.ControlRatioTranslation = Ratio;
+                trackBar_CtrlRatioTranslation.Value = Math.Max(0, Math.Min(trackBar_CtrlRatioTranslation.Maximum, (int)(Ratio * 20)));
+            }
+            if (ActionCommand == "SetVariable" && Pairs.ContainsKey("ControlRatioRotation") && float.TryParse(Pairs["ControlRatioRotation"], out Ratio))
+            {
+                TeleRobotSettings.ControlRatioRotation = Ratio;
+                trackBar_CtrlRatioRotation.Value = Math.Max(0, Math.Min(trackBar_CtrlRatioRotation.Maximum, (int)(Ratio * 500)));
+            }
+
 
             if (ActionCommand == "SetWindowSize")
             {
@@ -1389,7 +1393,7 @@ namespace FenreNo
 
                 IfNetCmdPerforming = true;
                 CreateStandardView(CurrentTarget, IfAttachedTo, 0, LeftDis, RightDis, TopDis, BackDis,
-                                    LeftFieldOfView, RightFieldOfView, BackFieldOfView, TopFieldOfView);
+                                    LeftFieldOfView, RightFieldOfView, TopFieldOfView, BackFieldOfView);
                 RefreshForCurrentTarget();               
                 IfNetCmdPerforming = false;
 
@@ -1404,7 +1408,8 @@ namespace FenreNo
                     return;
                 }
 
-                bool ifDataError = GetTargetInfo(ref CurrentTarget,Pairs);     //使用新指定对象，暂存到CurrentTarget
+                bool ifDataError = GetTargetInfo(ref CurrentTarget, Pairs, true);     //使用新指定对象，暂存到CurrentTarget
+                if (ifDataError && Pairs["Type"] != "相机") { DisplayMsg("SetTarget命令指定的操作对象“" + Pairs["Name"] + "”不存在"); return; }
 
                 if (Pairs.ContainsKey("IfLocked"))
                 {
@@ -1448,6 +1453,7 @@ namespace FenreNo
                                 SetViewWindow(CurrentTarget.TargetData.ObjectID,
                                               (byte)(comboBox_ViewWindow.SelectedIndex - 1));
                                 CurrentTarget.IfToSetViewWindow = false;
+                                IfNetCmdPerforming = false;
                                 return;
                             }
                         }
@@ -1567,7 +1573,7 @@ namespace FenreNo
 
                 TeleRobotTarget ReqDataTarget = new TeleRobotTarget();
 
-                GetTargetInfo(ref ReqDataTarget, Pairs);
+                if (GetTargetInfo(ref ReqDataTarget, Pairs)) { DisplayMsg("GetTarget命令指定的操作对象“" + Pairs["Name"] + "”不存在"); return; }
 
                 if (Pairs.ContainsKey("AlwaysUpdate") && Pairs["AlwaysUpdate"] == "Yes")
                     ReqDataTarget.IfUpdateRequired = true;
@@ -1611,6 +1617,7 @@ namespace FenreNo
                 }
 
                 bool ifDataError = GetTargetInfo(ref CurrentTarget, Pairs);     //使用新指定对象，暂存到CurrentTarget
+                if (ifDataError) { DisplayMsg("StepMove命令指定的操作对象“" + Pairs["Name"] + "”不存在"); return; }
 
                 //使用新指定项（ByAngle/ByPos)
                 IfNetCmdPerforming = true;
@@ -1658,6 +1665,7 @@ namespace FenreNo
                 }
 
                 bool ifDataError = GetTargetInfo(ref CurrentTarget, Pairs);     //使用新指定对象，暂存到CurrentTarget
+                if (ifDataError) { DisplayMsg("EndMove命令指定的操作对象“" + Pairs["Name"] + "”不存在"); return; }
 
                 IfNetCmdPerforming = true;
 
@@ -1708,15 +1716,15 @@ namespace FenreNo
                     IfNetCmdPerforming = true;
                     string FileName = Pairs["FileName"];
                     textBox_CandidatePointsFile.Text = FileName;
-                    bool IgnoreRoll = false;
+                    bool IfAppend = false;   // "+FileName" adds to the loaded points; the readers have no roll option
                     if (FileName.IndexOf("+")==0)
                     {
-                        IgnoreRoll = true;
+                        IfAppend = true;
                         FileName = FileName.Substring(1);
                     }
                     if (File.Exists(FileName))
                     {
-                        CurrentTarget.MovingPath.AutoPath.CandidatePoints.ReadPosOrientFile(FileName, IgnoreRoll);
+                        CurrentTarget.MovingPath.AutoPath.CandidatePoints.ReadPosOrientFile(FileName, IfAppend);
 
                         RefreshCandidatePointsListBox(false);
                     }
@@ -1757,16 +1765,16 @@ namespace FenreNo
                     string FileName = Pairs["FileName"];
                     textBox_RawPathPointsFile.Text = FileName;
 
-                    bool IgnoreRoll = false;
+                    bool IfAppend = false;   // "+FileName" adds to the loaded points; the readers have no roll option
                     if (FileName.IndexOf("+") == 0)
                     {
-                        IgnoreRoll = true;
+                        IfAppend = true;
                         FileName = FileName.Substring(1);
                     }
 
                     if (File.Exists(FileName))
                     {
-                        CurrentTarget.MovingPath.AutoPath.ReadRawPathPoints(FileName, IgnoreRoll);
+                        CurrentTarget.MovingPath.AutoPath.ReadRawPathPoints(FileName, IfAppend);
 
                         RefreshPathPoints(false);
                     }
@@ -2116,6 +2124,7 @@ namespace FenreNo
                 CurrentTarget.MovingPath.AutoPath.RawPathPoints.Points.Add(CurrentTarget.StartPosOrient);
                 RefreshPathPoints(false);
 
+                IfNetCmdPerforming = true;
                 if (DestPosOrient6 != null && checkBox_PathCtrl.Checked == true && IfControlMode == true)
                 {
                     radioButton_DebugMode.Checked = true;
@@ -2143,8 +2152,6 @@ namespace FenreNo
                 CurrentTarget.IfConfirmCompleted = false;
                 CurrentTarget.IfCancelled = false;
                 textBox_Closeness.Text = "";
-
-                IfNetCmdPerforming = true;
                 IfNetCmdPerforming = false;
 
                 SendMessage("[FOR_ALL][]SetVariable#PosAdjust" + CurrentTarget.TargetObjectName + "Ended:No");
@@ -2191,12 +2198,12 @@ namespace FenreNo
                         CurrentTarget.IfMonitoringByX = true;
                         if (Pairs.ContainsKey("StartPosOrient"))
                         {
-                            CurrentTarget.MonitoringStartPosOrient = new TeleRobotPosOrientClass();
+                            CurrentTarget.MonitoringStartPosOrient = CurrentTarget.MonitoringStartPosOrient ?? new TeleRobotPosOrientClass();
                             CurrentTarget.MonitoringStartPosOrient.Pos_X = float.Parse(Pairs["StartPosOrient"]);
                         }
                         if (Pairs.ContainsKey("EndPosOrient"))
                         {
-                            CurrentTarget.MonitoringEndPosOrient = new TeleRobotPosOrientClass();
+                            CurrentTarget.MonitoringEndPosOrient = CurrentTarget.MonitoringEndPosOrient ?? new TeleRobotPosOrientClass();
                             CurrentTarget.MonitoringEndPosOrient.Pos_X = float.Parse(Pairs["EndPosOrient"]);
                         }
                     }
@@ -2205,12 +2212,12 @@ namespace FenreNo
                         CurrentTarget.IfMonitoringByY = true;
                         if (Pairs.ContainsKey("StartPosOrient"))
                         {
-                            CurrentTarget.MonitoringStartPosOrient = new TeleRobotPosOrientClass();
+                            CurrentTarget.MonitoringStartPosOrient = CurrentTarget.MonitoringStartPosOrient ?? new TeleRobotPosOrientClass();
                             CurrentTarget.MonitoringStartPosOrient.Pos_Y = float.Parse(Pairs["StartPosOrient"]);
                         }
                         if (Pairs.ContainsKey("EndPosOrient"))
                         {
-                            CurrentTarget.MonitoringEndPosOrient = new TeleRobotPosOrientClass();
+                            CurrentTarget.MonitoringEndPosOrient = CurrentTarget.MonitoringEndPosOrient ?? new TeleRobotPosOrientClass();
                             CurrentTarget.MonitoringEndPosOrient.Pos_Y = float.Parse(Pairs["EndPosOrient"]);
                         }
                     }
@@ -2219,12 +2226,12 @@ namespace FenreNo
                         CurrentTarget.IfMonitoringByZ = true;
                         if (Pairs.ContainsKey("StartPosOrient"))
                         {
-                            CurrentTarget.MonitoringStartPosOrient = new TeleRobotPosOrientClass();
+                            CurrentTarget.MonitoringStartPosOrient = CurrentTarget.MonitoringStartPosOrient ?? new TeleRobotPosOrientClass();
                             CurrentTarget.MonitoringStartPosOrient.Pos_Z = float.Parse(Pairs["StartPosOrient"]);
                         }
                         if (Pairs.ContainsKey("EndPosOrient"))
                         {
-                            CurrentTarget.MonitoringEndPosOrient = new TeleRobotPosOrientClass();
+                            CurrentTarget.MonitoringEndPosOrient = CurrentTarget.MonitoringEndPosOrient ?? new TeleRobotPosOrientClass();
                             CurrentTarget.MonitoringEndPosOrient.Pos_Z = float.Parse(Pairs["EndPosOrient"]);
                         }
                     }
@@ -2332,7 +2339,7 @@ namespace FenreNo
                             CurrentTarget.IfStopByX = true;
                             if (Pairs.ContainsKey("StopAt"))
                             {
-                                CurrentTarget.StopAtPos = new TeleRobotPosOrientClass();
+                                CurrentTarget.StopAtPos = CurrentTarget.StopAtPos ?? new TeleRobotPosOrientClass();
                                 CurrentTarget.StopAtPos.Pos_X = float.Parse(Pairs["StopAt"]);
                             }
                         }
@@ -2341,7 +2348,7 @@ namespace FenreNo
                             CurrentTarget.IfStopByY = true;
                             if (Pairs.ContainsKey("StopAt"))
                             {
-                                CurrentTarget.StopAtPos = new TeleRobotPosOrientClass();
+                                CurrentTarget.StopAtPos = CurrentTarget.StopAtPos ?? new TeleRobotPosOrientClass();
                                 CurrentTarget.StopAtPos.Pos_Y = float.Parse(Pairs["StopAt"]);
                             }
                         }
@@ -2350,7 +2357,7 @@ namespace FenreNo
                             CurrentTarget.IfStopByZ = true;
                             if (Pairs.ContainsKey("StopAt"))
                             {
-                                CurrentTarget.StopAtPos = new TeleRobotPosOrientClass();
+                                CurrentTarget.StopAtPos = CurrentTarget.StopAtPos ?? new TeleRobotPosOrientClass();
                                 CurrentTarget.StopAtPos.Pos_Z = float.Parse(Pairs["StopAt"]);
                             }
                         }
@@ -2375,7 +2382,7 @@ namespace FenreNo
                     else
                         StartRunPathWithSpeed(textBox_PathFile.Text,"", float.Parse(Pairs["MovingSpeed"]));
                 }
-                if (Pairs.ContainsKey("FileName") && Pairs.ContainsKey("Time"))
+                else if (Pairs.ContainsKey("FileName") && Pairs.ContainsKey("Time"))
                 {
                     IfNetCmdPerforming = true;
                     textBox_PathFile.Text =  Pairs["FileName"];
@@ -2580,10 +2587,10 @@ namespace FenreNo
 
 
                 IfNetCmdPerforming = true;
-                IfNetCmdPerforming = false;
                 checkBox_Drift.Checked = true;
 
                 RefreshForCurrentTarget();
+                IfNetCmdPerforming = false;
 
                 if (Pairs.ContainsKey("ToStop") && Pairs["ToStop"] == "Yes")
                 {

@@ -12,24 +12,23 @@ namespace FenreNo
     {
         #region States Parameters and Objects
 
-        private bool GetTargetInfo(ref TeleRobotTarget Target, Dictionary<string, string> ActionParams)
+        private bool GetTargetInfo(ref TeleRobotTarget Target, Dictionary<string, string> ActionParams, bool IfNewCameraAllowed = false)
         {
             bool NameIDError = false;
             bool IfTargetProcessSuccessful = false;
 
-            // An unknown Type value matches no case, so Target is left untouched and NameIDError
-            // stays false.
+            // An unknown Type or Name leaves Target untouched and returns true; only SetTarget
+            // (IfNewCameraAllowed) creates the target of a new camera name.
             if (ActionParams["Type"] != null)
             {
                 switch (ActionParams["Type"])
                 {
                     case ("相机"):
                     {
-                        // Even when the name is unknown, GetTarget below still runs, so Target may
-                        // change while the method reports an error.
                         if (Cameras.NameIDs.ContainsKey(ActionParams["Name"]) == false)
                         {
                             NameIDError = true;
+                            if (!IfNewCameraAllowed) return true;
                         }
                         IfTargetProcessSuccessful = TargetList.GetTarget(ref Target, object_type.CAMERA, ActionParams["Name"]);
 
@@ -58,7 +57,7 @@ namespace FenreNo
                     {
                         if (Arms.NameIDs.ContainsKey(ActionParams["Name"]) == false)
                         {
-                            NameIDError = true;
+                            return true;
                         }
                         IfTargetProcessSuccessful = TargetList.GetTarget(ref Target, object_type.ARM, ActionParams["Name"]);
 
@@ -90,10 +89,7 @@ namespace FenreNo
                     {
                         if (Objects.NameIDs.ContainsKey(ActionParams["Name"]) == false)
                         {
-                            // A name missing from Objects.NameIDs is flagged, but
-                            // TargetList.GetTarget still runs so Target is looked up even on a bad
-                            // name.
-                            NameIDError = true;
+                            return true;
                         }
                         IfTargetProcessSuccessful = TargetList.GetTarget(ref Target, object_type.OTHER, ActionParams["Name"]);
 
@@ -111,6 +107,8 @@ namespace FenreNo
 
                         break;
                     }
+                    default:
+                        return true;
                 }
             }
 

@@ -1016,6 +1016,7 @@ namespace FenreNo
             this.label3.Size = new System.Drawing.Size(105, 15);
             this.label3.TabIndex = 18;
             this.label3.Text = "路径轨迹文件:";
+            this.label3.DoubleClick += new System.EventHandler(this.label3_DoubleClick);
             // 
             // button_RunPath
             // 

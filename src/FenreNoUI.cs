@@ -23,7 +23,7 @@ namespace FenreNo
             string strPosOrient6D = "";
             GetPointText(ref strPosOrient, ref strPosOrient6D);
             TeleRobotPosOrientClassList candidatePoints = CurrentTarget.MovingPath.AutoPath.CandidatePoints;
-            if (candidatePoints.Points.Count < 2 || listBox_CandidatePoints.SelectedIndex == -1 || (listBox_CandidatePoints.SelectedIndex == listBox_CandidatePoints.Controls.Count - 1))
+            if (candidatePoints.Points.Count < 2 || listBox_CandidatePoints.SelectedIndex == -1 || (listBox_CandidatePoints.SelectedIndex == listBox_CandidatePoints.Items.Count - 1))
             {
                 // 如果原来的点少于2个、或者没有选中某个点、或者选中了最后一个点，则把当前的位置追加到最后
                 if (CurrentTarget.TargetObjectType == object_type.ARM)
@@ -36,7 +36,7 @@ namespace FenreNo
                 }
                 listBox_CandidatePoints.Items.Add(strPosOrient);
                 FilteredIndex.Add(listBox_CandidatePoints.Items.Count - 1, candidatePoints.Points.Count - 1);
-                listBox_CandidatePoints.SelectedIndex = listBox_CandidatePoints.Controls.Count - 1;
+                listBox_CandidatePoints.SelectedIndex = listBox_CandidatePoints.Items.Count - 1;
             }
             else
             {
@@ -53,15 +53,10 @@ namespace FenreNo
                     candidatePoints.Points.Insert(FilteredIndex[listBox_CandidatePoints.SelectedIndex] + 1, new TeleRobotPosOrientClass(strPosOrient));
                 }
                 listBox_CandidatePoints.Items.Insert(listBox_CandidatePoints.SelectedIndex + 1, strPosOrient);
-                if (FilteredIndex.ContainsKey(listBox_CandidatePoints.SelectedIndex + 1))
-                {
-                    FilteredIndex.Add(listBox_CandidatePoints.Items.Count - 1, FilteredIndex[listBox_CandidatePoints.SelectedIndex + 1]);    
-                    FilteredIndex[listBox_CandidatePoints.SelectedIndex + 1] = FilteredIndex[listBox_CandidatePoints.SelectedIndex] + 1;
-                }
-                else
-                {
-                    FilteredIndex.Add(listBox_CandidatePoints.SelectedIndex + 1, FilteredIndex[listBox_CandidatePoints.SelectedIndex] + 1);
-                }
+                // The rows below move down one and their points one on in the list.
+                for (int Row = listBox_CandidatePoints.Items.Count - 1; Row > listBox_CandidatePoints.SelectedIndex + 1; Row--)
+                    FilteredIndex[Row] = FilteredIndex[Row - 1] + 1;
+                FilteredIndex[listBox_CandidatePoints.SelectedIndex + 1] = FilteredIndex[listBox_CandidatePoints.SelectedIndex] + 1;
                 listBox_CandidatePoints.SelectedIndex = listBox_CandidatePoints.SelectedIndex + 1;
             }
             button_SaveCandidatePoints.Enabled = true;
@@ -118,7 +113,10 @@ namespace FenreNo
             ProcessInteraction(sender, e, "Clicked");
             CurrentTarget.MovingPath.AutoPath.CandidatePoints.Points.RemoveAt(FilteredIndex[_SelectedIndex]);
             listBox_CandidatePoints.Items.RemoveAt(_SelectedIndex);
-            FilteredIndex.Remove(FilteredIndex.Count - 1);
+            // The rows below move up one and their points one back in the list.
+            for (int Row = _SelectedIndex; Row < listBox_CandidatePoints.Items.Count; Row++)
+                FilteredIndex[Row] = FilteredIndex[Row + 1] - 1;
+            FilteredIndex.Remove(listBox_CandidatePoints.Items.Count);
             if (_SelectedIndex < listBox_CandidatePoints.Items.Count - 1)
             {
                 listBox_CandidatePoints.SelectedIndex = _SelectedIndex;
@@ -462,7 +460,7 @@ namespace FenreNo
             string strPosOrient = "";
             string strPosOrient6D = "";
             GetPointText(ref strPosOrient, ref strPosOrient6D);
-            if (CurrentTarget.MovingPath.AutoPath.RawPathPoints.Points.Count < 2 || listBox_RawPathPoints.SelectedIndex == -1 || (listBox_RawPathPoints.SelectedIndex == listBox_RawPathPoints.Controls.Count - 1))
+            if (CurrentTarget.MovingPath.AutoPath.RawPathPoints.Points.Count < 2 || listBox_RawPathPoints.SelectedIndex == -1 || (listBox_RawPathPoints.SelectedIndex == listBox_RawPathPoints.Items.Count - 1))
             {
                 // 如果原来的点少于2个、或者没有选中某个点、或者选中了最后一个点，则把当前的位置追加到最后
                 if (CurrentTarget.TargetObjectType == object_type.ARM)
@@ -474,7 +472,7 @@ namespace FenreNo
                     CurrentTarget.MovingPath.AutoPath.RawPathPoints.Points.Add(new TeleRobotPosOrientClass(strPosOrient));
                 }
                 listBox_RawPathPoints.Items.Add(strPosOrient);
-                listBox_RawPathPoints.SelectedIndex = listBox_RawPathPoints.Controls.Count - 1;
+                listBox_RawPathPoints.SelectedIndex = listBox_RawPathPoints.Items.Count - 1;
             }
             else
             {
@@ -719,7 +717,7 @@ namespace FenreNo
                 textBox_CandidatePointsFile.Text = fileDlg.FileName;
                 if (System.IO.File.Exists(fileDlg.FileName))
                 {
-                    // The points are read as positions, not joint angles. The edit and sort
+                    // false: the file replaces the loaded points. The edit and sort
                     // buttons are only enabled once a file that exists has been read.
                     CurrentTarget.MovingPath.AutoPath.CandidatePoints.ReadPosOrientFile(fileDlg.FileName, false);  // 常规文件不解析为角度
                     RefreshCandidatePointsListBox(false);
@@ -877,6 +875,15 @@ namespace FenreNo
                 CurrentTarget.MovingPath.IfAutoPath = false;
             }
             if (checkBox_AutoPath.Checked)
+                ProcessInteraction(sender, e, "Checked");
+            else
+                ProcessInteraction(sender, e, "Unchecked");
+        }
+
+        private void checkBox_Reverse_CheckedChanged(object sender, System.EventArgs e)
+        {
+            CurrentTarget.MovingPath.IfReverse = checkBox_Reverse.Checked;
+            if (checkBox_Reverse.Checked)
                 ProcessInteraction(sender, e, "Checked");
             else
                 ProcessInteraction(sender, e, "Unchecked");

@@ -220,9 +220,9 @@ namespace FenreNo
                 if (Target.IfStopAt && Target.StopAtPos != null)
                 {
                     bool allReached = false;
-                    // The full 3D distance is used only when Z is the only axis selected. That
-                    // distance is measured to the node, not to the current pose.
-                    if (!Target.IfStopByX && !Target.IfStopByY && Target.IfStopByZ)
+                    // With no axis selected the full 3D distance to the node is used, as for
+                    // Monitoring (FenreNo.12.cs).
+                    if (!Target.IfStopByX && !Target.IfStopByY && !Target.IfStopByZ)
                     {
                         if (!Target.MovingPath.IfOptional)
                         {

@@ -423,9 +423,9 @@ namespace FenreNo
         {
             try
             {
-                // The second argument, true, opens the file in append mode. No overwrite prompt
-                // and no header are written, so the file should already have a header of the same
-                // ObjectType.
+                // The second argument, true, opens the file in append mode. No overwrite prompt is
+                // shown; a new file first gets the header of this ObjectType, so it reads back.
+                if (!File.Exists(FileName)) new TeleRobotPosOrientClassList().SavePosOrientFileWithNames(FileName, ObjectType);
                 using (StreamWriter sw = new StreamWriter(FileName, true, Encoding.UTF8))
                 {
                     switch (ObjectType)
