@@ -148,25 +148,18 @@ namespace FenreNo.Tests
         }
 
         /// <summary>
-        /// Waits for a message box, answers it with the button of that caption ("Yes", "No",
-        /// "OK") and returns its text.
+        /// Starts a user action that opens a message box, answers the box with the button of that
+        /// caption ("Yes", "No", "OK"), waits until the action has returned and gives the text.
         /// </summary>
-        public string AnswerMessageBox(string Button, int Milliseconds = 5000)
+        public string Answer(Action UserAction, string Button)
         {
+            IAsyncResult Running = Form.BeginInvoke(UserAction);
             Form Box = null;
-            WaitFor(() => (Box = Do(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm"))) != null, Milliseconds);
+            WaitFor(() => (Box = Do(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm"))) != null);
             string Text = (string)Box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Box);
             Box.BeginInvoke(new Action(() => Box.Controls.OfType<Button>().First(b => b.Text == Button).PerformClick()));
-            WaitFor(() => Do(() => !Application.OpenForms.Cast<Form>().Contains(Box)));
+            Form.EndInvoke(Running);
             return Text;
-        }
-
-        /// <summary>
-        /// Starts a user action that may open a modal dialog, without waiting for it.
-        /// </summary>
-        public void DoLater(Action Action)
-        {
-            Form.BeginInvoke(Action);
         }
 
         public void ClearRecords()

@@ -86,8 +86,7 @@ namespace FenreNo.Tests
             Host.Do(() => Host.Get<RadioButton>("radioButton_Angle").Checked = true);
             TypeTarget("1", "3O", "-50", "5", "25", "3", "2", "60", "60");
             Host.ClearRecords();
-            Host.DoLater(() => Host.Get<Button>("button_SetPos").PerformClick());
-            Assert.Contains("3O", Host.AnswerMessageBox("OK"));
+            Assert.Contains("3O", Host.Answer(() => Host.Get<Button>("button_SetPos").PerformClick(), "OK"));
             System.Threading.Thread.Sleep(600);
             lock (Host.SimulatorRecords) Assert.DoesNotContain(Host.SimulatorRecords, r => r[1] == 98 && BitConverter.ToSingle(r, 4) == 1);
         }
@@ -123,8 +122,7 @@ namespace FenreNo.Tests
             Host.ChooseTarget("radioButton_Other", "天线");
             Host.SendToClient(FormHost.Record(0x65, 8, 2100, -3100, 2600, 1, 2, 3));
             FormHost.WaitFor(() => Host.Text("textBox_V1") == "2100");
-            Host.DoLater(() => Host.Get<Button>("button_SavePos").PerformClick());
-            Assert.Contains("Objects.txt", Host.AnswerMessageBox("Yes"));
+            Assert.Contains("Objects.txt", Host.Answer(() => Host.Get<Button>("button_SavePos").PerformClick(), "Yes"));
             FormHost.WaitFor(() => File.ReadAllText(Path.Combine(Host.WorkDir, "Objects.txt")).Contains("2100"));
             TeleRobotObjectList Saved = new TeleRobotObjectList(Path.Combine(Host.WorkDir, "Objects.txt"));
             TeleRobotPosOrient6 Pose = Saved.ObjectList[Saved.NameIDs.Keys.ToList().IndexOf("天线")].Object.PosOrient6;

@@ -1,0 +1,203 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace FenreNo.Tests
+{
+    /// <summary>
+    /// Jobs 14 to 16: candidate points, path definition points, path trajectories; and the rules
+    /// they rest on.
+    /// </summary>
+    [Collection("Form")]
+    public class PathTests
+    {
+        readonly FormHost Host;
+
+        public PathTests(FormHost Host)
+        {
+            this.Host = Host;
+        }
+
+        string Write(string Name, params string[] Lines)
+        {
+            string FileName = Path.Combine(Host.WorkDir, Name);
+            File.WriteAllLines(FileName, Lines);
+            return FileName;
+        }
+
+        List<string> Rows(string ListBox)
+        {
+            return Host.Do(() => Host.Get<ListBox>(ListBox).Items.Cast<object>().Select(o => o.ToString()).ToList());
+        }
+
+        void Select(string ListBox, int Row)
+        {
+            Host.Do(() => Host.Get<ListBox>(ListBox).SelectedIndex = Row);
+        }
+
+        static List<float> Xs(TeleRobotPosOrientClassList Points)
+        {
+            return Points.Points.Select(p => p.Pos_X).ToList();
+        }
+
+        [Fact]
+        public void CandidatePointsAreEditedFilteredSortedAndSaved()
+        {
+            Host.ChooseTarget("radioButton_Other", "货架");
+            TeleRobotTarget Target = Host.Get<TeleRobotTarget>("CurrentTarget");
+            string FileName = Write("Candidates.txt", "ID,X,Y,Z,Rz,Ry,Rx", "C1,1000,0,0,0,0,0", "C2,2000,0,1000,0,0,0", "C3,2000,1000,0,0,0,0", "C4,3000,0,0,0,0,0");
+            Host.ServerSends("PerformAction#ActionCommand:LoadCandidatePoints;Type:其他物体;Name:货架;FileName:" + FileName);
+            FormHost.WaitFor(() => Rows("listBox_CandidatePoints").LastOrDefault() == "3000,0,0,0,0,0");
+
+            Target.TargetData.Data.SetPosOrient(1500, 5, 6, 0, 0, 0);
+            Select("listBox_CandidatePoints", 1);
+            Host.Click("button_SetCurrentCandidatePoint");
+            Assert.Equal(new float[] { 1000, 2000, 1500, 2000, 3000 }, Xs(Target.MovingPath.AutoPath.CandidatePoints));
+            Assert.Equal(2, Host.Do(() => Host.Get<ListBox>("listBox_CandidatePoints").SelectedIndex));
+            // Each row still shows its own point.
+            Select("listBox_CandidatePoints", 4);
+            Assert.Equal("3000", Host.Text("label_CurrentX"));
+
+            Host.Do(() =>
+            {
+                Host.Get<TextBox>("textBox_X1").Text = "1900";
+                Host.Get<TextBox>("textBox_X2").Text = "2100";
+                Host.Get<CheckBox>("checkBox_FilterX").Checked = true;
+            });
+            Assert.Equal(2, Rows("listBox_CandidatePoints").Count);
+            Select("listBox_CandidatePoints", 1);
+            Host.Click("button_DeleteSelectedCandidatePoint");
+            Assert.Equal(new float[] { 1000, 2000, 1500, 3000 }, Xs(Target.MovingPath.AutoPath.CandidatePoints));
+            Host.Do(() => Host.Get<CheckBox>("checkBox_FilterX").Checked = false);
+
+            Host.Click("button_SortCandidatePoints");
+            Assert.Equal(new float[] { 1000, 1500, 2000, 3000 }, Xs(Target.MovingPath.AutoPath.CandidatePoints));
+            Assert.Equal("1500,5,6,0,0,0", Rows("listBox_CandidatePoints")[1]);
+            Host.Answer(() => Host.Get<Button>("button_SaveCandidatePoints").PerformClick(), "Yes");
+            Assert.Equal(new float[] { 1000, 1500, 2000, 3000 }, Xs(new TeleRobotPosOrientClassList(FileName)));
+        }
+
+        [Fact]
+        public void PathPointsGetMidpointsFromTheCandidatesAndAreMovedAndSaved()
+        {
+            Host.ChooseTarget("radioButton_Other", "货架");
+            TeleRobotTarget Target = Host.Get<TeleRobotTarget>("CurrentTarget");
+            string Candidates = Write("Line.txt", "X,Y,Z,Rz,Ry,Rx", "1000,0,0,0,0,0", "2000,0,0,0,0,0", "3000,0,0,0,0,0", "4000,0,0,0,0,0", "5000,0,0,0,0,0");
+            string Ends = Write("Ends.txt", "X,Y,Z,Rz,Ry,Rx", "0,0,0,0,0,0", "6000,0,0,0,0,0");
+            Host.ServerSends("PerformAction#ActionCommand:LoadCandidatePoints;Type:其他物体;Name:货架;FileName:" + Candidates);
+            Host.ServerSends("PerformAction#ActionCommand:LoadPathPoints;Type:其他物体;Name:货架;FileName:" + Ends);
+            FormHost.WaitFor(() => Rows("listBox_RawPathPoints").LastOrDefault() == "6000,0,0,0,0,0" && Rows("listBox_CandidatePoints").Count == 5);
+
+            // The experimenter shows the midpoint tool (a switch to control mode hides it).
+            Host.ServerSends("PerformAction#ActionCommand:SetFunction;UsePathPoints:Yes;AutoSelectMidPoints:Yes");
+            FormHost.WaitFor(() => Host.Do(() => Host.Get<Button>("button_AutoSelectMidPoints").Visible));
+            Host.Do(() => Host.Get<TextBox>("textBox_MaxDis").Text = "1200");
+            Host.Click("button_AutoSelectMidPoints");
+            Assert.Equal(new float[] { 0, 1000, 2000, 3000, 4000, 5000, 6000 }, Xs(Target.MovingPath.AutoPath.RawPathPoints));
+
+            Select("listBox_RawPathPoints", 1);
+            Host.Click("button_MoveDownPathPoint");
+            Host.Click("button_MoveDownPathPoint");
+            Host.Click("button_MoveUpPathPoint");
+            Assert.Equal(new float[] { 0, 2000, 1000, 3000, 4000, 5000, 6000 }, Xs(Target.MovingPath.AutoPath.RawPathPoints));
+            Assert.Equal("1000,0,0,0,0,0", Rows("listBox_RawPathPoints")[2]);
+            Host.Answer(() => Host.Get<Button>("button_SaveRawPathPoints").PerformClick(), "Yes");
+            Assert.Equal(Xs(Target.MovingPath.AutoPath.RawPathPoints), Xs(new TeleRobotPosOrientClassList(Ends)));
+        }
+
+        [Fact]
+        public void APathIsGeneratedTimedSavedReloadedAndRunBothWays()
+        {
+            Host.ChooseTarget("radioButton_Other", "货架");
+            TeleRobotTarget Target = Host.Get<TeleRobotTarget>("CurrentTarget");
+            Host.ServerSends("PerformAction#ActionCommand:LoadPathPoints;Type:其他物体;Name:货架;FileName:" + Write("Run.txt", "X,Y,Z,Rz,Ry,Rx", "0,100,0,0,0,0", "300,100,0,0,0,0"));
+            FormHost.WaitFor(() => Rows("listBox_RawPathPoints").LastOrDefault() == "300,100,0,0,0,0");
+            Host.Click("button_GenPath");
+            Assert.Equal(new float[] { 0, 100, 200, 300 }, Xs(Target.MovingPath.PathNodes));
+
+            Host.Do(() => Host.Get<TextBox>("textBox_MovingSpeed").Text = "150");
+            Host.Raise("textBox_MovingSpeed", "OnValidated", EventArgs.Empty);
+            Assert.Equal(2 + 0.25, double.Parse(Host.Text("textBox_EstimatedTime")), 3);
+            // A typed time scales every node time, the end pause included: 3 segments of 100 mm
+            // and 0.25 s in 1.25 s take 242 mm/s.
+            Host.Do(() => Host.Get<TextBox>("textBox_EstimatedTime").Text = "1.25");
+            Host.Raise("textBox_EstimatedTime", "OnValidated", EventArgs.Empty);
+            Assert.Equal(242, double.Parse(Host.Text("textBox_MovingSpeed")), 3);
+
+            string PathFile = Path.Combine(Host.WorkDir, "Path.txt");
+            Host.Do(() => Host.Get<TextBox>("textBox_PathFile").Text = PathFile);
+            Host.Click("button_SavePath");
+            Host.ServerSends("PerformAction#ActionCommand:LoadPath;Type:其他物体;Name:货架;FileName:" + PathFile);
+            FormHost.WaitFor(() => Target.MovingPath.PathNodes.Points.Count == 4 && Target.MovingPath.TotalTime > 0 && Math.Abs(Target.MovingPath.TotalTime - 1.25) < 0.01);
+
+            Host.ClearRecords();
+            Host.Click("button_TestPath");
+            Host.WaitServerMessage("[FOR_ALL][]SetVariable#RunPath货架Ended:Yes");
+            FormHost.WaitFor(() => Host.Records(14, 100, 10, 0).Any(r => BitConverter.ToSingle(r, 4) == 300));
+            Assert.Equal(new float[] { 0, 100, 200, 300 }, Host.Records(14, 100, 10, 0).Select(r => BitConverter.ToSingle(r, 4)).Distinct());
+
+            Host.Do(() => Host.Get<CheckBox>("checkBox_Reverse").Checked = true);
+            Host.ClearRecords();
+            Func<int> Ends = () => { lock (Host.ServerMessages) return Host.ServerMessages.Count(m => m.Contains("RunPath货架Ended:Yes")); };
+            int Before = Ends();
+            Host.Click("button_TestPath");
+            FormHost.WaitFor(() => Ends() > Before);
+            FormHost.WaitFor(() => Host.Records(14, 100, 10, 0).Any(r => BitConverter.ToSingle(r, 4) == 0));
+            List<float> Back = Host.Records(14, 100, 10, 0).Select(r => BitConverter.ToSingle(r, 4)).Distinct().ToList();
+            Assert.Equal(new float[] { 200, 100, 0 }, Back.Where(x => x < 300));
+            Host.Do(() => Host.Get<CheckBox>("checkBox_Reverse").Checked = false);
+        }
+
+        [Fact]
+        public void TimeFollowsSpeedOverEverySegmentAndSpeedFollowsATypedTime()
+        {
+            TeleRobotPath Path = new TeleRobotPath();
+            Path.StepLength = 100;
+            Path.MovingSpeed = 50;
+            foreach (float X in new float[] { 0, 300 }) Path.AutoPath.RawPathPoints.Points.Add(new TeleRobotPosOrientClass(X, 0, 0, 0, 0, 0));
+            Path.GeneratePathNodesFromPathPointsForOther();
+            Path.ReCalTimeBySpeed(25);
+            Assert.Equal(12.25, Path.TotalTime, 3);
+            Path.ReCalSpeedByTime(6.05);
+            Assert.Equal(6.05, Path.NodeTimes.Sum(), 3);
+            Assert.Equal(6.05, Path.TotalTime, 3);
+            Assert.Equal(50, Path.MovingSpeed, 3);
+        }
+
+        [Fact]
+        public void PointsSortByXThenAzimuthAndTheirUnreachableListsReadBack()
+        {
+            TeleRobotPosOrientClassList Points = new TeleRobotPosOrientClassList();
+            foreach (double Angle in new double[] { 90, 0, 45, -10 })
+                Points.Points.Add(new TeleRobotPosOrientClass(500, (float)Math.Cos(Angle * Const.Degree2Rad), (float)Math.Sin(Angle * Const.Degree2Rad), 0, 0, 0));
+            Points.Points.Add(new TeleRobotPosOrientClass(100, 1, 0, 0, 0, 0));
+            Points.SortByXAndAngle();
+            Assert.Equal(new double[] { 0, -10, 0, 45, 90 }, Points.Points.Select(p => Math.Round(Math.Atan2(p.Pos_Z, p.Pos_Y) * Const.Rad2Degree)));
+            Assert.Equal(100, Points.Points[0].Pos_X);
+
+            Points.Points[1].ID = "E1";
+            Points.Points[1].UnReachablePointIDs = "E5,E11";
+            string FileName = Path.Combine(Host.WorkDir, "Unreachable.txt");
+            Points.SavePosOrientFileWithNames(FileName, object_type.ARM);
+            TeleRobotPosOrientClassList Read = new TeleRobotPosOrientClassList(FileName);
+            Assert.Equal(5, Read.Points.Count);
+            Assert.Equal(new[] { "E5", "E11" }, Read.Points[1].UnReachablePointIDs.Split('+'));
+        }
+
+        [Fact]
+        public void MidpointsAvoidWhatAPointCannotSee()
+        {
+            TeleRobotAutoPath AutoPath = new TeleRobotAutoPath();
+            AutoPath.RawPathPoints.Points.Add(new TeleRobotPosOrientClass(0, 0, 0, 0, 0, 0));
+            AutoPath.RawPathPoints.Points.Add(new TeleRobotPosOrientClass(3000, 0, 0, 0, 0, 0));
+            foreach (float[] P in new[] { new float[] { 1000, 0 }, new float[] { 2000, 0 }, new float[] { 1500, 800 }, new float[] { 2500, 500 } })
+                AutoPath.CandidatePoints.Points.Add(new TeleRobotPosOrientClass(P[0], P[1], 0, 0, 0, 0) { ID = "P" + P[0] });
+            AutoPath.CandidatePoints.Points[0].UnReachablePointIDs = "P2000";
+            Assert.True(AutoPath.SelectMidPointsFromCandidatePoints(1100));
+            Assert.Equal(new float[] { 0, 1000, 1500, 2500, 3000 }, Xs(AutoPath.RawPathPoints));
+        }
+    }
+}
