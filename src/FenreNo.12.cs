@@ -491,7 +491,8 @@ namespace FenreNo
 						TargetList.Targets[i].PosAdjustTotalDis+=TargetList.Targets[i].TargetData.Data.CalDistance3(TargetList.Targets[i].PreviousPos);
 					}
 					
-					float Closeness=(float)TargetList.Targets[i].DestPosOrient.CalDistance6(TargetList.Targets[i].TargetData.Data);
+					// A trial started without a destination (the checkbox alone) has no closeness.
+					float Closeness=TargetList.Targets[i].DestPosOrient==null?float.MaxValue:(float)TargetList.Targets[i].DestPosOrient.CalDistance6(TargetList.Targets[i].TargetData.Data);
 					// This is a System.Timers handler and runs off the UI thread, so labels must
 					// be touched through Invoke. Invoke blocks until the delegate returns, which
 					// keeps i unchanged while it runs.

@@ -157,15 +157,15 @@ namespace FenreNo
 
             if (CurrentTarget.IfMonitoring)
             {
-                // Every action during monitoring is appended here, before the valid-start check,
-                // so a valid control name or move text can appear twice in this string.
-                if (string.IsNullOrEmpty(CurrentTarget.MonitoringValidOperationStr))
+                // Every action during monitoring is appended to the full operation string, as
+                // for position adjustment; the valid ones follow below.
+                if (string.IsNullOrEmpty(CurrentTarget.MonitoringOperationStr))
                 {
-                    CurrentTarget.MonitoringValidOperationStr = ControlName;
+                    CurrentTarget.MonitoringOperationStr = ControlName;
                 }
                 else
                 {
-                    CurrentTarget.MonitoringValidOperationStr += ";" + ControlName;
+                    CurrentTarget.MonitoringOperationStr += ";" + ControlName;
                 }
                 if (CurrentTarget.IfMonitoringValidStarted)
                 {

@@ -46,7 +46,7 @@ namespace FenreNo
 				// Text of the form "<Name>rest" goes to Name.Result.txt in the program folder
 				// instead of the main result file, e.g. "<PosAdjust>a\tb" writes "a\tb" to
 				// PosAdjust.Result.txt. The tag itself is not written.
-				string SpecialResultFileName = AppDomain.CurrentDomain.BaseDirectory + ResultTxt.Substring(1, ResultTxt.IndexOf(">")-1) + ".Result.txt";
+				string SpecialResultFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ResultTxt.Substring(1, ResultTxt.IndexOf(">")-1) + ".Result.txt");
 
 				StreamWriter SW1 = new StreamWriter(SpecialResultFileName, true, Encoding.UTF8);
 				SW1.WriteLine(DateTime.Now.ToString(DateTimeFormat) + "\t" + ResultTxt.Substring(ResultTxt.IndexOf(">")+1));
@@ -72,7 +72,7 @@ namespace FenreNo
 			{
 				// Same "<Name>" routing as WriteResult, so a header and its rows land in the same
 				// Name.Result.txt.
-				string SpecialResultFileName = AppDomain.CurrentDomain.BaseDirectory + HeaderTxt.Substring(1, HeaderTxt.IndexOf(">")-1) + ".Result.txt";
+				string SpecialResultFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, HeaderTxt.Substring(1, HeaderTxt.IndexOf(">")-1) + ".Result.txt");
 				//如果文件不存在，则产生一个
 				if(!File.Exists(SpecialResultFileName))
 				{
@@ -366,6 +366,8 @@ namespace FenreNo
 				VoiceFeedback.SpeakAsync(OperationStr);
 				label_Feedback.Text = OperationStr;
 				timer_Feedback.Enabled = true;
+				// The box follows the ended trial, so the next trial's start checks it again.
+				if (Target == CurrentTarget) checkBox_PosAdjust.Checked = false;
 			}));
 
 			Target.PosAdjustEndTime = DateTime.Now;

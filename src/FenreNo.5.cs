@@ -762,13 +762,13 @@ namespace FenreNo
         /// <summary>
         /// Builds four cameras around the target, left, right, top and back, one per quarter
         /// window, with consecutive IDs. For example, a StartingID of 1000 gives cameras 1000 to
-        /// 1003. A StartingID of 0 starts from the largest existing camera ID.
+        /// 1003. A StartingID of 0 starts after the largest existing camera ID.
         /// </summary>
         public void CreateStandardView(TeleRobotTarget ReferredTarget, bool IfAttachedTo, short StartingID, float LeftDis, float RightDis, float TopDis, float BackDis, float LeftFieldOfView, float RightFieldOfView, float TopFieldOfView, float BackFieldOfView)
         {
             if (StartingID == 0)
             {
-                StartingID = Cameras.NameIDs.Values.ToList().Max();
+                StartingID = (short)(Cameras.NameIDs.Values.ToList().Max() + 1);
             }
 
             TeleRobotCameraClass TempCamera;
@@ -842,7 +842,7 @@ namespace FenreNo
         public void CreateStandardViewHTY1bak(float LeftDis, float RightDis, float TopDis, float DownDis, float LeftFieldOfView, float RightFieldOfView, float TopFieldOfView, float BackFieldOfView)
         {
             short MaxID;
-            MaxID = Cameras.NameIDs.Values.ToList().Max();
+            MaxID = (short)(Cameras.NameIDs.Values.ToList().Max() + 1);
 
             TeleRobotCameraClass TempCamera;
 

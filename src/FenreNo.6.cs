@@ -21,6 +21,9 @@ namespace FenreNo {
             if (!Cameras.NameIDs.ContainsKey(new_camera.Camera.CameraName)) {
                 Cameras.CameraList.Add(new_camera);
                 Cameras.NameIDs.Add(new_camera.Camera.CameraName, new_camera.Camera.CameraID);
+                // The camera file keeps a base name and base frame per camera, so these follow too.
+                if (!Cameras.BaseIDNames.ContainsKey(new_camera.Camera.BaseID)) Cameras.BaseIDNames.Add(new_camera.Camera.BaseID, new_camera.BaseTarget.TargetObjectName);
+                Cameras.BaseCSs.Add(new TeleRobotPosOrientClass());
                 CameraIDList = Cameras.NameIDs.Values.ToList();
                 CameraNameList = Cameras.NameIDs.Keys.ToList();
                 // The CameraList index is taken from the key's position in NameIDs, so CameraList
@@ -39,8 +42,8 @@ namespace FenreNo {
             }
             // The target mirrors the stored camera, not the incoming one, so for an existing
             // camera it reflects the values just copied in.
-            target.TargetData.BaseID = new_camera.Camera.BaseID;
-            target.TargetData.ObjectID = new_camera.Camera.CameraID;
+            target.TargetData.BaseID = Cameras.CameraList[target.TargetObjectIndex].Camera.BaseID;
+            target.TargetData.ObjectID = Cameras.CameraList[target.TargetObjectIndex].Camera.CameraID;
             CommonFun.CopyPosOrient(target.TargetData.Data, Cameras.CameraList[target.TargetObjectIndex].Camera.PosOrient6);
             target.TargetData.Data.FieldOfView = Cameras.CameraList[target.TargetObjectIndex].Camera.FieldOfView;
 
@@ -116,8 +119,8 @@ namespace FenreNo {
                 // A new log and result file pair starts on the first participant ID and whenever
                 // the ID changes.
                 if (string.IsNullOrEmpty(LogFileName) || PreviousParticipantID != GlobalVariables["ParticipantID"]) {
-                    string NewLogFileName = AppDomain.CurrentDomain.BaseDirectory + GlobalVariables["ParticipantID"] + ".log";
-                    string NewResultFileName = AppDomain.CurrentDomain.BaseDirectory + GlobalVariables["ParticipantID"] + ".Result.txt";
+                    string NewLogFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, GlobalVariables["ParticipantID"] + ".log");
+                    string NewResultFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, GlobalVariables["ParticipantID"] + ".Result.txt");
                     // The participant ID comes from the network, so names that would resolve
                     // outside the application folder are ignored and the previous files stay in
                     // use.

@@ -468,8 +468,8 @@ namespace FenreNo
             }
         }
         /// <summary>
-        /// This handler selects targets with the arm condition, the same as the arm stop. The HTY
-        /// flags it broadcasts come from that arm selection.
+        /// The crew counterpart of the arm stop: it picks the moving HTY targets, as its Go and
+        /// Cancel twins do.
         /// </summary>
         private void button_HTYEmergencyStop_Click(object sender, EventArgs e)
         {
@@ -477,7 +477,7 @@ namespace FenreNo
             string Str = "";
             for (int i = 0; i < TargetList.Targets.Count; i++)
             {
-                if (TargetList.Targets[i].TargetObjectType == object_type.ARM && (TargetList.Targets[i].IfMoving || TargetList.Targets[i].IfPathRunning))
+                if (TargetList.Targets[i].MovingPath.IfHTY && (TargetList.Targets[i].IfMoving || TargetList.Targets[i].IfPathRunning))
                 {
                     if (!TargetList.Targets[i].IfAvator)
                     {
@@ -713,7 +713,7 @@ namespace FenreNo
                     ProcessInteraction(sender, e, "Clicked at " + Str);
                     // This compares against PathNodes, the pending list, not against
                     // RunningPathNodes, which RunPath actually indexes.
-                    if (TargetList.Targets[i].MovingPath.OptionalPathNodes.Points.Count >= TargetList.Targets[i].MovingPath.PathNodes.Points.Count)
+                    if (TargetList.Targets[i].MovingPath.OptionalPathNodes.Points.Count >= TargetList.Targets[i].MovingPath.RunningPathNodes.Points.Count)
                     {
                         TargetList.Targets[i].MovingPath.IfOptional = true;
                     }

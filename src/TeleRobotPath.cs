@@ -865,37 +865,37 @@ namespace FenreNo
                     if (testRx < Math.PI / 4 && testRx >= -Math.PI / 4)
                     {
                         // If the denominator change is 1e-05 or less, Rx is copied from the last
-                        // node already in PathNodes. This also happens for the last fine point.
-                        // PathNodes must therefore be non-empty in those cases.
+                        // node already in PathNodes (0 for the first node). This also happens for
+                        // the last fine point.
                         if (Math.Abs(AutoPath.FinePathPoints.Points[Index + 1].Pos_Z - AutoPath.FinePathPoints.Points[Index].Pos_Z) > 1e-05)
                             PosOrient.Orient_Rx = -(float)(Math.Atan((AutoPath.FinePathPoints.Points[Index + 1].Pos_X - AutoPath.FinePathPoints.Points[Index].Pos_X) / (AutoPath.FinePathPoints.Points[Index + 1].Pos_Z - AutoPath.FinePathPoints.Points[Index].Pos_Z)) * Const.Rad2Degree);
                         else
-                            PosOrient.Orient_Rx = PathNodes.Points[PathNodes.Points.Count - 1].Orient_Rx;
+                            PosOrient.Orient_Rx = PathNodes.Points.Count > 0 ? PathNodes.Points[PathNodes.Points.Count - 1].Orient_Rx : 0;
                     }
                     if (testRx >= 3 * Math.PI / 4 || testRx <= -3 * Math.PI / 4)
                     {
                         if (Math.Abs(AutoPath.FinePathPoints.Points[Index + 1].Pos_Z - AutoPath.FinePathPoints.Points[Index].Pos_Z) > 1e-05)
                             PosOrient.Orient_Rx = (float)(Math.Atan((AutoPath.FinePathPoints.Points[Index + 1].Pos_X - AutoPath.FinePathPoints.Points[Index].Pos_X) / (AutoPath.FinePathPoints.Points[Index + 1].Pos_Z - AutoPath.FinePathPoints.Points[Index].Pos_Z)) * Const.Rad2Degree);
                         else
-                            PosOrient.Orient_Rx = PathNodes.Points[PathNodes.Points.Count - 1].Orient_Rx;
+                            PosOrient.Orient_Rx = PathNodes.Points.Count > 0 ? PathNodes.Points[PathNodes.Points.Count - 1].Orient_Rx : 0;
                     }
                     if (testRx >= Math.PI / 4 && testRx < 3 * Math.PI / 4)
                     {
                         if (Math.Abs(AutoPath.FinePathPoints.Points[Index + 1].Pos_Y - AutoPath.FinePathPoints.Points[Index].Pos_Y) > 1e-05)
                             PosOrient.Orient_Rx = (float)(Math.Atan((AutoPath.FinePathPoints.Points[Index + 1].Pos_X - AutoPath.FinePathPoints.Points[Index].Pos_X) / (AutoPath.FinePathPoints.Points[Index + 1].Pos_Y - AutoPath.FinePathPoints.Points[Index].Pos_Y)) * Const.Rad2Degree);
                         else
-                            PosOrient.Orient_Rx = PathNodes.Points[PathNodes.Points.Count - 1].Orient_Rx;
+                            PosOrient.Orient_Rx = PathNodes.Points.Count > 0 ? PathNodes.Points[PathNodes.Points.Count - 1].Orient_Rx : 0;
                     }
                     if (testRx > -3 * Math.PI / 4 && testRx < -Math.PI / 4)
                     {
                         if (Math.Abs(AutoPath.FinePathPoints.Points[Index + 1].Pos_Y - AutoPath.FinePathPoints.Points[Index].Pos_Y) > 1e-05)
                             PosOrient.Orient_Rx = -(float)(Math.Atan((AutoPath.FinePathPoints.Points[Index + 1].Pos_X - AutoPath.FinePathPoints.Points[Index].Pos_X) / (AutoPath.FinePathPoints.Points[Index + 1].Pos_Y - AutoPath.FinePathPoints.Points[Index].Pos_Y)) * Const.Rad2Degree);
                         else
-                            PosOrient.Orient_Rx = PathNodes.Points[PathNodes.Points.Count - 1].Orient_Rx;
+                            PosOrient.Orient_Rx = PathNodes.Points.Count > 0 ? PathNodes.Points[PathNodes.Points.Count - 1].Orient_Rx : 0;
                     }
                 }
                 else
-                    PosOrient.Orient_Rx = PathNodes.Points[PathNodes.Points.Count - 1].Orient_Rx;
+                    PosOrient.Orient_Rx = PathNodes.Points.Count > 0 ? PathNodes.Points[PathNodes.Points.Count - 1].Orient_Rx : 0;
             }
         }//计算姿态
 

@@ -522,9 +522,8 @@ namespace FenreNo
         /// </summary>
         private void CalDeltaRandom()
         {
-            // The integer division gives 0 for every draw, so after the first call a new Delta is
-            // drawn only when ChangeFrequency is at least 0.
-            if (IfRandomDriftInited == true && (rd.Next(100) / 100) > ChangeFrequency)
+            // After the first call a new Delta is drawn with probability ChangeFrequency.
+            if (IfRandomDriftInited == true && (rd.Next(100) / 100.0) > ChangeFrequency)
             {
                 return;
             }
