@@ -237,6 +237,8 @@ namespace FenreNo
             timer_Feedback.Stop();
             timer_EndMove.Stop();
             timer_StepMove.Stop();
+            timer_SmartMoving.Stop();
+            timer_Animation.Stop();
             #endregion
             #region Path recording and replaying
             // Each target's stop flags are set before its path thread is aborted, so a thread that

@@ -1419,6 +1419,10 @@ namespace FenreNo
                         CurrentTarget.IfLocked = false;
                 }
 
+                // A target not shown before is set up from the live data first, so that setup does
+                // not later overwrite the values this command gives it.
+                if (!ifDataError && !CurrentTarget.IfInited) RefreshForCurrentTarget();
+
                 IfNetCmdPerforming = true;
                 switch (CurrentTarget.TargetObjectType)
                 {

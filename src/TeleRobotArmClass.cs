@@ -1037,6 +1037,7 @@ namespace FenreNo
                                         // A locked joint is evaluated only at its current angle.
                                         if (IfLocked[6])
                                         {
+                                            Prelittlest[6] = dif;
                                             break;   // running the last singleton
                                         }
                                         /* J7 */
@@ -1084,6 +1085,7 @@ namespace FenreNo
                                     Dif[5] = Math.Min(Prelittlest[6], Prelittleb[6]);
                                     if (IfLocked[5])
                                     {
+                                        Prelittlest[5] = Dif[5];
                                         break;
                                     }
                                     /* J6  */
@@ -1129,6 +1131,7 @@ namespace FenreNo
                                 Dif[4] = Math.Min(Prelittlest[5], Prelittleb[5]);
                                 if (IfLocked[4])
                                 {
+                                    Prelittlest[4] = Dif[4];
                                     break;
                                 }
                                 /* J5  */
@@ -1170,6 +1173,7 @@ namespace FenreNo
                             Dif[3] = Math.Min(Prelittlest[4], Prelittleb[4]);
                             if (IfLocked[3])
                             {
+                                Prelittlest[3] = Dif[3];
                                 break;
                             }
                             /* J4  */
@@ -1211,6 +1215,7 @@ namespace FenreNo
                         Dif[2] = Math.Min(Prelittlest[3], Prelittleb[3]);
                         if (IfLocked[2])
                         {
+                            Prelittlest[2] = Dif[2];
                             break;
                         }
                         /* J3  */
@@ -1252,6 +1257,7 @@ namespace FenreNo
                     Dif[1] = Math.Min(Prelittlest[2], Prelittleb[2]);
                     if (IfLocked[1])
                     {
+                        Prelittlest[1] = Dif[1];
                         break;
                     }
                     /* J2  */

@@ -161,6 +161,19 @@ namespace FenreNo.Tests
             Host.Do(() => Host.Get<CheckBox>("checkBox_LockBigArmAngle2").Checked = false);
             Host.WaitServerMessage("[FOR_ALL][]SetVariable#LockBigArmAngle2Locked:No");
             Assert.True(Host.Do(() => Host.Get<Button>("button_StepMoveV2").Enabled));
+
+            // With the last joint locked, a 10 mm step by pose from the start angles is still
+            // solved with the others.
+            Host.ServerSends("PerformAction#ActionCommand:SetTarget;Type:机械臂;Name:大臂;ByAngle:Yes;PosOrient:0,30,-60,0,30,0,0,60,60");
+            FormHost.WaitFor(() => Host.Get<TeleRobotTarget>("CurrentTarget").TargetData.Data.Arm.Angle_2 == 30 && Host.Get<TeleRobotTarget>("CurrentTarget").TargetData.Data.Arm.Angle_1 == 0);
+            Host.Do(() => Host.Get<CheckBox>("checkBox_LockBigArmAngle7").Checked = true);
+            Host.Do(() => { Host.Get<RadioButton>("radioButton_Pos").Checked = true; Host.Get<TextBox>("textBox_StepMoveDeltaV2").Text = "10"; });
+            TeleRobotArm Before = Host.Get<TeleRobotTarget>("CurrentTarget").TargetData.Data.Arm;
+            Host.Click("button_StepMoveV2");
+            TeleRobotArm After = Host.Get<TeleRobotTarget>("CurrentTarget").TargetData.Data.Arm;
+            Assert.NotEqual(new[] { Before.Angle_1, Before.Angle_2, Before.Angle_3, Before.Angle_4 }, new[] { After.Angle_1, After.Angle_2, After.Angle_3, After.Angle_4 });
+            Assert.Equal(Before.Angle_7, After.Angle_7);
+            Host.Do(() => { Host.Get<CheckBox>("checkBox_LockBigArmAngle7").Checked = false; Host.Get<TextBox>("textBox_StepMoveDeltaV2").Text = "100"; });
         }
 
         [Fact]
