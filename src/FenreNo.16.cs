@@ -127,11 +127,13 @@ namespace FenreNo
             AdjustLayoutAndSize();
         }
         /// <summary>
-        /// Shows or hides the preset-point tools, over the lower part of the path group.
+        /// Shows or hides the preset-point tools, over the lower part of the path group, and the
+        /// path's acceleration tool with them.
         /// </summary>
         private void label3_DoubleClick(Object sender, System.EventArgs e)
         {
             groupBox_PathTool.Visible = !groupBox_PathTool.Visible;
+            button_CalAcceleration.Visible = groupBox_PathTool.Visible;
             groupBox_PathTool.Location = new Point(groupBox_Path.Left + (groupBox_Path.Width - groupBox_PathTool.Width) / 2, groupBox_Path.Bottom - groupBox_PathTool.Height - 6);
             groupBox_PathTool.BringToFront();
         }

@@ -199,5 +199,52 @@ namespace FenreNo.Tests
             Assert.True(AutoPath.SelectMidPointsFromCandidatePoints(1100));
             Assert.Equal(new float[] { 0, 1000, 1500, 2500, 3000 }, Xs(AutoPath.RawPathPoints));
         }
+        [Fact]
+        public void PresetPointToolsWriteTheirFilesFromTheArmsKinematics()
+        {
+            Host.ChooseTarget("radioButton_Arm", "大臂");
+            Host.Raise("label3", "OnDoubleClick", EventArgs.Empty);
+            Assert.True(Host.Do(() => Host.Get<GroupBox>("groupBox_PathTool").Visible && Host.Get<Button>("button_CalAcceleration").Visible));
+            Func<string, string[]> Data = Name => File.ReadAllLines(Path.Combine(Host.WorkDir, Name)).Skip(1).ToArray();
+            Func<string[], string[]> IDs = Lines => Lines.Select(l => l.Split(',')[27]).ToArray();
+
+            // 48 steps of 500 mm along X, 36 directions round it.
+            Host.Click("button_GenPoint");
+            string[] Pre = Data("大臂预设点pre.txt");
+            Assert.Equal(48 * 36, Pre.Length);
+            File.WriteAllLines(Path.Combine(Host.WorkDir, "大臂预设点Unsorted.txt"), new[] { File.ReadLines(Path.Combine(Host.WorkDir, "大臂预设点pre.txt")).First(), Pre[0], Pre[1] });
+            Host.Click("button_Filter");
+            Assert.Equal(IDs(Pre).Skip(2), IDs(Data("Unsolved.txt")));
+
+            // One solved point at the start angles; one unsolved 10 mm short of it in X.
+            TeleRobotArmClass Arm = new TeleRobotArmClass(Host.Get<TeleRobotArmList>("Arms"), 0);
+            Arm.CopyAngles(new TeleRobotArm { Angle_2 = 30, Angle_3 = -60, Angle_5 = 30, TH_Pitch = 60, TH_Yaw = 60 });
+            Arm.CalOperator(true);
+            TeleRobotPosOrientClass Solved = new TeleRobotPosOrientClass(Arm.Operator) { ID = "1", Arm = Arm.Arm };
+            TeleRobotPosOrientClass Unsolved = new TeleRobotPosOrientClass(Arm.Operator) { ID = "2" };
+            Unsolved.Pos_X -= 10;
+            foreach (string Name in new[] { "大臂预设点Unsorted.txt", "Unsolved.txt" }) File.Delete(Path.Combine(Host.WorkDir, Name));
+            new TeleRobotPosOrientClassList().SavePosOrientFileWithNames("大臂预设点Unsorted.txt", object_type.ARM, Solved);
+            new TeleRobotPosOrientClassList().SavePosOrientFileWithNames("Unsolved.txt", object_type.ARM, Unsolved);
+            Host.Click("button_RemoveSolved");
+            Assert.Equal(new[] { "2" }, IDs(Data("Unsolved.txt")));
+            Host.Click("button_ReCal");
+            string[] Reached = Data("大臂预设点Unsorted.txt")[1].Split(',');
+            Assert.Equal("2", Reached[27]);
+            Assert.NotEqual("0", Reached[1]);
+            Assert.InRange(float.Parse(Reached[15]), Unsolved.Pos_X - 200, Unsolved.Pos_X + 200);
+            Host.Click("button_RemoveSolved");
+            Assert.False(File.Exists(Path.Combine(Host.WorkDir, "Unsolved.txt")));
+            Host.Click("button_Sort");
+            Assert.Equal(new[] { "2", "1" }, IDs(Data("大臂预设点Sorted.txt")));
+
+            // Joint 1 at 0, 10, 30, 60: steps of 10, 20, 30 that grow by 10.
+            string PathFile = Write("ArmPath.txt", "0,30,-60,0,30,0,0,60,60,0,1", "10,30,-60,0,30,0,0,60,60,0,1", "30,30,-60,0,30,0,0,60,60,0,1", "60,30,-60,0,30,0,0,60,60,0,1");
+            Host.ServerSends("PerformAction#ActionCommand:LoadPath;Type:机械臂;Name:大臂;FileName:" + PathFile);
+            FormHost.WaitFor(() => Host.Get<TeleRobotTarget>("CurrentTarget").MovingPath.PathNodes.Points.Count == 4);
+            Host.Click("button_CalAcceleration");
+            Assert.Equal(new[] { "10,0", "20,10", "30,10" }, File.ReadAllLines(Path.Combine(Host.WorkDir, "Acce.txt")).Select(l => l.Split(',')[2] + "," + l.Split(',')[9]));
+            Host.Raise("label3", "OnDoubleClick", EventArgs.Empty);
+        }
     }
 }
