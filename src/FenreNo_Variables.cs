@@ -270,7 +270,7 @@ namespace FenreNo
             }
             // Avatars do not broadcast an end, because they are internal helpers of a relocation.
             if (!Target.IfAvator) SendMessage("[FOR_ALL][]SetVariable#RunPath" + Target.TargetObjectName + "Ended:Yes");
-            if (!Target.IfSmartMoving) sFenreNo.RefreshRunPathButton();
+            bool IfToRefreshButton = !Target.IfSmartMoving;
             // All run flags are reset, including any emergency stop. A new run therefore always
             // starts unpaused.
             Target.IfSmartMoving = false;
@@ -280,6 +280,8 @@ namespace FenreNo
             Target.IfPathRunning = false;
             Target.IfToStop = false;
             Target.IfEmergencyStop = false;
+            // The path buttons are refreshed once the run flags are cleared, so they show the end.
+            if (IfToRefreshButton) sFenreNo.RefreshRunPathButton();
             // A finished avatar copies its final pose to the real target with the same type and
             // index. The real target then continues from where the avatar ended.
             if (Target.IfAvator)

@@ -138,6 +138,7 @@ namespace FenreNo.Tests
             Host.WaitServerMessage("[FOR_ALL][]SetVariable#RunPath货架Ended:Yes");
             FormHost.WaitFor(() => Host.Records(14, 100, 10, 0).Any(r => BitConverter.ToSingle(r, 4) == 300));
             Assert.Equal(new float[] { 0, 100, 200, 300 }, Host.Records(14, 100, 10, 0).Select(r => BitConverter.ToSingle(r, 4)).Distinct());
+            FormHost.WaitFor(() => Host.Text("button_TestPath") == "测试轨迹");
 
             Host.Do(() => Host.Get<CheckBox>("checkBox_Reverse").Checked = true);
             Host.ClearRecords();
