@@ -1625,6 +1625,7 @@ namespace FenreNo
 
                 //使用新指定项（ByAngle/ByPos)
                 IfNetCmdPerforming = true;
+                RefreshForCurrentTarget();
                 if (Pairs.ContainsKey("ByAngle"))
                 {
                     if (Pairs["ByAngle"] == "Yes")
@@ -1672,6 +1673,7 @@ namespace FenreNo
                 if (ifDataError) { DisplayMsg("EndMove命令指定的操作对象“" + Pairs["Name"] + "”不存在"); return; }
 
                 IfNetCmdPerforming = true;
+                RefreshForCurrentTarget();
 
                 float[] Delta = new float[6];
 

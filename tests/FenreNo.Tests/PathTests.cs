@@ -236,6 +236,10 @@ namespace FenreNo.Tests
             Assert.InRange(float.Parse(Reached[15]), Unsolved.Pos_X - 200, Unsolved.Pos_X + 200);
             Host.Click("button_RemoveSolved");
             Assert.False(File.Exists(Path.Combine(Host.WorkDir, "Unsolved.txt")));
+            File.Delete(Path.Combine(Host.WorkDir, "大臂预设点pre.txt"));
+            new TeleRobotPosOrientClassList().SavePosOrientFileWithNames("大臂预设点pre.txt", object_type.ARM, Unsolved);
+            Host.Click("button_CalAngle");
+            Assert.Equal("2", Data("大臂预设点cal.txt")[0].Split(',')[27]);
             Host.Click("button_Sort");
             Assert.Equal(new[] { "2", "1" }, IDs(Data("大臂预设点Sorted.txt")));
 

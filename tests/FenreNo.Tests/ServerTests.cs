@@ -58,9 +58,11 @@ namespace FenreNo.Tests
 
             Host.ChooseTarget("radioButton_Other", "载荷");
             float X = Host.Get<TeleRobotTarget>("CurrentTarget").TargetData.Data.Pos_X;
+            Host.ChooseTarget("radioButton_Arm", "大臂");
             Host.ClearRecords();
             Host.ServerSends("PerformAction#ActionCommand:StepMove;Type:其他物体;Name:载荷;Delta:10,0,0,0,0,0");
             Assert.Equal(X + 10, At(Host.WaitRecord(14, 100, 9, 0), 0));
+            Assert.Equal("载荷", Host.Text("comboBox_Target"));
             Host.ClearRecords();
             Host.ServerSends("PerformAction#ActionCommand:EndMove;Type:其他物体;Name:载荷;Delta:0,0,20,0,0,0");
             Assert.Equal(X + 10, At(Host.WaitRecord(14, 100, 9, 0), 0));
