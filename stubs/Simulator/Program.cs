@@ -218,12 +218,7 @@ namespace SimulatorStandIn
 
         static void Send(object Struct, IPEndPoint Client)
         {
-            int Size = Marshal.SizeOf(Struct);
-            byte[] Bytes = new byte[Size];
-            IntPtr Buffer = Marshal.AllocHGlobal(Size);
-            Marshal.StructureToPtr(Struct, Buffer, false);
-            Marshal.Copy(Buffer, Bytes, 0, Size);
-            Marshal.FreeHGlobal(Buffer);
+            byte[] Bytes = global::FenreNo.FenreNo.StructToBytes(Struct);
             Socket.Send(Bytes, Bytes.Length, Client);
         }
     }

@@ -194,6 +194,14 @@ namespace FenreNo.Tests
             Server.Send(Data, Data.Length, ClientEndPoint);
         }
 
+        /// <summary>
+        /// The value at this position after a record's 4-byte header.
+        /// </summary>
+        public static float At(byte[] Record, int Value)
+        {
+            return BitConverter.ToSingle(Record, 4 + 4 * Value);
+        }
+
         public static byte[] Record(byte Code, short ID, params float[] Values)
         {
             List<byte> Bytes = new List<byte> { 14, Code };

@@ -21,11 +21,6 @@ namespace FenreNo.Tests
             this.Host = Host;
         }
 
-        static float At(byte[] Record, int Value)
-        {
-            return BitConverter.ToSingle(Record, 4 + 4 * Value);
-        }
-
         TeleRobotTarget Current()
         {
             return Host.Get<TeleRobotTarget>("CurrentTarget");
@@ -51,7 +46,7 @@ namespace FenreNo.Tests
             float Angle2 = Current().TargetData.Data.Arm.Angle_2;
             Host.ClearRecords();
             Host.Click("button_StepMoveV2");
-            Assert.Equal(Angle2 + 5, At(Host.WaitRecord(14, 98, 1, 0), 1));
+            Assert.Equal(Angle2 + 5, FormHost.At(Host.WaitRecord(14, 98, 1, 0), 1));
 
             float Angle1 = Current().TargetData.Data.Arm.Angle_1;
             Host.ClearRecords();
@@ -66,7 +61,7 @@ namespace FenreNo.Tests
             float X = Object.TargetData.Data.Pos_X;
             float Step = float.Parse(Host.Text("textBox_StepMoveDeltaV1"));
             Host.Click("button_StepMoveV1");
-            Assert.Equal(X + Step, At(Host.WaitRecord(14, 100, 10, 0), 0));
+            Assert.Equal(X + Step, FormHost.At(Host.WaitRecord(14, 100, 10, 0), 0));
         }
 
         [Fact]
@@ -90,11 +85,11 @@ namespace FenreNo.Tests
             Host.Click("button_EndMoveStepForward");
             byte[] Record = Host.WaitRecord(14, 100, 9, 0);
             // Turned 90 degrees about Z, its forward is the scene's +Y.
-            Assert.Equal(6000, At(Record, 0), 1);
-            Assert.Equal(3100, At(Record, 1), 1);
+            Assert.Equal(6000, FormHost.At(Record, 0), 1);
+            Assert.Equal(3100, FormHost.At(Record, 1), 1);
             Host.ClearRecords();
             Host.Click("button_EndRotateTwistLeft");
-            Assert.Equal(92, At(Host.WaitRecord(14, 100, 9, 0), 3), 1);
+            Assert.Equal(92, FormHost.At(Host.WaitRecord(14, 100, 9, 0), 3), 1);
 
             Host.ClearRecords();
             Host.Raise("button_EndMoveStepUp", "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
@@ -177,7 +172,7 @@ namespace FenreNo.Tests
             {
                 Host.MouseClick("button_StepMoveV1");
                 FormHost.WaitFor(() => Host.Get<TeleRobotTarget>("AnimatedTarget") == null, 15000);
-                List<float> Xs = Host.Records(14, 100, 11, 0).Select(r => At(r, 0)).ToList();
+                List<float> Xs = Host.Records(14, 100, 11, 0).Select(r => FormHost.At(r, 0)).ToList();
                 Assert.Equal(new float[] { X, X + 100, X + 200, X + 300 }, Xs.Distinct());
 
                 // Three like clicks within a second make six recent moves: the path goes on
@@ -192,8 +187,8 @@ namespace FenreNo.Tests
                 X = Object.TargetData.Data.Pos_X;
                 Host.ClearRecords();
                 for (int i = 0; i < 3; i++) Host.MouseClick("button_StepMoveV1");
-                FormHost.WaitFor(() => Host.Records(14, 100, 11, 0).Any(r => At(r, 0) >= X + 10 + 2000 - 1));
-                Assert.Contains(Host.Records(14, 100, 11, 0), r => At(r, 0) > X + 100 && At(r, 0) < X + 2000);
+                FormHost.WaitFor(() => Host.Records(14, 100, 11, 0).Any(r => FormHost.At(r, 0) >= X + 10 + 2000 - 1));
+                Assert.Contains(Host.Records(14, 100, 11, 0), r => FormHost.At(r, 0) > X + 100 && FormHost.At(r, 0) < X + 2000);
                 FormHost.WaitFor(() => Host.Get<TeleRobotTarget>("SmartMovingTarget") == null);
             }
             finally

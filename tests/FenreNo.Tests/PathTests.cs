@@ -136,8 +136,8 @@ namespace FenreNo.Tests
             Host.ClearRecords();
             Host.Click("button_TestPath");
             Host.WaitServerMessage("[FOR_ALL][]SetVariable#RunPath货架Ended:Yes");
-            FormHost.WaitFor(() => Host.Records(14, 100, 10, 0).Any(r => BitConverter.ToSingle(r, 4) == 300));
-            Assert.Equal(new float[] { 0, 100, 200, 300 }, Host.Records(14, 100, 10, 0).Select(r => BitConverter.ToSingle(r, 4)).Distinct());
+            FormHost.WaitFor(() => Host.Records(14, 100, 10, 0).Any(r => FormHost.At(r, 0) == 300));
+            Assert.Equal(new float[] { 0, 100, 200, 300 }, Host.Records(14, 100, 10, 0).Select(r => FormHost.At(r, 0)).Distinct());
             FormHost.WaitFor(() => Host.Text("button_TestPath") == "测试轨迹");
 
             Host.Do(() => Host.Get<CheckBox>("checkBox_Reverse").Checked = true);
@@ -146,8 +146,8 @@ namespace FenreNo.Tests
             int Before = Ends();
             Host.Click("button_TestPath");
             FormHost.WaitFor(() => Ends() > Before);
-            FormHost.WaitFor(() => Host.Records(14, 100, 10, 0).Any(r => BitConverter.ToSingle(r, 4) == 0));
-            List<float> Back = Host.Records(14, 100, 10, 0).Select(r => BitConverter.ToSingle(r, 4)).Distinct().ToList();
+            FormHost.WaitFor(() => Host.Records(14, 100, 10, 0).Any(r => FormHost.At(r, 0) == 0));
+            List<float> Back = Host.Records(14, 100, 10, 0).Select(r => FormHost.At(r, 0)).Distinct().ToList();
             Assert.Equal(new float[] { 200, 100, 0 }, Back.Where(x => x < 300));
             Host.Do(() => Host.Get<CheckBox>("checkBox_Reverse").Checked = false);
         }

@@ -108,7 +108,7 @@ namespace FenreNo.Tests
                 Host.ClearRecords();
                 Assert.Equal("", Type("30,30,-60,0,30,0,0,60,60"));
                 Host.WaitServerMessage("SafetyConstrainInvoked:No");
-                Assert.Equal(30, BitConverter.ToSingle(Host.WaitRecord(14, 98, 1, 0), 4));
+                Assert.Equal(30, FormHost.At(Host.WaitRecord(14, 98, 1, 0), 0));
             }
             finally
             {

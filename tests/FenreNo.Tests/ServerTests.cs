@@ -26,11 +26,6 @@ namespace FenreNo.Tests
             this.Host = Host;
         }
 
-        static float At(byte[] Record, int Value)
-        {
-            return BitConverter.ToSingle(Record, 4 + 4 * Value);
-        }
-
         [Fact]
         public void ServerCommandsDoWhatTheirBranchesSay()
         {
@@ -50,7 +45,7 @@ namespace FenreNo.Tests
 
             Host.ClearRecords();
             Host.ServerSends("PerformAction#ActionCommand:SetTarget;Type:机械臂;Name:小臂;ByAngle:Yes;PosOrient:1,2,3,4,5,6,7,60,60");
-            FormHost.WaitFor(() => Host.Records(14, 98, 2, 0).Any(r => Enumerable.Range(0, 7).All(i => At(r, i) == i + 1)));
+            FormHost.WaitFor(() => Host.Records(14, 98, 2, 0).Any(r => Enumerable.Range(0, 7).All(i => FormHost.At(r, i) == i + 1)));
             FormHost.WaitFor(() => Host.Text("comboBox_Target") == "小臂");
 
             Host.ServerSends("PerformAction#ActionCommand:GetTarget;Type:其他物体;Name:载荷;TargetClientName:Viewer");
@@ -61,11 +56,11 @@ namespace FenreNo.Tests
             Host.ChooseTarget("radioButton_Arm", "大臂");
             Host.ClearRecords();
             Host.ServerSends("PerformAction#ActionCommand:StepMove;Type:其他物体;Name:载荷;Delta:10,0,0,0,0,0");
-            Assert.Equal(X + 10, At(Host.WaitRecord(14, 100, 9, 0), 0));
+            Assert.Equal(X + 10, FormHost.At(Host.WaitRecord(14, 100, 9, 0), 0));
             Assert.Equal("载荷", Host.Text("comboBox_Target"));
             Host.ClearRecords();
             Host.ServerSends("PerformAction#ActionCommand:EndMove;Type:其他物体;Name:载荷;Delta:0,0,20,0,0,0");
-            Assert.Equal(X + 10, At(Host.WaitRecord(14, 100, 9, 0), 0));
+            Assert.Equal(X + 10, FormHost.At(Host.WaitRecord(14, 100, 9, 0), 0));
 
             string PathFile = Path.Combine(Host.WorkDir, "ServerPath.txt");
             File.WriteAllLines(PathFile, new[] { X + ",0,0,0,0,0,0,0.1", (X + 50) + ",0,0,0,0,0,0,0.1" });
@@ -120,7 +115,7 @@ namespace FenreNo.Tests
                 Host.Get<TextBox>("textBox_ReplaySpeedRatio").Text = "4";
             });
             Host.Click("button_ReplayStart");
-            FormHost.WaitFor(() => Host.Records(14, 100, 10, 0).Any(r => At(r, 0) == X + 28), 10000);
+            FormHost.WaitFor(() => Host.Records(14, 100, 10, 0).Any(r => FormHost.At(r, 0) == X + 28), 10000);
             Assert.Equal("暂停", Host.Text("button_ReplayStart"));
             Host.Click("button_ReplayStart");
             Assert.Equal("继续", Host.Text("button_ReplayStart"));
@@ -170,7 +165,7 @@ namespace FenreNo.Tests
             TeleRobotTarget HTY1 = Host.Get<TeleRobotTarget>("TargetHTY1");
             Host.ClearRecords();
             Host.Click("button_SetPosHTY5");
-            Assert.Equal(HTY1.TargetData.Data.Pos_X, At(Host.WaitRecord(14, 100, 0xED, 3), 0));
+            Assert.Equal(HTY1.TargetData.Data.Pos_X, FormHost.At(Host.WaitRecord(14, 100, 0xED, 3), 0));
         }
 
         [Fact]

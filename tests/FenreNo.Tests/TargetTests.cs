@@ -56,7 +56,7 @@ namespace FenreNo.Tests
             Host.Do(() => Host.Get<Button>("button_SetPos").PerformClick());
             byte[] Record = Host.WaitRecord(14, 98, 1, 0);
             Assert.Equal(40, Record.Length);
-            Assert.Equal(new float[] { 10, 35, -50, 5, 25, 3, 2, 60, 60 }, Enumerable.Range(0, 9).Select(i => BitConverter.ToSingle(Record, 4 + 4 * i)));
+            Assert.Equal(new float[] { 10, 35, -50, 5, 25, 3, 2, 60, 60 }, Enumerable.Range(0, 9).Select(i => FormHost.At(Record, i)));
 
             Host.SendToClient(FormHost.Record(0x70, 1, 10, 35, -50, 5, 25, 3, 2, 60, 60, 1000, 2000, 3000, 4, 5, 6));
             FormHost.WaitFor(() => Host.Text("textBox_BigArm_J2") == "35");
@@ -75,7 +75,7 @@ namespace FenreNo.Tests
             Host.Do(() => Host.Get<Button>("button_SetPos").PerformClick());
             byte[] Record = Host.WaitRecord(14, 100, 10, 0);
             Assert.Equal(28, Record.Length);
-            Assert.Equal(new float[] { 6000, 2000, 2000, 0, 0, 0 }, Enumerable.Range(0, 6).Select(i => BitConverter.ToSingle(Record, 4 + 4 * i)));
+            Assert.Equal(new float[] { 6000, 2000, 2000, 0, 0, 0 }, Enumerable.Range(0, 6).Select(i => FormHost.At(Record, i)));
             Host.ChooseTarget("radioButton_Arm", "大臂");
         }
 
@@ -88,7 +88,7 @@ namespace FenreNo.Tests
             Host.ClearRecords();
             Assert.Contains("3O", Host.Answer(() => Host.Get<Button>("button_SetPos").PerformClick(), "OK"));
             System.Threading.Thread.Sleep(600);
-            lock (Host.SimulatorRecords) Assert.DoesNotContain(Host.SimulatorRecords, r => r[1] == 98 && BitConverter.ToSingle(r, 4) == 1);
+            lock (Host.SimulatorRecords) Assert.DoesNotContain(Host.SimulatorRecords, r => r[1] == 98 && FormHost.At(r, 0) == 1);
         }
 
         [Fact]
