@@ -226,8 +226,8 @@ namespace FenreNo
 
 		/// <summary>
 		/// Top-row digits, editing keys and navigation keys are allowed. A minus is allowed only at
-		/// the start and only once, and a decimal point only once. Subtract and Decimal are the
-		/// keypad keys.
+		/// the start and only once, and a decimal point only once, from the keypad (Subtract,
+		/// Decimal) or the main keyboard (OemMinus, OemPeriod).
 		/// </summary>
 		private bool ValidInput(object sender, KeyEventArgs e)
 		{
@@ -235,9 +235,9 @@ namespace FenreNo
 				return true;
 			if(e.KeyCode==Keys.Back||e.KeyCode==Keys.Delete||e.KeyCode==Keys.Enter||e.KeyCode==Keys.Return)//back space and delete, and enter
 				return true;
-			if(e.KeyCode==Keys.Subtract&&((TextBox)sender).SelectionStart == 0 && ((TextBox)sender).Text.IndexOf("-")<0)//不重复出现减号
+			if((e.KeyCode==Keys.Subtract||e.KeyCode==Keys.OemMinus)&&((TextBox)sender).SelectionStart == 0 && ((TextBox)sender).Text.IndexOf("-")<0)//不重复出现减号
 				return true;
-			if(e.KeyCode==Keys.Decimal&&((TextBox)sender).Text.IndexOf(".")<0)//不重复小数
+			if((e.KeyCode==Keys.Decimal||e.KeyCode==Keys.OemPeriod)&&((TextBox)sender).Text.IndexOf(".")<0)//不重复小数
 				return true;
 			if(e.Control&&e.KeyCode==Keys.C)//Ctrl+C
 				return true;

@@ -500,6 +500,8 @@ namespace FenreNo
             // Logging and the movement timer are switched on last, so the first tick sees fully
             // initialised targets, settings and sockets.
             IfLogStarted = true;
+            // The first tick queries the states the monitor panel shows (RefreshParams).
+            IfToRefresh = true;
             this.timer_PerformMovement.Enabled = true;
         }
 

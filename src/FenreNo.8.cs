@@ -140,11 +140,14 @@ namespace FenreNo
 
             // The string is read into a copy, so a pose that fails the check leaves the target
             // untouched. A return value of 8 means the string gave a full pose, so joint angles
-            // are solved from it. Any other count takes the joint angles the string gave.
+            // are solved from it: the operator's pose while the arm carries one (as StepMove and
+            // the pose boxes take it), else the end effector's. Any other count takes the joint
+            // angles the string gave.
             TeleRobotPosOrientClass Pose = new TeleRobotPosOrientClass(ArmTarget.TargetData.Data);
             if (CommonFun.GetPosOrient(Pose, PosOrientStr) == 8)
             {
-                CurrArm.CalJointAngles(Pose, false, TeleRobotSettings.IfUseArmCal);
+                if (ArmTarget.IfWithOperator) CommonFun.CopyPosOrient(Pose, Pose.EndEffector);
+                CurrArm.CalJointAngles(Pose, ArmTarget.IfWithOperator, TeleRobotSettings.IfUseArmCal);
             }
             else
             {

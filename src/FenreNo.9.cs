@@ -26,10 +26,12 @@ namespace FenreNo
             CurrentTarget.TargetObjectName = comboBox_Target.Text;
             if (IfInited)
             {
-                // The flag and the position fetch are set only when GetTarget reports true.
+                // The flag is set only when GetTarget reports true.
                 CurrentTarget.IfToInitTargetV = true;
-                GetObjectPos(CurrentTarget);//初始化数据
             }
+            // The state is fetched on every choice, as 获取 does, so a target that moved while
+            // another was chosen (a crew member carried by an arm) shows where it is now.
+            GetObjectPos(CurrentTarget);//初始化数据
 
             // Showing the position by the big arm applies only while the big-arm target is
             // selected. It is a reference comparison with TargetBigArm.
@@ -212,6 +214,9 @@ namespace FenreNo
             switch (CurrentTarget.TargetObjectType)
             {
                 case object_type.CAMERA:
+                    // The base is copied from the camera too, since setting the text raises no
+                    // event when its base is already the selected item.
+                    CurrentTarget.TargetData.BaseID = Cameras.CameraList[CurrentTarget.TargetObjectIndex].Camera.BaseID;
                     comboBox_Base.Text = Cameras.BaseIDNames[Cameras.CameraList[CurrentTarget.TargetObjectIndex].Camera.BaseID];
                     SetMoveButtonImages();
                     break;
@@ -1068,6 +1073,8 @@ namespace FenreNo
         {
             if (!radioButton_Pos.Checked || CurrentTarget == null) return;
             CurrentTarget.IfByAngle = false;
+            // Joint steps change only the angles, so the pose is recomputed from them first.
+            if (CurrentTarget.TargetObjectType == object_type.ARM) CalArmPosOrient(CurrentTarget, CurrentTarget.TargetData.Data.Arm);
             RefreshForModeChange();
             ProcessInteraction(sender, e, "Checked");
         }
@@ -1163,6 +1170,9 @@ namespace FenreNo
             if (textBox_TargetV9.Visible) PosOrientStr += "," + textBox_TargetV9.Text;
             try
             {
+                // GetPosOrient takes ",," as the start of a second arm's data, so an empty box in
+                // the middle would cut the pose short.
+                if (PosOrientStr.Contains(",,")) throw new FormatException();
                 if (CurrentTarget.TargetObjectType == object_type.ARM)
                 {
                     SetArmPosOrient(CurrentTarget, PosOrientStr);

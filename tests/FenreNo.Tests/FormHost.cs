@@ -25,6 +25,8 @@ namespace FenreNo.Tests
         public readonly int ReceivingPort;
         public readonly List<string> ServerMessages = new List<string>();
         public readonly List<byte[]> SimulatorRecords = new List<byte[]>();
+        /// <summary>Every record since the start, never cleared.</summary>
+        public readonly List<byte[]> AllRecords = new List<byte[]>();
         public IPEndPoint ClientEndPoint;
         public List<string> StartTargetNames;
         public string StartTargetName;
@@ -45,7 +47,7 @@ namespace FenreNo.Tests
             Simulator.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, 1);
             Simulator.Client.Bind(new IPEndPoint(IPAddress.Loopback, SendingPort));
             Listen(Server, Data => { lock (ServerMessages) ServerMessages.Add(Encoding.UTF8.GetString(Data)); });
-            Listen(Simulator, Data => { lock (SimulatorRecords) SimulatorRecords.Add(Data); });
+            Listen(Simulator, Data => { lock (SimulatorRecords) { SimulatorRecords.Add(Data); AllRecords.Add(Data); } });
             Environment.CurrentDirectory = WorkDir;
 
             ManualResetEvent Created = new ManualResetEvent(false);

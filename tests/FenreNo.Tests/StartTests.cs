@@ -23,6 +23,13 @@ namespace FenreNo.Tests
             Assert.Equal(new[] { "大臂", "小臂" }, Host.StartTargetNames);
             Assert.Equal("大臂", Host.StartTargetName);
             FormHost.WaitFor(() => { lock (Host.SimulatorRecords) return Host.SimulatorRecords.Exists(r => r[1] == 112); });
+            // The monitor panel's objects (载荷 first) are asked for at start, before any move.
+            lock (Host.SimulatorRecords)
+            {
+                int Query = Host.AllRecords.FindIndex(r => r[1] == 101 && r[2] == 9);
+                int Move = Host.AllRecords.FindIndex(r => r[1] == 98 || r[1] == 100);
+                Assert.True(Query >= 0 && (Move < 0 || Query < Move), "query " + Query + ", first move " + Move);
+            }
         }
     }
 }

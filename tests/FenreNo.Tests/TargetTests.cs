@@ -43,6 +43,15 @@ namespace FenreNo.Tests
             Host.ChooseTarget("radioButton_Arm", "小臂");
             Assert.Equal("关节1:", Host.Text("label_V1"));
             Assert.True(Host.Do(() => Host.Get<TextBox>("textBox_V9").Visible));
+
+            // Chosen again, an object's state is asked for again (not by a pending refresh); a
+            // camera takes its own base.
+            FormHost.WaitFor(() => Host.Get<int>("ForceRefreshCycle") == -1 && !Host.Get<bool>("IfToRefresh"));
+            Host.ClearRecords();
+            Host.ChooseTarget("radioButton_Other", "舱体");
+            Host.WaitRecord(14, 101, 6, 0);
+            Host.ChooseTarget("radioButton_Camera", "全局相机");
+            Assert.Equal(-1, Host.Get<TeleRobotTarget>("CurrentTarget").TargetData.BaseID);
             Host.ChooseTarget("radioButton_Arm", "大臂");
         }
 
@@ -80,15 +89,59 @@ namespace FenreNo.Tests
         }
 
         [Fact]
-        public void ALetterInAPoseBoxIsReportedAndNothingIsSent()
+        public void ALetterOrAnEmptyPoseBoxIsReportedAndNothingIsSent()
         {
             Host.ChooseTarget("radioButton_Arm", "大臂");
             Host.Do(() => Host.Get<RadioButton>("radioButton_Angle").Checked = true);
             TypeTarget("1", "3O", "-50", "5", "25", "3", "2", "60", "60");
             Host.ClearRecords();
             Assert.Contains("3O", Host.Answer(() => Host.Get<Button>("button_SetPos").PerformClick(), "OK"));
+            TypeTarget("1", "", "-50", "5", "25", "3", "2", "60", "60");
+            Assert.Contains("目标位姿必须是数字：1,,-50", Host.Answer(() => Host.Get<Button>("button_SetPos").PerformClick(), "OK"));
             System.Threading.Thread.Sleep(600);
             lock (Host.SimulatorRecords) Assert.DoesNotContain(Host.SimulatorRecords, r => r[1] == 98 && FormHost.At(r, 0) == 1);
+
+            // Minus and point come from the main keyboard as well as from the keypad; letters not.
+            Func<Keys, bool> Suppressed = Key =>
+            {
+                KeyEventArgs Args = new KeyEventArgs(Key);
+                Host.Do(() => Host.Get<TextBox>("textBox_TargetV1").Text = "");
+                Host.Raise("textBox_TargetV1", "OnKeyDown", Args);
+                return Args.SuppressKeyPress;
+            };
+            Assert.False(Suppressed(Keys.OemMinus));
+            Assert.False(Suppressed(Keys.OemPeriod));
+            Assert.True(Suppressed(Keys.A));
+        }
+
+        [Fact]
+        public void AnArmCarryingTheOperatorShowsAndTakesItsPoseAfterJointSteps()
+        {
+            Host.ChooseTarget("radioButton_Arm", "大臂");
+            TeleRobotTarget BigArm = Host.Get<TeleRobotTarget>("CurrentTarget");
+            Assert.True(BigArm.IfWithOperator);
+            Host.Do(() => Host.Get<RadioButton>("radioButton_Angle").Checked = true);
+            Host.ClearRecords();
+            Host.Click("button_StepMoveV1");
+            Host.WaitRecord(14, 98, 1, 0);
+            TeleRobotArm Angles = BigArm.TargetData.Data.Arm;
+            Host.SendToClient(FormHost.Record(0x70, 1, Angles.Angle_1, Angles.Angle_2, Angles.Angle_3, Angles.Angle_4, Angles.Angle_5, Angles.Angle_6, Angles.Angle_7, Angles.TH_Pitch, Angles.TH_Yaw, 0, 0, 0, 0, 0, 0));
+            FormHost.WaitFor(() => Host.Text("textBox_BigArm_J1") == Angles.Angle_1.ToString("0.#"));
+            TeleRobotArmClass Model = new TeleRobotArmClass(Host.Get<TeleRobotArmList>("Arms").ArmList[BigArm.TargetObjectIndex]);
+            Model.CopyAngles(Angles);
+            Model.CalOperator(true);
+
+            // By pose, the boxes show the operator where the stepped joints put it ...
+            Host.Do(() => Host.Get<RadioButton>("radioButton_Pos").Checked = true);
+            Assert.Equal(Model.Operator.Pos_X.ToString("0.#"), Host.Text("textBox_TargetV1"));
+            Assert.Equal(Model.Operator.Pos_Z.ToString("0.#"), Host.Text("textBox_TargetV3"));
+            // ... and setting them unchanged keeps the joints.
+            Host.ClearRecords();
+            Host.Click("button_SetPos");
+            byte[] Record = Host.WaitRecord(14, 98, 1, 0);
+            float[] Expected = { Angles.Angle_1, Angles.Angle_2, Angles.Angle_3, Angles.Angle_4, Angles.Angle_5, Angles.Angle_6, Angles.Angle_7 };
+            for (int i = 0; i < 7; i++) Assert.True(Math.Abs(FormHost.At(Record, i) - Expected[i]) < 1, "joint " + (i + 1) + ": " + FormHost.At(Record, i) + " against " + Expected[i]);
+            Host.Do(() => Host.Get<RadioButton>("radioButton_Angle").Checked = true);
         }
 
         [Fact]
