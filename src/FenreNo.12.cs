@@ -279,9 +279,11 @@ namespace FenreNo
 					TargetList.Targets[i].IfMoving=false;
 				}
 				// The stop request is handled after IfMoving is computed so that it wins for this
-				// tick, and it is cleared so that it acts once.
+				// tick, and it is cleared so that it acts once; the continuous moves end with it,
+				// or the next tick would start them again.
 				if(TargetList.Targets[i].IfToStop==true)
 				{
+					Array.Clear(TargetList.Targets[i].IfContMove,0,TargetList.Targets[i].IfContMove.Length);
 					TargetList.Targets[i].IfMoving=false;
 					TargetList.Targets[i].IfDrifting=false;
 					TargetList.Targets[i].IfPathRunning=false;

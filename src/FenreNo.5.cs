@@ -65,11 +65,20 @@ namespace FenreNo
                                 MediaPlayer_Alarm.Ctlcontrols.play();
                             }
                             // Only the big arm is told to stop, whichever arm the collision was
-                            // reported for.
+                            // reported for; with it its avatars (a smart move or an animation
+                            // runs on one), which check their own flag.
                             if (TeleRobotSettings.IfStopOnAlarm && checkBox_StopOnAlarm.Checked)
                             {
                                 TargetBigArm.IfToStop = true;
                                 TargetBigArm.StopReason = "CollisionAlarm";
+                                for (int i = 0; i < TargetList.Targets.Count; i++)
+                                {
+                                    if (TargetList.Targets[i].IfAvator && TargetList.Targets[i].TargetObjectType == object_type.ARM && TargetList.Targets[i].TargetObjectIndex == TargetBigArm.TargetObjectIndex)
+                                    {
+                                        TargetList.Targets[i].IfToStop = true;
+                                        TargetList.Targets[i].StopReason = "CollisionAlarm";
+                                    }
+                                }
                             }
                             if (TeleRobotSettings.IfCollisionAlarmOnce)
                             {
@@ -342,9 +351,9 @@ namespace FenreNo
                 }
 
                 // Outside control mode the secondary simulators get the message. In control mode
-                // they get it as well, but only for HUMAN targets and only when secondary IPs are
-                // configured.
-                if (!IfControlMode || (TeleRobotSettings.SecondarySimulatorIPs != null && Target.TargetObjectType == object_type.ARM))
+                // they get it as well, but only for crew (HTY) targets and only when secondary IPs
+                // are configured.
+                if (!IfControlMode || (TeleRobotSettings.SecondarySimulatorIPs != null && Target.TargetObjectType == object_type.HTY))
                 {
                     for (int i = 0; i < TeleRobotSettings.SecondarySimulatorIPs.Length; i++)
                     {
@@ -401,7 +410,7 @@ namespace FenreNo
                     }
                 }
 
-                if (!IfControlMode || (TeleRobotSettings.SecondarySimulatorIPs != null && Target.TargetObjectType == object_type.ARM))
+                if (!IfControlMode || (TeleRobotSettings.SecondarySimulatorIPs != null && Target.TargetObjectType == object_type.HTY))
                 {
                     for (int i = 0; i < TeleRobotSettings.SecondarySimulatorIPs.Length; i++)
                     {

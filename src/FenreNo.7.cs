@@ -2449,6 +2449,7 @@ namespace FenreNo
                         CurrentTarget.Speed[6] = 0;
                         CurrentTarget.Speed[7] = 0;
                         CurrentTarget.Speed[8] = 0;
+                        Array.Clear(CurrentTarget.IfContMove, 0, CurrentTarget.IfContMove.Length);
                     }
                     else
                     {

@@ -274,10 +274,11 @@ namespace FenreNo
                     break;
             }
             // These refreshes run after the target's data has been set up above, so they read the
-            // initialised values.
+            // initialised values; the increments come first, as the step buttons that
+            // RefreshTargetData refreshes are checked against them.
+            RefreshTargetMoving();
             RefreshObjectData();
             RefreshTargetData();
-            RefreshTargetMoving();
             RefreshRunPathButton();
             RefreshCandidatePointsListBox(false);
             RefreshPathPoints(false);

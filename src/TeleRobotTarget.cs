@@ -279,8 +279,8 @@ namespace FenreNo
             TeleRobotPosOrientClassList OrigianlPath = MovingPath.AutoPath.RawPathPoints;
 
             MovingPath.AutoPath.RawPathPoints = new TeleRobotPosOrientClassList();
-            // Copies are stored here, whereas GenMoveForOther stores StartPos and EndPos
-            // themselves.
+            // Copies are stored, as in GenMoveForOther, so the path keeps its ends when the
+            // target's own pose changes.
             MovingPath.AutoPath.RawPathPoints.Points.Add(new TeleRobotPosOrientClass(StartPos));
             MovingPath.AutoPath.RawPathPoints.Points.Add(new TeleRobotPosOrientClass(EndPos));
 
@@ -302,8 +302,8 @@ namespace FenreNo
             TeleRobotPosOrientClassList OrigianlPath = MovingPath.AutoPath.RawPathPoints;
 
             MovingPath.AutoPath.RawPathPoints = new TeleRobotPosOrientClassList();
-            MovingPath.AutoPath.RawPathPoints.Points.Add(StartPos);
-            MovingPath.AutoPath.RawPathPoints.Points.Add(EndPos);
+            MovingPath.AutoPath.RawPathPoints.Points.Add(new TeleRobotPosOrientClass(StartPos));
+            MovingPath.AutoPath.RawPathPoints.Points.Add(new TeleRobotPosOrientClass(EndPos));
 
             MovingPath.IfInterp = true;
             MovingPath.GeneratePathNodesFromPathPointsForOther();

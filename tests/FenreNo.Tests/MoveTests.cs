@@ -162,7 +162,8 @@ namespace FenreNo.Tests
         {
             Host.Do(() => Host.Get<RadioButton>("radioButton_ControlMode").Checked = true);
             TeleRobotTarget Object = ChooseObject("工作台");
-            float X = Object.TargetData.Data.Pos_X;
+            TeleRobotPosOrientClass Start = new TeleRobotPosOrientClass(Object.TargetData.Data);
+            float X = Start.Pos_X;
             Host.Do(() =>
             {
                 Host.Get<RadioButton>("radioButton_Animation").Checked = true;
@@ -171,9 +172,13 @@ namespace FenreNo.Tests
             try
             {
                 Host.MouseClick("button_StepMoveV1");
+                // The simulator echoes the first node, the object's state the choice asked for.
+                Host.WaitRecord(14, 100, 11, 0);
+                Host.SendToClient(FormHost.Record(0x65, 11, X, Start.Pos_Y, Start.Pos_Z, Start.Orient_Rz, Start.Orient_Ry, Start.Orient_Rx));
                 FormHost.WaitFor(() => Host.Get<TeleRobotTarget>("AnimatedTarget") == null, 15000);
                 List<float> Xs = Host.Records(14, 100, 11, 0).Select(r => FormHost.At(r, 0)).ToList();
                 Assert.Equal(new float[] { X, X + 100, X + 200, X + 300 }, Xs.Distinct());
+                Assert.Equal(X + 300, Xs.Last());
 
                 // Three like clicks within a second make six recent moves: the path goes on
                 // MaxSmartMoveDis past the last click, at the smart-move speed.

@@ -80,6 +80,31 @@ namespace FenreNo.Tests
         }
 
         [Fact]
+        public void ACollisionStopsASmartMoveOfTheBigArm()
+        {
+            Host.ChooseTarget("radioButton_Arm", "大臂");
+            Host.Do(() =>
+            {
+                Host.Get<RadioButton>("radioButton_Angle").Checked = true;
+                Host.Get<CheckBox>("checkBox_SmartMove").Checked = true;
+                Host.Get<TextBox>("textBox_SmartMoveSpeed").Text = "2";
+            });
+            try
+            {
+                for (int i = 0; i < 3; i++) Host.MouseClick("button_StepMoveV2");
+                FormHost.WaitFor(() => Host.Get<TeleRobotTarget>("SmartMovingTarget") != null);
+                Host.SendToClient(Collision(1, 300, 1, 9, 5700, 1001, 7));
+                FormHost.WaitFor(() => Host.Get<TeleRobotTarget>("SmartMovingTarget") == null, 3000);
+            }
+            finally
+            {
+                Host.Do(() => Host.Get<CheckBox>("checkBox_SmartMove").Checked = false);
+                Host.SendToClient(Collision(1, 2600, 1, 9, 5700, 1001, 7));
+                Host.Get<TeleRobotTarget>("TargetBigArm").StopReason = "";
+            }
+        }
+
+        [Fact]
         public void AMoveIntoASafetyZoneIsRefusedAndNamedAndOneOutsideIsSent()
         {
             Host.ChooseTarget("radioButton_Arm", "大臂");
@@ -133,6 +158,15 @@ namespace FenreNo.Tests
             Host.Do(() => Host.Get<CheckBox>("checkBox_OnBigArm").Checked = false);
             Assert.Equal(new byte[] { 14, 102, 1, 0, 0xEA, 3, 0, 0 }, Host.WaitRecord(14, 102, 1, 0, 0xEA, 3));
             Assert.False(Host.Get<TeleRobotTarget>("TargetHTY2").IfOnBigArm);
+
+            // In control mode a crew (HTY) target's grasp goes to the secondary simulators too
+            // (here the same address as the primary one).
+            Host.Do(() => Host.Get<RadioButton>("radioButton_ControlMode").Checked = true);
+            Host.ChooseTarget("radioButton_HTY", "航天员2");
+            Host.ClearRecords();
+            Host.Do(() => Host.Get<CheckBox>("checkBox_OnBigArm").Checked = true);
+            FormHost.WaitFor(() => Host.Records(14, 102, 1, 0, 0xEA, 3, 1, 0).Count == 2);
+            Host.Do(() => { Host.Get<CheckBox>("checkBox_OnBigArm").Checked = false; Host.Get<RadioButton>("radioButton_DebugMode").Checked = true; });
 
             Host.ClearRecords();
             Host.ChooseTarget("radioButton_Other", "航天员1");

@@ -81,6 +81,44 @@ namespace FenreNo.Tests
         }
 
         [Fact]
+        public void ASpeedMoveGoesOnUntilItIsStopped()
+        {
+            TeleRobotTarget Crew = Host.Get<TeleRobotTarget>("TargetHTY5");
+            Action<string> SpeedMove = Pairs => Host.ServerSends("PerformAction#ActionCommand:SpeedMove;Type:航天员;Name:航天员5;" + Pairs);
+            Action Stopped = () =>
+            {
+                Thread.Sleep(500);
+                float X = Crew.TargetData.Data.Pos_X;
+                Host.ClearRecords();
+                Thread.Sleep(800);
+                Assert.Equal(X, Crew.TargetData.Data.Pos_X);
+                Assert.Empty(Host.Records(14, 100, 0xED, 3));
+            };
+            SpeedMove("Speeds:200,0,0,0,0,0");
+            FormHost.WaitFor(() => Crew.IfMoving);
+            float Start = Crew.TargetData.Data.Pos_X;
+            FormHost.WaitFor(() => Crew.TargetData.Data.Pos_X >= Start + 100);
+            // 终止 on the monitoring panel, as a collision stop does, ends it ...
+            Host.Click("buttonHTYCancel");
+            Host.WaitServerMessage("HTYCancelled:Yes");
+            Stopped();
+            // ... and so do the command's own stops.
+            SpeedMove("Speeds:200,0,0,0,0,0");
+            FormHost.WaitFor(() => Crew.IfMoving);
+            SpeedMove("Speeds:Stop");
+            Stopped();
+            SpeedMove("Speeds:-200,0,0,0,0,0");
+            FormHost.WaitFor(() => Crew.IfMoving);
+            SpeedMove("ToStop:Yes");
+            Stopped();
+            // The stops leave zero speeds, shown as zero increments that turn the step buttons
+            // off; another target's own increments turn them on again.
+            Host.ChooseTarget("radioButton_Other", "货架");
+            Assert.True(Host.Do(() => Host.Get<Button>("button_StepMoveV1").Enabled));
+            Host.ChooseTarget("radioButton_Arm", "大臂");
+        }
+
+        [Fact]
         public void ALoggedSessionIsReplayedByRatioPausedResumedAndStopped()
         {
             string LogFile = Path.Combine(Host.WorkDir, Host.Get<string>("LogFileName"));
