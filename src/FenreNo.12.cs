@@ -707,8 +707,9 @@ namespace FenreNo
 						{
 							// The attached target's pose is rebuilt from the parent pose and its
 							// local offset, so any direct change to the attachment is overwritten
-							// while the parent moves.
-							TargetList.Targets[i].Attachments[j].Target.TargetData.Data=TargetList.Targets[i].TargetData.Data.CoordTransformZYX(TargetList.Targets[i].Attachments[j].LocalPosOrient);
+							// while the parent moves; the rest of its data (a camera's field of
+							// view) stays.
+							CommonFun.CopyPosOrient6(TargetList.Targets[i].Attachments[j].Target.TargetData.Data,TargetList.Targets[i].TargetData.Data.CoordTransformZYX(TargetList.Targets[i].Attachments[j].LocalPosOrient));
 							TargetList.Targets[i].Attachments[j].Target.IfDataUpdated=true;
 						}
 					}

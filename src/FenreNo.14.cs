@@ -847,6 +847,17 @@ namespace FenreNo
         }
         else if (CmdCtrl is Button)
         {
+            // Typing in the target boxes is not logged, but 设置目标位姿 logs the pose it sent
+            // ("Clicked with 3300,2000,3000,0,0,0"): it goes back into the boxes first.
+            if (CmdCtrl == button_SetPos && CmdParam.IndexOf("Clicked with ") == 0)
+            {
+                string[] Values = CmdParam.Substring("Clicked with ".Length).Split(' ')[0].Split(',');
+                TextBox[] TargetBoxes = { textBox_TargetV1, textBox_TargetV2, textBox_TargetV3, textBox_TargetV4, textBox_TargetV5, textBox_TargetV6, textBox_TargetV7, textBox_TargetV8, textBox_TargetV9 };
+                for (int i = 0; i < Values.Length && i < TargetBoxes.Length; i++)
+                {
+                    TargetBoxes[i].Text = Values[i];
+                }
+            }
             ((Button)CmdCtrl).PerformClick();
         }
     }

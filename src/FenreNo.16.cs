@@ -127,14 +127,14 @@ namespace FenreNo
             AdjustLayoutAndSize();
         }
         /// <summary>
-        /// Shows or hides the preset-point tools, over the lower part of the path group, and the
-        /// path's acceleration tool with them.
+        /// Shows or hides the preset-point tools, in the path group just above the trajectory
+        /// buttons (panel1), so those and the path's acceleration tool shown with them stay free.
         /// </summary>
         private void label3_DoubleClick(Object sender, System.EventArgs e)
         {
             groupBox_PathTool.Visible = !groupBox_PathTool.Visible;
             button_CalAcceleration.Visible = groupBox_PathTool.Visible;
-            groupBox_PathTool.Location = new Point(groupBox_Path.Left + (groupBox_Path.Width - groupBox_PathTool.Width) / 2, groupBox_Path.Bottom - groupBox_PathTool.Height - 6);
+            groupBox_PathTool.Location = new Point(groupBox_Path.Left + (groupBox_Path.Width - groupBox_PathTool.Width) / 2, PointToClient(panel1.PointToScreen(Point.Empty)).Y - groupBox_PathTool.Height);
             groupBox_PathTool.BringToFront();
         }
         #region 交互回放相关

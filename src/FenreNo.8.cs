@@ -461,6 +461,12 @@ namespace FenreNo
         {
             if (checkBox_PosAdjust.Checked == true)
             {
+                // Choosing a target whose trial is running checks the box again: the trial goes on.
+                if (CurrentTarget.IfPosAdjust)
+                {
+                    groupBox_PosAdjust.Visible = true;
+                    return;
+                }
                 // The pose at the start is saved, and all counters and logs are cleared, so each
                 // adjustment session's statistics begin from zero.
                 CurrentTarget.PreviousPos = new TeleRobotPosOrientClass(CurrentTarget.TargetData.Data);
@@ -799,8 +805,9 @@ namespace FenreNo
             if (checkBox_Drift.Checked == true)
             {
                 // The drift start is rebuilt from the 6-value pose string, so only position and
-                // orientation are captured.
-                CurrentTarget.DriftStartPos = new TeleRobotPosOrientClass(CurrentTarget.TargetData.Data.GetPosOrientStr6());
+                // orientation are captured; a drift that is running (its target chosen again)
+                // keeps its start.
+                if (!CurrentTarget.IfDrifting) CurrentTarget.DriftStartPos = new TeleRobotPosOrientClass(CurrentTarget.TargetData.Data.GetPosOrientStr6());
                 CurrentTarget.IfDrifting = true;
                 ProcessInteraction(sender, e, "Checked");
             }

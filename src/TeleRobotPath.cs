@@ -902,7 +902,8 @@ namespace FenreNo
         /// <summary>
         /// Sets a new speed and recomputes node times from the stored distances. Zero-distance
         /// nodes get DefaultNodeTime, and the final node always gets DefaultNodeTime. A zero speed
-        /// is ignored. When both paths exist, TotalTime ends up holding the running path's total.
+        /// is ignored. The running path is retimed at the same speed, but TotalTime (估时) stays
+        /// the total of the path about to run.
         /// </summary>
         public void ReCalTimeBySpeed(double SpecifiedSpeed)
         {
@@ -933,7 +934,6 @@ namespace FenreNo
             }
             if (RunningPathNodes.Points.Count > 1)
             {
-                TotalTime = 0;
                 for (int i = 0; i < (RunningPathNodes.Points.Count - 1); i++)
                 {
                     if (RunningNodeDistances[i] != 0)
@@ -944,11 +944,8 @@ namespace FenreNo
                     {
                         RunningNodeTimes[i] = DefaultNodeTime;
                     }
-
-                    TotalTime += RunningNodeTimes[i];
                 }
                 RunningNodeTimes[RunningPathNodes.Points.Count - 1] = DefaultNodeTime;
-                TotalTime += RunningNodeTimes[RunningPathNodes.Points.Count - 1];
             }
         }//由速度重新计算时间
 
@@ -982,7 +979,6 @@ namespace FenreNo
             }
             if (RunningPathNodes.Points.Count > 1)
             {
-                TotalTime = 0;
                 for (int i = 0; i < (RunningPathNodes.Points.Count - 1); i++)
                 {
                     if (RunningNodeDistances[i] != 0)
@@ -993,11 +989,8 @@ namespace FenreNo
                     {
                         RunningNodeTimes[i] = DefaultNodeTime;
                     }
-
-                    TotalTime += RunningNodeTimes[i];
                 }
                 RunningNodeTimes[RunningPathNodes.Points.Count - 1] = DefaultNodeTime;
-                TotalTime = TotalTime + RunningNodeTimes[RunningPathNodes.Points.Count - 1];
             }
         }//由速度重新计算时间
 

@@ -166,6 +166,16 @@ namespace FenreNo.Tests
             Assert.Equal(6.05, Path.NodeTimes.Sum(), 3);
             Assert.Equal(6.05, Path.TotalTime, 3);
             Assert.Equal(50, Path.MovingSpeed, 3);
+
+            // After a run, the path that ran stays the running one: 估时 is the next path's.
+            Path.RunningPathNodes = new TeleRobotPosOrientClassList();
+            Path.RunningPathNodes.Points.AddRange(Path.PathNodes.Points);
+            Path.RunningNodeTimes = new List<double>(Path.NodeTimes);
+            Path.RunningNodeDistances = new List<double>(Path.NodeDistances);
+            Path.AutoPath.RawPathPoints.Points[1].Pos_X = 600;
+            Path.GeneratePathNodesFromPathPointsForOther();
+            Path.ReCalTimeBySpeed(25);
+            Assert.Equal(24.25, Path.TotalTime, 3);
         }
 
         [Fact]
@@ -206,6 +216,12 @@ namespace FenreNo.Tests
             Host.ChooseTarget("radioButton_Arm", "大臂");
             Host.Raise("label3", "OnDoubleClick", EventArgs.Empty);
             Assert.True(Host.Do(() => Host.Get<GroupBox>("groupBox_PathTool").Visible && Host.Get<Button>("button_CalAcceleration").Visible));
+            // The tools lie clear of the acceleration button, which stays clickable.
+            Assert.False(Host.Do(() =>
+            {
+                Control Tools = Host.Get<GroupBox>("groupBox_PathTool"), Button = Host.Get<Button>("button_CalAcceleration");
+                return Tools.RectangleToScreen(Tools.ClientRectangle).IntersectsWith(Button.RectangleToScreen(Button.ClientRectangle));
+            }));
             Func<string, string[]> Data = Name => File.ReadAllLines(Path.Combine(Host.WorkDir, Name)).Skip(1).ToArray();
             Func<string[], string[]> IDs = Lines => Lines.Select(l => l.Split(',')[27]).ToArray();
 

@@ -129,6 +129,8 @@ namespace FenreNo.Tests
             Host.MouseClick("button_StepMoveV1");
             Host.MouseClick("button_StepMoveV1");
             FormHost.WaitFor(() => Host.Get<TeleRobotTarget>("CurrentTarget").TargetData.Data.Pos_X == X + 14);
+            Host.Do(() => Host.Get<TextBox>("textBox_TargetV1").Text = (X + 100).ToString());
+            Host.Click("button_SetPos");
             string Session;
             using (FileStream Log = new FileStream(LogFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
@@ -136,6 +138,7 @@ namespace FenreNo.Tests
                 Session = new StreamReader(Log, Encoding.UTF8).ReadToEnd();
             }
             Assert.Contains("button_StepMoveV1:Clicked with 7", Session);
+            Assert.Contains("button_SetPos:Clicked with " + (X + 100) + ",", Session);
             string Replay = Path.Combine(Host.WorkDir, "Session.log");
             // The session goes on with lines from the other kinds of log entries, then is made
             // longer than the replay slider's default range.
@@ -153,15 +156,17 @@ namespace FenreNo.Tests
                 Host.Get<TextBox>("textBox_ReplaySpeedRatio").Text = "4";
             });
             Host.Click("button_ReplayStart");
-            FormHost.WaitFor(() => Host.Records(14, 100, 10, 0).Any(r => FormHost.At(r, 0) == X + 28), 10000);
+            FormHost.WaitFor(() => Host.Records(14, 100, 10, 0).Any(r => FormHost.At(r, 0) == X + 114), 10000);
             Assert.Equal("暂停", Host.Text("button_ReplayStart"));
             Host.Click("button_ReplayStart");
             Assert.Equal("继续", Host.Text("button_ReplayStart"));
             Host.Click("button_ReplayStart");
             FormHost.WaitFor(() => !Host.Get<bool>("IfReplaying"), 10000);
-            // The joystick line is handed to EndMove as the live joystick hands it: -5 along X.
+            // The typed pose is set again, not what the boxes show at replay time (X + 114); the
+            // joystick line is handed to EndMove as the live joystick hands it: -5 along X.
             TeleRobotTarget Shelf = Host.Get<TeleRobotTargetList>("TargetList").Targets.First(t => t.TargetObjectName == "货架" && !t.IfAvator);
-            Assert.Equal(X + 28 - 5, Shelf.TargetData.Data.Pos_X, 1);
+            Assert.Contains(Host.Records(14, 100, 10, 0), r => FormHost.At(r, 0) == X + 100);
+            Assert.Equal(X + 100 - 5, Shelf.TargetData.Data.Pos_X, 1);
             TeleRobotTarget SmallArm = Host.Get<TeleRobotTarget>("TargetSmallArm");
             Assert.Equal(new float[] { 21, 27 }, new[] { SmallArm.TargetData.Data.Arm.Angle_1, SmallArm.TargetData.Data.Arm.Angle_7 });
             Assert.Equal("开始", Host.Text("button_ReplayStart"));

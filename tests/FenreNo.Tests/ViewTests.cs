@@ -46,6 +46,10 @@ namespace FenreNo.Tests
             byte[] Camera = Host.WaitRecord(14, 97, 0xE8, 3);
             Assert.Equal("大臂左侧相机", System.Text.Encoding.Unicode.GetString(Camera, 34, Camera.Length - 34));
             for (byte Window = 1; Window <= 4; Window++) Host.WaitRecord(14, 105, Window, (byte)(0xE7 + Window), 3);
+            // Attached, they follow the arm and keep their field of view.
+            Host.ClearRecords();
+            Host.Click("button_StepMoveV1");
+            Assert.Equal(90, BitConverter.ToSingle(Host.WaitRecord(14, 97, 0xE8, 3), 30));
 
             Host.ChooseTarget("radioButton_Camera", "大臂后侧相机");
             Host.Do(() => Host.Get<ComboBox>("comboBox_ViewWindow").SelectedIndex = 1);
@@ -130,6 +134,11 @@ namespace FenreNo.Tests
                 Host.ServerSends("PerformAction#ActionCommand:PosAdjust;Type:其他物体;Name:天线;DestPosOrient:" + Dest + ";Closeness:5");
                 FormHost.WaitFor(() => Antenna.IfPosAdjust);
                 FormHost.WaitFor(() => Host.Text("label_CloseValue") == ">=10mm/deg");
+                // Chosen again, the target goes on with its trial.
+                DateTime Started = Antenna.PosAdjustStartTime;
+                Host.ChooseTarget("radioButton_Other", "载荷");
+                Host.ChooseTarget("radioButton_Other", "天线");
+                Assert.Equal(Started, Antenna.PosAdjustStartTime);
                 Host.Do(() => Host.Get<TextBox>("textBox_StepMoveDeltaV1").Text = "100");
                 Host.Click("button_StepMoveV1");
                 Host.WaitServerMessage("SetVariable#PosAdjust天线Ended:Yes");
@@ -184,6 +193,9 @@ namespace FenreNo.Tests
             Host.ServerSends("PerformAction#ActionCommand:Drift;Type:航天员;Name:航天员4;MaxDis:1000;DisRatio:1;AngleRatio:0;TimeToGo:1");
             FormHost.WaitFor(() => Crew.IfDrifting && Crew.TargetData.Data.CalDistance3(Start) > 20);
             Host.WaitRecord(14, 100, 0xEC, 3);
+            Host.ChooseTarget("radioButton_Other", "航天员5");
+            Host.ChooseTarget("radioButton_Other", "航天员4");
+            Assert.Equal(0, Crew.DriftStartPos.CalDistance3(Start), 3);
             Host.Click("button_DriftReturn");
             FormHost.WaitFor(() => Crew.TargetData.Data.CalDistance3(Start) < 5);
             Host.ServerSends("PerformAction#ActionCommand:Drift;Type:航天员;Name:航天员4;ToStop:Yes");
