@@ -851,12 +851,7 @@ namespace FenreNo
             // ("Clicked with 3300,2000,3000,0,0,0"): it goes back into the boxes first.
             if (CmdCtrl == button_SetPos && CmdParam.IndexOf("Clicked with ") == 0)
             {
-                string[] Values = CmdParam.Substring("Clicked with ".Length).Split(' ')[0].Split(',');
-                TextBox[] TargetBoxes = { textBox_TargetV1, textBox_TargetV2, textBox_TargetV3, textBox_TargetV4, textBox_TargetV5, textBox_TargetV6, textBox_TargetV7, textBox_TargetV8, textBox_TargetV9 };
-                for (int i = 0; i < Values.Length && i < TargetBoxes.Length; i++)
-                {
-                    TargetBoxes[i].Text = Values[i];
-                }
+                FillTargetBoxes(CmdParam.Substring("Clicked with ".Length).Split(' ')[0]);
             }
             ((Button)CmdCtrl).PerformClick();
         }

@@ -1138,14 +1138,23 @@ namespace FenreNo
             {
                 PointStr = radioButton_Angle.Checked ? Point.GetPosOrientStr9() : PointStr + "," + Point.Arm.TH_Pitch.ToString() + "," + Point.Arm.TH_Yaw.ToString();
             }
+            FillTargetBoxes(PointStr);
+            CurrentTarget.IfToInitTargetV = false;
+            ProcessInteraction(sender, e, "SelectedIndexChanged to " + comboBox_PreDefinedPoints.SelectedIndex.ToString());
+        }
+
+        /// <summary>
+        /// Puts the comma-separated values into the target boxes in order, V1 first; boxes past
+        /// the last value keep their text.
+        /// </summary>
+        private void FillTargetBoxes(string PosOrientStr)
+        {
             TextBox[] TargetBoxes = { textBox_TargetV1, textBox_TargetV2, textBox_TargetV3, textBox_TargetV4, textBox_TargetV5, textBox_TargetV6, textBox_TargetV7, textBox_TargetV8, textBox_TargetV9 };
-            string[] Values = PointStr.Split(',');
-            for (int i = 0; i < Values.Length; i++)
+            string[] Values = PosOrientStr.Split(',');
+            for (int i = 0; i < Values.Length && i < TargetBoxes.Length; i++)
             {
                 TargetBoxes[i].Text = Values[i];
             }
-            CurrentTarget.IfToInitTargetV = false;
-            ProcessInteraction(sender, e, "SelectedIndexChanged to " + comboBox_PreDefinedPoints.SelectedIndex.ToString());
         }
 
         private void comboBox_Target_Validated(object sender, EventArgs e)
