@@ -1422,6 +1422,9 @@ namespace FenreNo
                 // A target not shown before is set up from the live data first, so that setup does
                 // not later overwrite the values this command gives it.
                 if (!ifDataError && !CurrentTarget.IfInited) RefreshForCurrentTarget();
+                // A commanded pose is kept, as after 设置目标位姿: the answer to that setup's state
+                // query then updates only 实际位姿.
+                if (Pairs.ContainsKey("PosOrient")) CurrentTarget.IfToInitTargetV = false;
 
                 IfNetCmdPerforming = true;
                 switch (CurrentTarget.TargetObjectType)

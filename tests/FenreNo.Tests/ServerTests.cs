@@ -47,6 +47,14 @@ namespace FenreNo.Tests
             Host.ServerSends("PerformAction#ActionCommand:SetTarget;Type:机械臂;Name:小臂;ByAngle:Yes;PosOrient:1,2,3,4,5,6,7,60,60");
             FormHost.WaitFor(() => Host.Records(14, 98, 2, 0).Any(r => Enumerable.Range(0, 7).All(i => FormHost.At(r, i) == i + 1)));
             FormHost.WaitFor(() => Host.Text("comboBox_Target") == "小臂");
+            // A target not chosen before keeps the commanded pose when the simulator answers the
+            // choice's state query with the old one after the command.
+            Host.ClearRecords();
+            Host.ServerSends("PerformAction#ActionCommand:SetTarget;Type:其他物体;Name:脚限位器;PosOrient:9100,50,20,0,0,0");
+            Assert.Equal(9100, FormHost.At(Host.WaitRecord(14, 100, 5, 0), 0));
+            Host.SendToClient(FormHost.Record(0x65, 5, 8950, 0, 0, 0, 0, 0));
+            FormHost.WaitFor(() => Host.Text("textBox_V1") == "8950");
+            Assert.Equal(9100, Host.Get<TeleRobotTarget>("CurrentTarget").TargetData.Data.Pos_X);
 
             Host.ServerSends("PerformAction#ActionCommand:GetTarget;Type:其他物体;Name:载荷;TargetClientName:Viewer");
             Assert.Contains("UpdatePosOrient#Type:其他物体;Name:载荷;PosOrient:", Host.WaitServerMessage("[Viewer]UpdatePosOrient#"));
