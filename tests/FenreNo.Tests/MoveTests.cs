@@ -180,8 +180,9 @@ namespace FenreNo.Tests
                 Assert.Equal(new float[] { X, X + 100, X + 200, X + 300 }, Xs.Distinct());
                 Assert.Equal(X + 300, Xs.Last());
 
-                // Three like clicks within a second make six recent moves: the path goes on
-                // MaxSmartMoveDis past the last click, at the smart-move speed.
+                // Three quick like clicks, which reach the form together as a user's do, make
+                // six recent moves within a second: the path goes on MaxSmartMoveDis past the last
+                // click, at the smart-move speed.
                 Host.Do(() =>
                 {
                     Host.Get<RadioButton>("radioButton_DirectGo").Checked = true;
@@ -191,7 +192,7 @@ namespace FenreNo.Tests
                 });
                 X = Object.TargetData.Data.Pos_X;
                 Host.ClearRecords();
-                for (int i = 0; i < 3; i++) Host.MouseClick("button_StepMoveV1");
+                Host.Do(() => { for (int i = 0; i < 3; i++) Host.MouseClick("button_StepMoveV1"); });
                 FormHost.WaitFor(() => Host.Records(14, 100, 11, 0).Any(r => FormHost.At(r, 0) >= X + 10 + 2000 - 1));
                 Assert.Contains(Host.Records(14, 100, 11, 0), r => FormHost.At(r, 0) > X + 100 && FormHost.At(r, 0) < X + 2000);
                 FormHost.WaitFor(() => Host.Get<TeleRobotTarget>("SmartMovingTarget") == null);

@@ -130,20 +130,28 @@ namespace FenreNo.Tests
             string PathFile = Path.Combine(Host.WorkDir, "Path.txt");
             Host.Do(() => Host.Get<TextBox>("textBox_PathFile").Text = PathFile);
             Host.Click("button_SavePath");
+            // The file keeps two decimals, so the reload is handled when the path's times are the
+            // file's, which the unrounded times were not.
+            List<double> FileTimes = File.ReadAllLines(PathFile).Select(l => double.Parse(l.Substring(l.LastIndexOf(',') + 1))).ToList();
+            Assert.NotEqual(FileTimes, Host.Do(() => Target.MovingPath.NodeTimes.ToList()));
             Host.ServerSends("PerformAction#ActionCommand:LoadPath;Type:其他物体;Name:货架;FileName:" + PathFile);
-            FormHost.WaitFor(() => Target.MovingPath.PathNodes.Points.Count == 4 && Target.MovingPath.TotalTime > 0 && Math.Abs(Target.MovingPath.TotalTime - 1.25) < 0.01);
+            FormHost.WaitFor(() => Host.Do(() => Target.MovingPath.NodeTimes.SequenceEqual(FileTimes)));
+            Assert.Equal(4, Target.MovingPath.PathNodes.Points.Count);
+            Assert.Equal(FileTimes.Sum(), Target.MovingPath.TotalTime, 3);
+            Assert.InRange(Target.MovingPath.TotalTime, 1.25 - 4 * 0.005, 1.25 + 4 * 0.005);
 
             Host.ClearRecords();
+            Func<int> Ends = () => { lock (Host.ServerMessages) return Host.ServerMessages.Count(m => m.Contains("[FOR_ALL][]SetVariable#RunPath货架Ended:Yes")); };
+            int Before = Ends();
             Host.Click("button_TestPath");
-            Host.WaitServerMessage("[FOR_ALL][]SetVariable#RunPath货架Ended:Yes");
+            FormHost.WaitFor(() => Ends() > Before);
             FormHost.WaitFor(() => Host.Records(14, 100, 10, 0).Any(r => FormHost.At(r, 0) == 300));
             Assert.Equal(new float[] { 0, 100, 200, 300 }, Host.Records(14, 100, 10, 0).Select(r => FormHost.At(r, 0)).Distinct());
             FormHost.WaitFor(() => Host.Text("button_TestPath") == "测试轨迹");
 
             Host.Do(() => Host.Get<CheckBox>("checkBox_Reverse").Checked = true);
             Host.ClearRecords();
-            Func<int> Ends = () => { lock (Host.ServerMessages) return Host.ServerMessages.Count(m => m.Contains("RunPath货架Ended:Yes")); };
-            int Before = Ends();
+            Before = Ends();
             Host.Click("button_TestPath");
             FormHost.WaitFor(() => Ends() > Before);
             FormHost.WaitFor(() => Host.Records(14, 100, 10, 0).Any(r => FormHost.At(r, 0) == 0));
