@@ -91,7 +91,7 @@ namespace FenreNo.Tests
             });
             try
             {
-                for (int i = 0; i < 3; i++) Host.MouseClick("button_StepMoveV2");
+                Host.Do(() => { for (int i = 0; i < 3; i++) Host.MouseClick("button_StepMoveV2"); });
                 FormHost.WaitFor(() => Host.Get<TeleRobotTarget>("SmartMovingTarget") != null);
                 Host.SendToClient(Collision(1, 300, 1, 9, 5700, 1001, 7));
                 FormHost.WaitFor(() => Host.Get<TeleRobotTarget>("SmartMovingTarget") == null, 3000);
