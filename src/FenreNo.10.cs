@@ -22,10 +22,13 @@ namespace FenreNo
         private void textBox_MovingSpeed_Validated(object sender, EventArgs e)
         {
             TeleRobotTarget trt = CurrentTarget;
-            // Double.Parse uses the current culture and throws on empty or non-numeric text; the
+            // Double.TryParse uses the current culture and ignores empty or non-numeric text; the
             // step-move boxes below parse with the invariant culture instead, so the two groups
             // may accept different decimal separators.
-            trt.MovingPath.ReCalTimeBySpeed(Double.Parse(textBox_MovingSpeed.Text));
+            double speed;
+            if (!Double.TryParse(textBox_MovingSpeed.Text, out speed))
+                return;
+            trt.MovingPath.ReCalTimeBySpeed(speed);
             // The time box's Validated handler is detached while its text is rewritten from the
             // path and reattached straight after. Keep every -= paired with its +=, or later edits
             // to that box will run the handler twice or not at all.
@@ -42,7 +45,10 @@ namespace FenreNo
 
             // This is the reverse of the speed handler: a typed duration sets the speed, and only
             // the speed box is rewritten.
-            trt.MovingPath.ReCalSpeedByTime(Double.Parse(textBox_EstimatedTime.Text));
+            double time;
+            if (!Double.TryParse(textBox_EstimatedTime.Text, out time))
+                return;
+            trt.MovingPath.ReCalSpeedByTime(time);
             // The speed box's handler is detached around the write and reattached in the same
             // order, as in the speed handler.
             textBox_MovingSpeed.Validated -= textBox_MovingSpeed_Validated;
@@ -72,7 +78,13 @@ namespace FenreNo
             }
             // textBox_MaxDis sets the largest allowed distance between neighbouring points. A
             // failed selection only shows a message; the point list is still refreshed below.
-            if (!CurrentTarget.MovingPath.AutoPath.SelectMidPointsFromCandidatePoints(Double.Parse(textBox_MaxDis.Text)))
+            double maxDis;
+            if (!Double.TryParse(textBox_MaxDis.Text, out maxDis))
+            {
+                DisplayMsg("请输入有效的相邻点最大距离。");
+                return;
+            }
+            if (!CurrentTarget.MovingPath.AutoPath.SelectMidPointsFromCandidatePoints(maxDis))
             {
                 DisplayMsg("未能选出合适的中间点，请尝试增加可选点或调整相邻点最大距离设置");
             }
@@ -171,7 +183,7 @@ namespace FenreNo
                         textBox_MovingSpeed.Validated -= textBox_MovingSpeed_Validated;
                         textBox_EstimatedTime.Validated -= textBox_EstimatedTime_Validated;
                         // The boxes are blanked while their handlers are detached; an empty box
-                        // would throw in Double.Parse if its handler ran.
+                        // would be ignored by its handler if it ran.
                         textBox_MovingSpeed.Text = "";
                         textBox_EstimatedTime.Text = "";
                         textBox_MovingSpeed.Validated += textBox_MovingSpeed_Validated;

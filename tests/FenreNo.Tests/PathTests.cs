@@ -126,6 +126,10 @@ namespace FenreNo.Tests
             Host.Do(() => Host.Get<TextBox>("textBox_EstimatedTime").Text = "1.25");
             Host.Raise("textBox_EstimatedTime", "OnValidated", EventArgs.Empty);
             Assert.Equal(242, double.Parse(Host.Text("textBox_MovingSpeed")), 3);
+            // A cleared box leaves the path's timing as it was.
+            Host.Do(() => Host.Get<TextBox>("textBox_MovingSpeed").Text = "");
+            Host.Raise("textBox_MovingSpeed", "OnValidated", EventArgs.Empty);
+            Assert.Equal(1.25, Target.MovingPath.TotalTime, 3);
 
             string PathFile = Path.Combine(Host.WorkDir, "Path.txt");
             Host.Do(() => Host.Get<TextBox>("textBox_PathFile").Text = PathFile);
