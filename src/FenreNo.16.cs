@@ -233,7 +233,8 @@ namespace FenreNo
         private void textBox_ReplayTimeInterval_Validated(object sender, EventArgs e)
         {
             // 建议时间间隔
-            if (Convert.ToSingle(textBox_ReplayTimeInterval.Text) * 1000 <= timer_PerformMovement.Interval)
+            float replayInterval;
+            if (!float.TryParse(textBox_ReplayTimeInterval.Text, out replayInterval) || replayInterval * 1000 <= timer_PerformMovement.Interval)
             {
                 DisplayMsg("时间间隔不能小于" 
                     + ((float)timer_PerformMovement.Interval/1000).ToString("0.###")
