@@ -19,7 +19,7 @@ namespace FenreNo
                 for (int j = 0; j < ColumnNum; j++)
                 {
                     Result[i, j] = 0;
-                    for (int k = 0; k < ColumnNum; k++)
+                    for (int k = 0; k < Left.GetLength(1); k++)
                     {
                         Result[i, j] += Left[i, k] * Right[k, j];
                     }
