@@ -101,7 +101,7 @@ namespace FenreNo
                         // Text before the first ':' is the zone name; everything after it holds
                         // the shape fields.
                         string curname = kl.Substring(0, kl.IndexOf(":"));
-                        kl = kl.Substring(kl.IndexOf(":") + ":".Length);
+                        kl = kl.Substring(kl.IndexOf(":") + ":".Length).TrimStart(',');
                         strs = kl.Split(';');
                         // A shape keyword other than Cylinder, Cube or Cubic is silently ignored
                         // without a message.

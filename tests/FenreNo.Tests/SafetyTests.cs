@@ -214,7 +214,7 @@ namespace FenreNo.Tests
         public void ZonesMeetSegmentsThatEnterThemAndNotTheirExtensions()
         {
             string FileName = Path.Combine(Host.WorkDir, "Zones.txt");
-            File.WriteAllLines(FileName, new[] { "柱:Cylinder;0,0,0;0,0,1;10;20", "盒:Cube;0,0,0;10,0,0;0,10,0;10" });
+            File.WriteAllLines(FileName, new[] { "柱:Cylinder;0,0,0;0,0,1;10;20", "盒:Cube;0,0,0;10,0,0;0,10,0;10", "远柱: Cylinder;100,0,0;0,0,1;10;20" });
             TeleRobotSafetyConstrains Zones = new TeleRobotSafetyConstrains(FileName);
             Cylinder3D Cylinder = Zones.CylinderConstrains[0].Cylinder;
             Cube3D Cube = Zones.CubeConstrains[0].Cube;
@@ -227,7 +227,7 @@ namespace FenreNo.Tests
             Assert.True(InCylinder(Segment("0,0,-5", "0,0,5")));       // in through the base
             Assert.False(InCylinder(Segment("20,0,5", "20,0,15")));    // beside it
             Assert.False(InCylinder(Segment("0,0,30", "0,0,40")));     // on its axis, above it
-            Assert.Equal("柱", Zones.CylinderConstrains[0].Name);
+            Assert.Equal(new[] { "柱", "远柱" }, Zones.CylinderConstrains.Select(z => z.Name));
 
             Assert.True(InCube(Segment("5,5,5", "6,6,6")));            // inside
             Assert.True(InCube(Segment("-5,5,5", "15,5,5")));          // through it
