@@ -15,6 +15,7 @@ namespace FenreNo
     {
         public List<TeleRobotArmClass> ArmList = new List<TeleRobotArmClass>();
         public Dictionary<string, short> NameIDs = new Dictionary<string, short>();
+        private Dictionary<short, string> ArmIDNames = new Dictionary<short, string>();
         public string ArmFileName = "Arms.txt";
 
         /// <summary>
@@ -120,6 +121,8 @@ namespace FenreNo
                         // Read的时候，读出的arm就用索引就用顺序索引了
                         if (!NameIDs.ContainsKey(name))
                             NameIDs.Add(name, id);
+                        if (!ArmIDNames.ContainsKey(id))
+                            ArmIDNames.Add(id, name);
 
                         // 关节角度
                         tempArm.Arm.Angle_1 = float.Parse(StrArrayData[Array.IndexOf(StrArrayTitle, "关节1角度")]);
@@ -193,10 +196,11 @@ namespace FenreNo
 
                     for (int i = 0; i < ArmList.Count; i++)
                     {
-                        // The name is looked up in reverse by id. An id with no entry in NameIDs
-                        // writes an empty name, and two names with the same id write the first one
-                        // found.
-                        tartgetWriter.WriteLine(NameIDs.FirstOrDefault(x => x.Value == ArmList[i].Arm.ArmID).Key + "\t" +
+                        // The name is looked up in reverse by id in NameIDs, and two names with the
+                        // same id write the first one found. An id that NameIDs lost to an earlier arm
+                        // of the same name writes the first name read for that id.
+                        tartgetWriter.WriteLine((NameIDs.FirstOrDefault(x => x.Value == ArmList[i].Arm.ArmID).Key
+                            ?? ArmIDNames[ArmList[i].Arm.ArmID]) + "\t" +
                             ArmList[i].Arm.ArmID + "\t" +
                             ArmList[i].Arm.Angle_1.ToString("0.##") + "," +
                             ArmList[i].Arm.Angle_2.ToString("0.##") + "," +
