@@ -22,6 +22,7 @@ namespace FenreNo
         /// by ID, so two names sharing one ID both come out as whichever was added first.
         /// </summary>
         public Dictionary<string, short> NameIDs = new Dictionary<string, short>();
+        private Dictionary<short, string> CameraIDNames = new Dictionary<short, string>();
         public Dictionary<short, string> BaseIDNames = new Dictionary<short, string>();
         public List<TeleRobotPosOrientClass> BaseCSs = new List<TeleRobotPosOrientClass>();
         public string CameraFileName = "Cameras.txt";
@@ -118,6 +119,10 @@ namespace FenreNo
                             {
                                 NameIDs.Add(curname, char_curcamID);
                             }
+                            if (!CameraIDNames.ContainsKey(char_curcamID))
+                            {
+                                CameraIDNames.Add(char_curcamID, curname);
+                            }
                             curcam.Camera.PosOrient6.Pos_X = float.Parse(strs[Array.IndexOf(names, "X")]);
                             curcam.Camera.PosOrient6.Pos_Y = float.Parse(strs[Array.IndexOf(names, "Y")]);
                             curcam.Camera.PosOrient6.Pos_Z = float.Parse(strs[Array.IndexOf(names, "Z")]);
@@ -193,7 +198,8 @@ namespace FenreNo
                     {
                         // Values are rounded to two decimals ("0.##"), so 1.234 is written as 1.23
                         // and a save/load cycle loses precision.
-                        sw.WriteLine(NameIDs.FirstOrDefault(x => x.Value == CameraList[i].Camera.CameraID).Key
+                        sw.WriteLine((NameIDs.FirstOrDefault(x => x.Value == CameraList[i].Camera.CameraID).Key
+                            ?? CameraIDNames.FirstOrDefault(x => x.Key == CameraList[i].Camera.CameraID).Value)
                             + "\t" + CameraList[i].Camera.CameraID
                             + "\t" + CameraList[i].Camera.PosOrient6.Pos_X.ToString("0.##") + "," + CameraList[i].Camera.PosOrient6.Pos_Y.ToString("0.##") + "," + CameraList[i].Camera.PosOrient6.Pos_Z.ToString("0.##")
                             + "," + CameraList[i].Camera.PosOrient6.Orient_Rz.ToString("0.##") + "," + CameraList[i].Camera.PosOrient6.Orient_Ry.ToString("0.##") + "," + CameraList[i].Camera.PosOrient6.Orient_Rx.ToString("0.##")

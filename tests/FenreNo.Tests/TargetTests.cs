@@ -185,6 +185,18 @@ namespace FenreNo.Tests
         }
 
         [Fact]
+        public void ArmsAndCamerasSharingANameAreSavedEachWithItsName()
+        {
+            string Arms = Path.Combine(Host.WorkDir, "TwinArms.txt"), Cameras = Path.Combine(Host.WorkDir, "TwinCameras.txt");
+            File.WriteAllLines(Arms, new[] { File.ReadAllLines(Path.Combine(Host.WorkDir, "Arms.txt"))[0], "臂\t1\t0,30,-60,0,30,0,0\t60\t60\t0,0,0,0,0,0", "臂\t2\t0,30,-60,0,30,0,0\t60\t60\t0,0,0,0,0,0" });
+            File.WriteAllLines(Cameras, new[] { File.ReadAllLines(Path.Combine(Host.WorkDir, "Cameras.txt"))[0], "相机\t1\t0,0,0,0,0,0\t60\t场景\t-1\t0,0,0,0,0,0", "相机\t2\t0,0,0,0,0,0\t60\t场景\t-1\t0,0,0,0,0,0" });
+            Assert.True(new TeleRobotArmList(Arms).SaveArmList(Arms + ".saved"));
+            Assert.True(new TeleRobotCameraList(Cameras).SaveCameraList(Cameras + ".saved"));
+            Assert.Equal(new[] { "臂", "臂" }, File.ReadAllLines(Arms + ".saved").Skip(1).Select(l => l.Split('\t')[0]));
+            Assert.Equal(new[] { "相机", "相机" }, File.ReadAllLines(Cameras + ".saved").Skip(1).Select(l => l.Split('\t')[0]));
+        }
+
+        [Fact]
         public void AnArmBaseReadFromTheListMovesItsComputedPose()
         {
             string FileName = Path.Combine(Host.WorkDir, "ArmsAtOrigin.txt");
