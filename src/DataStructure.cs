@@ -367,6 +367,7 @@ namespace FenreNo
     {
         public List<TeleRobotObjectClass> ObjectList = new List<TeleRobotObjectClass>();
         public Dictionary<string, short> NameIDs = new Dictionary<string, short>();
+        private Dictionary<short, string> ObjectIDNames = new Dictionary<short, string>();
         public string ObjectFileName="Objects.txt";
         
         public TeleRobotObjectList()
@@ -448,6 +449,10 @@ namespace FenreNo
                         {
                             NameIDs.Add(ObjectName, ObjectID);
                         }
+                        if (ObjectIDNames.ContainsKey(ObjectID) == false)
+                        {
+                            ObjectIDNames.Add(ObjectID, ObjectName);
+                        }
 
                         // float.Parse and the "0.##" output both use the current culture.
                         TempTeleRobotObject.Object.PosOrient6.Pos_X = float.Parse(s1[Array.IndexOf(s0, "X")]);
@@ -502,10 +507,11 @@ namespace FenreNo
                     ts.WriteLine("名称\t编号\tX,Y,Z,Rz,Ry,Rx");
                     for (int i = 0; i < ObjectList.Count; i++)
                     {
-                        // The name is found by reverse lookup of the ID in NameIDs. An ID with no
-                        // name entry writes an empty name. "0.##" keeps at most two decimals, so
+                        // The name is found by reverse lookup of the ID in NameIDs, or else is the
+                        // first name read for the ID. "0.##" keeps at most two decimals, so
                         // 12.3456 becomes "12.35".
-                        ts.WriteLine(NameIDs.FirstOrDefault(x => x.Value == ObjectList[i].Object.ObjectID).Key + "\t"               
+                        ts.WriteLine((NameIDs.FirstOrDefault(x => x.Value == ObjectList[i].Object.ObjectID).Key
+                            ?? ObjectIDNames.FirstOrDefault(x => x.Key == ObjectList[i].Object.ObjectID).Value) + "\t"               
                             + ObjectList[i].Object.ObjectID + "\t"                                                            
                             + ObjectList[i].Object.PosOrient6.Pos_X.ToString("0.##") + "," + ObjectList[i].Object.PosOrient6.Pos_Y.ToString("0.##") + "," + ObjectList[i].Object.PosOrient6.Pos_Z.ToString("0.##") + ","
                             + ObjectList[i].Object.PosOrient6.Orient_Rz.ToString("0.##") + "," + ObjectList[i].Object.PosOrient6.Orient_Ry.ToString("0.##") + "," + ObjectList[i].Object.PosOrient6.Orient_Rx.ToString("0.##"));
@@ -547,6 +553,7 @@ namespace FenreNo
     {
         public List<TeleRobotHTYClass> HTYList = new List<TeleRobotHTYClass>();
         public Dictionary<string, short> NameIDs = new Dictionary<string, short>();
+        private Dictionary<short, string> HTYIDNames = new Dictionary<short, string>();
         public string HTYFileName="HTYs.txt";
         
         public TeleRobotHTYList()
@@ -622,6 +629,10 @@ namespace FenreNo
                           {
                               NameIDs.Add(ObjectName, ObjectID);
                           }
+                          if (HTYIDNames.ContainsKey(ObjectID) == false)
+                          {
+                              HTYIDNames.Add(ObjectID, ObjectName);
+                          }
 
                         TempTeleRobotHTY.HTY.PosOrient6.Pos_X = float.Parse(s1[Array.IndexOf(s0, "X")]);
                         TempTeleRobotHTY.HTY.PosOrient6.Pos_Y = float.Parse(s1[Array.IndexOf(s0, "Y")]);
@@ -673,7 +684,8 @@ namespace FenreNo
                     ts.WriteLine("名称\t编号\tX,Y,Z,Rz,Ry,Rx");
                     for (int i = 0; i < HTYList.Count; i++)
                     {
-                        ts.WriteLine(NameIDs.FirstOrDefault(x => x.Value == HTYList[i].HTY.HTY_ID).Key + "\t"
+                        ts.WriteLine((NameIDs.FirstOrDefault(x => x.Value == HTYList[i].HTY.HTY_ID).Key
+                            ?? HTYIDNames.FirstOrDefault(x => x.Key == HTYList[i].HTY.HTY_ID).Value) + "\t"
                              + HTYList[i].HTY.HTY_ID + "\t"                        
                             + HTYList[i].HTY.PosOrient6.Pos_X.ToString("0.##") + "," + HTYList[i].HTY.PosOrient6.Pos_Y.ToString("0.##") + "," + HTYList[i].HTY.PosOrient6.Pos_Z.ToString("0.##") + ","
                             + HTYList[i].HTY.PosOrient6.Orient_Rz.ToString("0.##") + "," + HTYList[i].HTY.PosOrient6.Orient_Ry.ToString("0.##") + "," + HTYList[i].HTY.PosOrient6.Orient_Rx.ToString("0.##"));
