@@ -287,22 +287,22 @@ namespace FenreNo
             // The map is cleared together with the rows, because both are rebuilt in step from the
             // loop index i.
             FilteredIndex.Clear();
+            float Bound;
             for (int i = 0; i < _Points.Points.Count; i++)
             {
-                // An empty bound box means that side of the range is open. float.Parse uses the
-                // current culture and throws on text it cannot read, unlike the TryParse calls in
-                // the step buttons.
-                if (checkBox_FilterX.Checked && !String.IsNullOrEmpty(textBox_X1.Text) && _Points.Points[i].Pos_X < float.Parse(textBox_X1.Text))
+                // An empty bound box, or one whose text float.TryParse (current culture) cannot
+                // read, means that side of the range is open.
+                if (checkBox_FilterX.Checked && float.TryParse(textBox_X1.Text, out Bound) && _Points.Points[i].Pos_X < Bound)
                     continue;
-                if (checkBox_FilterX.Checked && !String.IsNullOrEmpty(textBox_X2.Text) && _Points.Points[i].Pos_X > float.Parse(textBox_X2.Text))
+                if (checkBox_FilterX.Checked && float.TryParse(textBox_X2.Text, out Bound) && _Points.Points[i].Pos_X > Bound)
                     continue;
                 // The azimuth is the angle in the Y–Z plane, measured in degrees from +Y towards
                 // +Z. For example, Y = 1 and Z = 1 give 45, and Y = 0 and Z = 1 give 90. The
                 // result lies in -180..180, and the theta bounds are compared against that range.
                 double azimuth = Math.Atan2(_Points.Points[i].Pos_Z, _Points.Points[i].Pos_Y) * Const.Rad2Degree;
-                if (checkBox_FilterTheta.Checked && !String.IsNullOrEmpty(textBox_Theta1.Text) && azimuth < float.Parse(textBox_Theta1.Text))
+                if (checkBox_FilterTheta.Checked && float.TryParse(textBox_Theta1.Text, out Bound) && azimuth < Bound)
                     continue;
-                if (checkBox_FilterTheta.Checked && !String.IsNullOrEmpty(textBox_Theta2.Text) && azimuth > float.Parse(textBox_Theta2.Text))
+                if (checkBox_FilterTheta.Checked && float.TryParse(textBox_Theta2.Text, out Bound) && azimuth > Bound)
                     continue;
                 string strPosOrient = "";
                 // An arm in angle mode lists its seven joint angles plus TH_Pitch and TH_Yaw.
