@@ -1283,7 +1283,7 @@ namespace FenreNo
                     TeleRobotSettings.IfUpdateClosenessForAll = false;
             }           
 
-            // A partner's track bar broadcast (FenreNo.16.cs) is applied here; setting Value
+            // A partner's track bar broadcast (FenreNo.PanelsReplayLocksAndSmartMove.cs) is applied here; setting Value
             // raises no Scroll, so nothing is sent back.
             float Ratio;
             if (ActionCommand == "SetVariable" && Pairs.ContainsKey("ControlRatioTranslation") && float.TryParse(Pairs["ControlRatioTranslation"], out Ratio))

@@ -221,7 +221,7 @@ namespace FenreNo
                 {
                     bool allReached = false;
                     // With no axis selected the full 3D distance to the node is used, as for
-                    // Monitoring (FenreNo.12.cs).
+                    // Monitoring (FenreNo.PoseButtonsAndMovement.cs).
                     if (!Target.IfStopByX && !Target.IfStopByY && !Target.IfStopByZ)
                     {
                         if (!Target.MovingPath.IfOptional)
