@@ -12,7 +12,7 @@ namespace FenreNo
         /// <summary>
         /// Null until a caller assigns it, so any caller must check before invoking.
         /// </summary>
-        public static EnternalWriteLogDel EnternalWriteLog = null;
+        public static EnternalWriteLogDel ExternalWriteLog = null;
 
         /// <summary>
         /// One shared instance for every caller of this static class.

@@ -472,8 +472,8 @@ namespace FenreNo
 
                 string s00 = "Error encounted when reading object declaration file " + FileName + ", Line " + i.ToString() + ": " + e.Message;
                 System.Windows.Forms.MessageBox.Show(s00, "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
-                if (CommonFun.EnternalWriteLog != null)
-                    CommonFun.EnternalWriteLog(s00);
+                if (CommonFun.ExternalWriteLog != null)
+                    CommonFun.ExternalWriteLog(s00);
                 return false;
             }
             return true;
@@ -525,8 +525,8 @@ namespace FenreNo
             {
                 string s = "Error encounted when saving file " + FileName + ": " + e.Message;
                 System.Windows.Forms.MessageBox.Show(s, "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
-                if (CommonFun.EnternalWriteLog != null)
-                    CommonFun.EnternalWriteLog(s);
+                if (CommonFun.ExternalWriteLog != null)
+                    CommonFun.ExternalWriteLog(s);
                 return false;
             }
 
@@ -650,8 +650,8 @@ namespace FenreNo
             {
                 string s00 = "Can not open astronault declaration file " + FileName + ", Line " + i.ToString() + ": " + e.Message;
                 System.Windows.Forms.MessageBox.Show(s00, "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
-                if (CommonFun.EnternalWriteLog != null)
-                    CommonFun.EnternalWriteLog(s00);
+                if (CommonFun.ExternalWriteLog != null)
+                    CommonFun.ExternalWriteLog(s00);
                 return false;
             }
             return true;
@@ -699,8 +699,8 @@ namespace FenreNo
             {
                 string s = "Error encounted when saving file " + FileName + ": " + e.Message;
                 System.Windows.Forms.MessageBox.Show(s, "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
-                if (CommonFun.EnternalWriteLog != null)
-                    CommonFun.EnternalWriteLog(s);
+                if (CommonFun.ExternalWriteLog != null)
+                    CommonFun.ExternalWriteLog(s);
                 return false;
             }
 

@@ -1042,7 +1042,7 @@ namespace FenreNo
             this.button_EndRotatePitchDown.UseVisualStyleBackColor = true;
             this.button_EndRotatePitchDown.Click += new System.EventHandler(this.button_EndRotatePitchDown_Click);
             this.button_EndRotatePitchDown.MouseDown += new System.Windows.Forms.MouseEventHandler(this.button_EndRotatePitchDown_MouseDown);
-            this.button_EndRotatePitchDown.MouseUp += new System.Windows.Forms.MouseEventHandler(this.button_EndRotateePitchDown_MouseUp);
+            this.button_EndRotatePitchDown.MouseUp += new System.Windows.Forms.MouseEventHandler(this.button_EndRotatePitchDown_MouseUp);
             // 
             // button_EndMoveStepBackward
             // 
@@ -1060,8 +1060,8 @@ namespace FenreNo
             this.toolTip1.SetToolTip(this.button_EndMoveStepBackward, "向后，按住可连动");
             this.button_EndMoveStepBackward.UseVisualStyleBackColor = true;
             this.button_EndMoveStepBackward.Click += new System.EventHandler(this.button_EndMoveStepBackward_Click);
-            this.button_EndMoveStepBackward.MouseDown += new System.Windows.Forms.MouseEventHandler(this.button_EndMoveStepBackword_MouseDown);
-            this.button_EndMoveStepBackward.MouseUp += new System.Windows.Forms.MouseEventHandler(this.button_EndMoveStepBackword_MouseUp);
+            this.button_EndMoveStepBackward.MouseDown += new System.Windows.Forms.MouseEventHandler(this.button_EndMoveStepBackward_MouseDown);
+            this.button_EndMoveStepBackward.MouseUp += new System.Windows.Forms.MouseEventHandler(this.button_EndMoveStepBackward_MouseUp);
             // 
             // button_EndMoveStepForward
             // 

@@ -459,7 +459,7 @@ namespace FenreNo
             this.button_SetParticipant.TabIndex = 8;
             this.button_SetParticipant.Text = "参试者身份切换";
             this.button_SetParticipant.UseVisualStyleBackColor = true;
-            this.button_SetParticipant.Click += new System.EventHandler(this.buttonbutton_SetParticipant_Click);
+            this.button_SetParticipant.Click += new System.EventHandler(this.button_SetParticipant_Click);
             // 
             // groupBox_Replay
             // 

@@ -533,7 +533,7 @@ namespace FenreNo
             this.timer_EndMove.Enabled = false;
         }
 
-        private void button_EndMoveStepBackword_MouseDown(object sender, MouseEventArgs e)
+        private void button_EndMoveStepBackward_MouseDown(object sender, MouseEventArgs e)
         {
             if (!float.TryParse(textBox_StepDeltaDis.Text, NumberStyles.Float, NumberFormatInfo.InvariantInfo, out CurrentEndMoveDelta))
             {
@@ -545,7 +545,7 @@ namespace FenreNo
             this.timer_EndMove.Enabled = true;
         }
 
-        private void button_EndMoveStepBackword_MouseUp(object sender, MouseEventArgs e)
+        private void button_EndMoveStepBackward_MouseUp(object sender, MouseEventArgs e)
         {
             this.timer_EndMove.Enabled = false;
         }
@@ -579,7 +579,7 @@ namespace FenreNo
             this.timer_EndMove.Enabled = true;
         }
 
-        private void button_EndRotateePitchDown_MouseUp(object sender, MouseEventArgs e)
+        private void button_EndRotatePitchDown_MouseUp(object sender, MouseEventArgs e)
         {
             this.timer_EndMove.Enabled = false;
         }

@@ -114,7 +114,7 @@ namespace FenreNo
             // The static instance and log hook are assigned before the network starts, so
             // callbacks that arrive right after Start can already reach this form.
             sFenreNo = this;
-            CommonFun.EnternalWriteLog = WriteLog;
+            CommonFun.ExternalWriteLog = WriteLog;
             GlobalVariables["StopAll"] = "No";
 
             #region Network

@@ -70,7 +70,7 @@ namespace FenreNo
             TargetHTY5.IfDataUpdated = true;
             IfDataNotUpdated = true;
         }
-        private void buttonbutton_SetParticipant_Click(Object sender, System.EventArgs e)
+        private void button_SetParticipant_Click(Object sender, System.EventArgs e)
         {
             // The flag is toggled, not set, so each click or double-click flips the layout between
             // its two modes. The layout must be recomputed right after.

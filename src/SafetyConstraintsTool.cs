@@ -92,9 +92,9 @@ namespace FenreNo
                         {
                             string info = "Format error found in SafetyConstraints File - column mark is absent: " + FileName + ", Line " + i.ToString();
                             MessageBox.Show(info, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            if (CommonFun.EnternalWriteLog != null)
+                            if (CommonFun.ExternalWriteLog != null)
                             {
-                                CommonFun.EnternalWriteLog(info);
+                                CommonFun.ExternalWriteLog(info);
                             }
                             continue;
                         }
@@ -113,9 +113,9 @@ namespace FenreNo
                             {
                                 string info = "Format error found in SafetyConstraints File - incomplete Cylinder definition: " + FileName + ", Line " + i.ToString();
                                 MessageBox.Show(info, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                if (CommonFun.EnternalWriteLog != null)
+                                if (CommonFun.ExternalWriteLog != null)
                                 {
-                                    CommonFun.EnternalWriteLog(info);
+                                    CommonFun.ExternalWriteLog(info);
                                 }
                                 continue;
                             }
@@ -134,9 +134,9 @@ namespace FenreNo
                             {
                                 string info = "Format error found in SafetyConstraints File - incomplete Cube definition: " + FileName + ", Line " + i.ToString();
                                 MessageBox.Show(info, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                                if (CommonFun.EnternalWriteLog != null)
+                                if (CommonFun.ExternalWriteLog != null)
                                 {
-                                    CommonFun.EnternalWriteLog(info);
+                                    CommonFun.ExternalWriteLog(info);
                                 }
                                 continue;
                             }
@@ -160,9 +160,9 @@ namespace FenreNo
                 string info;
                 info = "Error encounted when reading robot arm SafetyConstraints file " + FileName + ", Line " + i.ToString() + ": " + e.Message;
                 MessageBox.Show(info, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                if (CommonFun.EnternalWriteLog != null)
+                if (CommonFun.ExternalWriteLog != null)
                 {
-                    CommonFun.EnternalWriteLog(info);
+                    CommonFun.ExternalWriteLog(info);
                 }
                 return false;
             }

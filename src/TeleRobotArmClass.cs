@@ -1412,9 +1412,9 @@ namespace FenreNo
             if (!IfUseArmCal || IfLocked || !IfSucc)
             {
                 // write log
-                if (CommonFun.EnternalWriteLog != null)
+                if (CommonFun.ExternalWriteLog != null)
                 {
-                    CommonFun.EnternalWriteLog("Searching algorithm is used for reverse calculaiton");
+                    CommonFun.ExternalWriteLog("Searching algorithm is used for reverse calculaiton");
                 }
                 // The search gets a 10-degree orientation tolerance. It stays in the field after
                 // this call returns.

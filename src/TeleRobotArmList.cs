@@ -161,8 +161,8 @@ namespace FenreNo
             {
                 string erInfo = "Error encounted when reading robot arm declaration file " + FileName + ", Line " + I + ": " + e.Message;
                 MessageBox.Show(erInfo, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                if (CommonFun.EnternalWriteLog != null)
-                    CommonFun.EnternalWriteLog(erInfo);
+                if (CommonFun.ExternalWriteLog != null)
+                    CommonFun.ExternalWriteLog(erInfo);
                 return false;
             }
 
@@ -188,18 +188,18 @@ namespace FenreNo
 
             try
             {
-                using (StreamWriter tartgetWriter = new StreamWriter(FileName, false, Encoding.UTF8))
+                using (StreamWriter targetWriter = new StreamWriter(FileName, false, Encoding.UTF8))
                 {
                     // The header mixes tabs and commas. The reader treats both as separators, so
                     // the saved file reads back.
-                    tartgetWriter.WriteLine("名称\t编号\t关节1角度,关节2角度,关节3角度,关节4角度,关节5角度,关节6角度,关节7角度\t云台俯仰角\t云台偏航角\t基座X,基座Y,基座Z,基座Rz,基座Ry,基座Rx");
+                    targetWriter.WriteLine("名称\t编号\t关节1角度,关节2角度,关节3角度,关节4角度,关节5角度,关节6角度,关节7角度\t云台俯仰角\t云台偏航角\t基座X,基座Y,基座Z,基座Rz,基座Ry,基座Rx");
 
                     for (int i = 0; i < ArmList.Count; i++)
                     {
                         // The name is looked up in reverse by id in NameIDs, and two names with the
                         // same id write the first one found. An id that NameIDs lost to an earlier arm
                         // of the same name writes the first name read for that id.
-                        tartgetWriter.WriteLine((NameIDs.FirstOrDefault(x => x.Value == ArmList[i].Arm.ArmID).Key
+                        targetWriter.WriteLine((NameIDs.FirstOrDefault(x => x.Value == ArmList[i].Arm.ArmID).Key
                             ?? ArmIDNames[ArmList[i].Arm.ArmID]) + "\t" +
                             ArmList[i].Arm.ArmID + "\t" +
                             ArmList[i].Arm.Angle_1.ToString("0.##") + "," +
@@ -225,8 +225,8 @@ namespace FenreNo
             {
                 string erInfo = "Error encounted when saving file " + FileName + ": " + e.Message;
                 MessageBox.Show(erInfo, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                if (CommonFun.EnternalWriteLog != null)
-                    CommonFun.EnternalWriteLog(erInfo);
+                if (CommonFun.ExternalWriteLog != null)
+                    CommonFun.ExternalWriteLog(erInfo);
 
                 return false;
             }

@@ -100,9 +100,9 @@ namespace FenreNo
             {
                 string strTemp = "Error encounted when reading load declaration file " + FileName + ", Line " + CurrentLine.ToString() + ": " + e.Message;
                 System.Windows.Forms.MessageBox.Show(strTemp, "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
-                if (CommonFun.EnternalWriteLog != null)
+                if (CommonFun.ExternalWriteLog != null)
                 {
-                    CommonFun.EnternalWriteLog(strTemp);
+                    CommonFun.ExternalWriteLog(strTemp);
                 }
                 return false;
             }

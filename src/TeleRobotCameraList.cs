@@ -113,15 +113,15 @@ namespace FenreNo
                             string curname = strs[Array.IndexOf(names, "名称")];
                             // Parsing uses the current culture, so a decimal comma locale would
                             // misread "1.5".
-                            short char_curcamID = Int16.Parse(strs[Array.IndexOf(names, "编号")]);
-                            curcam.Camera.CameraID = char_curcamID;
+                            short curcamID = Int16.Parse(strs[Array.IndexOf(names, "编号")]);
+                            curcam.Camera.CameraID = curcamID;
                             if (!NameIDs.ContainsKey(curname))
                             {
-                                NameIDs.Add(curname, char_curcamID);
+                                NameIDs.Add(curname, curcamID);
                             }
-                            if (!CameraIDNames.ContainsKey(char_curcamID))
+                            if (!CameraIDNames.ContainsKey(curcamID))
                             {
-                                CameraIDNames.Add(char_curcamID, curname);
+                                CameraIDNames.Add(curcamID, curname);
                             }
                             curcam.Camera.PosOrient6.Pos_X = float.Parse(strs[Array.IndexOf(names, "X")]);
                             curcam.Camera.PosOrient6.Pos_Y = float.Parse(strs[Array.IndexOf(names, "Y")]);
@@ -158,9 +158,9 @@ namespace FenreNo
                 string info;
                 info = "Error encounted when reading camera declaration file " + FileName + ", Line " + i.ToString() + ": " + e.Message;
                 MessageBox.Show(info, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                if (CommonFun.EnternalWriteLog != null)
+                if (CommonFun.ExternalWriteLog != null)
                 {
-                    CommonFun.EnternalWriteLog(info);
+                    CommonFun.ExternalWriteLog(info);
                 }
                 return false;
             }
@@ -217,9 +217,9 @@ namespace FenreNo
                 string words;
                 words = "Error encounted when saving file " + FileName + ": " + e.Message;
                 MessageBox.Show(words, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                if (CommonFun.EnternalWriteLog != null)
+                if (CommonFun.ExternalWriteLog != null)
                 {
-                    CommonFun.EnternalWriteLog(words);
+                    CommonFun.ExternalWriteLog(words);
                 }
                 return false;
             }

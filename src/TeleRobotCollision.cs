@@ -110,9 +110,9 @@ namespace FenreNo
                 string strTemp = "Error encounted when reading object declaration file " + FileName + ", Line " + CurrentLine.ToString() + ": " + e.Message;
                 System.Windows.Forms.MessageBox.Show(strTemp, "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 // The log hook is optional, so it is only called when set.
-                if (CommonFun.EnternalWriteLog != null)
+                if (CommonFun.ExternalWriteLog != null)
                 {
-                    CommonFun.EnternalWriteLog(strTemp);
+                    CommonFun.ExternalWriteLog(strTemp);
                 }
                 return false;
             }

@@ -246,9 +246,9 @@ namespace FenreNo
                 string msg = "Error encounted when reading path file " + FileName + ", Line "+n.ToString() +": " + ex.Message;
                 MessageBox.Show(msg, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                if (CommonFun.EnternalWriteLog != null)
+                if (CommonFun.ExternalWriteLog != null)
                 {
-                    CommonFun.EnternalWriteLog(msg);
+                    CommonFun.ExternalWriteLog(msg);
                 }
                 
                 return false;
@@ -333,9 +333,9 @@ namespace FenreNo
 
                 MessageBox.Show(msg, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                if (CommonFun.EnternalWriteLog != null)
+                if (CommonFun.ExternalWriteLog != null)
                 {
-                    CommonFun.EnternalWriteLog(msg);
+                    CommonFun.ExternalWriteLog(msg);
                 }
 
                 return false;

@@ -149,7 +149,7 @@ namespace FenreNo
                 // so it matches the line number shown in an editor.
                 string MessageInfo = "Error encounted when reading point data file " + FileName + ", Line " + CurLineNum.ToString() + ": " + ex.Message;
                 MessageBox.Show(MessageInfo, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                if (CommonFun.EnternalWriteLog != null) CommonFun.EnternalWriteLog(MessageInfo); 
+                if (CommonFun.ExternalWriteLog != null) CommonFun.ExternalWriteLog(MessageInfo); 
                 return false;
             }
             // PointNames is rebuilt only after a successful read. After a failure it can differ
@@ -203,7 +203,7 @@ namespace FenreNo
                             {
                                 string MessageInfo = "Number of variable names not equal to number of variable values: " + FileName + "，Line " + CurLineNum.ToString();
                                 MessageBox.Show(MessageInfo, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                if (CommonFun.EnternalWriteLog != null) CommonFun.EnternalWriteLog(MessageInfo);
+                                if (CommonFun.ExternalWriteLog != null) CommonFun.ExternalWriteLog(MessageInfo);
                                 return false;
                             }
                             TeleRobotPosOrientClass CamPosOrient = new TeleRobotPosOrientClass();
@@ -279,7 +279,7 @@ namespace FenreNo
             {
                 string MessageInfo = "Error encounted when reading point data file " + FileName + ", Line " + CurLineNum.ToString() + ": " + ex.Message;
                 MessageBox.Show(MessageInfo, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                if (CommonFun.EnternalWriteLog != null) CommonFun.EnternalWriteLog(MessageInfo); 
+                if (CommonFun.ExternalWriteLog != null) CommonFun.ExternalWriteLog(MessageInfo); 
                 return false;
             }
             // Rebuilds the names over every point, including any appended to earlier contents.
@@ -345,7 +345,7 @@ namespace FenreNo
             {
                 string MessageInfo = "Error encounted when saving file " + FileName + ": " + ex.Message;
                 MessageBox.Show(MessageInfo, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                if (CommonFun.EnternalWriteLog != null) CommonFun.EnternalWriteLog(MessageInfo); 
+                if (CommonFun.ExternalWriteLog != null) CommonFun.ExternalWriteLog(MessageInfo); 
                 return false;
             }
             return true;
@@ -410,7 +410,7 @@ namespace FenreNo
             {
                 string MessageInfo = "Error encounted when saving file " + FileName + ": " + ex.Message;
                 MessageBox.Show(MessageInfo, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                if (CommonFun.EnternalWriteLog != null) CommonFun.EnternalWriteLog(MessageInfo); 
+                if (CommonFun.ExternalWriteLog != null) CommonFun.ExternalWriteLog(MessageInfo); 
                 return false;
             }
             return true;
@@ -450,7 +450,7 @@ namespace FenreNo
             {
                 string MessageInfo = "Error encounted when saving file " + FileName + ": " + ex.Message;
                 MessageBox.Show(MessageInfo, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                if (CommonFun.EnternalWriteLog != null) CommonFun.EnternalWriteLog(MessageInfo); 
+                if (CommonFun.ExternalWriteLog != null) CommonFun.ExternalWriteLog(MessageInfo); 
                 return false;
             }
             return true;

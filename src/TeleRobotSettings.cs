@@ -772,9 +772,9 @@ namespace FenreNo
                 // stopped early; the line number given is the one that failed.
                 string strInfo = "Error encounted when reading settings from " + FileName + ", Line " + CurrentLine.ToString() + ": " + e.Message;
                 System.Windows.Forms.MessageBox.Show(strInfo, "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
-                if (CommonFun.EnternalWriteLog != null)
+                if (CommonFun.ExternalWriteLog != null)
                 {
-                    CommonFun.EnternalWriteLog(strInfo);
+                    CommonFun.ExternalWriteLog(strInfo);
                 }
             }
         }

@@ -276,7 +276,7 @@ namespace FenreNo
                 return false;
 
             bool I = MovingPath.IfInterp;
-            TeleRobotPosOrientClassList OrigianlPath = MovingPath.AutoPath.RawPathPoints;
+            TeleRobotPosOrientClassList OriginalPath = MovingPath.AutoPath.RawPathPoints;
 
             MovingPath.AutoPath.RawPathPoints = new TeleRobotPosOrientClassList();
             // Copies are stored, as in GenMoveForOther, so the path keeps its ends when the
@@ -288,7 +288,7 @@ namespace FenreNo
             MovingPath.IfInterp = true;
             MovingPath.GeneratePathNodesFromPathPointsForArm(arm);
             MovingPath.IfInterp = I;
-            MovingPath.AutoPath.RawPathPoints = OrigianlPath;
+            MovingPath.AutoPath.RawPathPoints = OriginalPath;
 
             return true;
         }
@@ -299,7 +299,7 @@ namespace FenreNo
                 return false;
 
             bool I = MovingPath.IfInterp;
-            TeleRobotPosOrientClassList OrigianlPath = MovingPath.AutoPath.RawPathPoints;
+            TeleRobotPosOrientClassList OriginalPath = MovingPath.AutoPath.RawPathPoints;
 
             MovingPath.AutoPath.RawPathPoints = new TeleRobotPosOrientClassList();
             MovingPath.AutoPath.RawPathPoints.Points.Add(new TeleRobotPosOrientClass(StartPos));
@@ -308,7 +308,7 @@ namespace FenreNo
             MovingPath.IfInterp = true;
             MovingPath.GeneratePathNodesFromPathPointsForOther();
             MovingPath.IfInterp = I;
-            MovingPath.AutoPath.RawPathPoints = OrigianlPath;
+            MovingPath.AutoPath.RawPathPoints = OriginalPath;
 
             return true;
         }
