@@ -45,9 +45,7 @@ namespace FenreNo
             TmpResult[2, 1] = Left[2, 0] * Right[0, 1] + Left[2, 1] * Right[1, 1] + Left[2, 2] * Right[2, 1];
             TmpResult[2, 2] = Left[2, 0] * Right[0, 2] + Left[2, 1] * Right[1, 2] + Left[2, 2] * Right[2, 2];
 
-            double[,] Result;
-            Result = TmpResult;
-            return Result;
+            return TmpResult;
         }
 
         /// <summary>
