@@ -58,8 +58,9 @@ namespace FenreNo
             // later.
             CurrentTarget.PreviousPos = new TeleRobotPosOrientClass(CurrentTarget.TargetData.Data);
 
-            // A timer-driven repeat records the start pose only when the target is under emergency
-            // stop or no recent moves exist yet; a direct click always records it.
+            // A direct click records the start pose for the smart move unless the target is under
+            // emergency stop; a timer-driven repeat does not. Either records it while no recent moves
+            // exist yet.
             if ((!IfTimerMovement && !CurrentTarget.IfEmergencyStop) || SmartMove.RecentMoves.Count == 0)
             {
                 AddCurrentPos(); //Add Current Pos/Orient to Recorder
