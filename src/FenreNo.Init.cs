@@ -235,7 +235,8 @@ namespace FenreNo
             this.comboBox_Obj2.DataSource = Objects.NameIDs.Keys.ToList<string>();
             this.comboBox_Obj3.DataSource = Objects.NameIDs.Keys.ToList<string>();
 
-            if (Objects.ObjectList.Count > 10)
+            // The combos list the object names, so the preset choices need at least 13 of them.
+            if (Objects.NameIDs.Count > 12)
             {
                 comboBox_Obj1.SelectedIndex = 11;
                 comboBox_Obj2.SelectedIndex = 12;

@@ -225,6 +225,8 @@ namespace FenreNo.Tests
             string Dir = Path.Combine(Host.WorkDir, "exit");
             Directory.CreateDirectory(Dir);
             foreach (string File in Directory.GetFiles(Host.WorkDir, "*.txt")) System.IO.File.Copy(File, Path.Combine(Dir, Path.GetFileName(File)));
+            // This scene has twelve objects, fewer than the monitor panel's preset choices need.
+            System.IO.File.WriteAllLines(Path.Combine(Dir, "Objects.txt"), System.IO.File.ReadAllLines(Path.Combine(Dir, "Objects.txt")).Take(13));
             string Program = Path.GetDirectoryName(typeof(global::FenreNo.FenreNo).Assembly.Location);
             foreach (string File in Directory.GetFiles(Program, "*.dll").Concat(Directory.GetFiles(Program, "FenreNo.exe*"))) System.IO.File.Copy(File, Path.Combine(Dir, Path.GetFileName(File)), true);
             using (UdpClient Server = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
