@@ -12,103 +12,112 @@ namespace FenreNo
 		#region Motoman Arm Control
 		private void button_SavePos_Click(object sender, System.EventArgs e)
 		{
-			switch(CurrentTarget.TargetObjectType)
+			// A box still empty, before the simulator has sent that state, holds no number: the
+			// list is then not saved.
+			try
 			{
-				case object_type.ARM:
-					TeleRobotArmClass TempArm;
-					TempArm=Arms.ArmList[CurrentTarget.TargetObjectIndex];
-					// In angle mode the pitch and yaw boxes move one slot later, to V8 and V9,
-					// because V7 is taken by the seventh angle.
-					if(radioButton_Angle.Checked)
-					{
-						TempArm.Arm.TH_Pitch=(float)Convert.ToDouble(textBox_V8.Text);
-						TempArm.Arm.TH_Yaw=(float)Convert.ToDouble(textBox_V9.Text);
-					}
-					else
-					{
-						TempArm.Arm.TH_Pitch=(float)Convert.ToDouble(textBox_V7.Text);
-						TempArm.Arm.TH_Yaw=(float)Convert.ToDouble(textBox_V8.Text);
-					}
-					if(TempArm.Arm.ArmID==1)
-					{
-						TempArm.Arm.Angle_1=(float)Convert.ToDouble(textBox_BigArm_J1.Text);
-						TempArm.Arm.Angle_2=(float)Convert.ToDouble(textBox_BigArm_J2.Text);
-						TempArm.Arm.Angle_3=(float)Convert.ToDouble(textBox_BigArm_J3.Text);
-						TempArm.Arm.Angle_4=(float)Convert.ToDouble(textBox_BigArm_J4.Text);
-						TempArm.Arm.Angle_5=(float)Convert.ToDouble(textBox_BigArm_J5.Text);
-						TempArm.Arm.Angle_6=(float)Convert.ToDouble(textBox_BigArm_J6.Text);
-						TempArm.Arm.Angle_7=(float)Convert.ToDouble(textBox_BigArm_J7.Text);
+				switch(CurrentTarget.TargetObjectType)
+				{
+					case object_type.ARM:
+						TeleRobotArmClass TempArm;
+						TempArm=Arms.ArmList[CurrentTarget.TargetObjectIndex];
+						// In angle mode the pitch and yaw boxes move one slot later, to V8 and V9,
+						// because V7 is taken by the seventh angle.
+						if(radioButton_Angle.Checked)
+						{
+							TempArm.Arm.TH_Pitch=(float)Convert.ToDouble(textBox_V8.Text);
+							TempArm.Arm.TH_Yaw=(float)Convert.ToDouble(textBox_V9.Text);
+						}
+						else
+						{
+							TempArm.Arm.TH_Pitch=(float)Convert.ToDouble(textBox_V7.Text);
+							TempArm.Arm.TH_Yaw=(float)Convert.ToDouble(textBox_V8.Text);
+						}
+						if(TempArm.Arm.ArmID==1)
+						{
+							TempArm.Arm.Angle_1=(float)Convert.ToDouble(textBox_BigArm_J1.Text);
+							TempArm.Arm.Angle_2=(float)Convert.ToDouble(textBox_BigArm_J2.Text);
+							TempArm.Arm.Angle_3=(float)Convert.ToDouble(textBox_BigArm_J3.Text);
+							TempArm.Arm.Angle_4=(float)Convert.ToDouble(textBox_BigArm_J4.Text);
+							TempArm.Arm.Angle_5=(float)Convert.ToDouble(textBox_BigArm_J5.Text);
+							TempArm.Arm.Angle_6=(float)Convert.ToDouble(textBox_BigArm_J6.Text);
+							TempArm.Arm.Angle_7=(float)Convert.ToDouble(textBox_BigArm_J7.Text);
 
-						TempArm.EndEffector.Pos_X=(float)Convert.ToDouble(textBox_BigArm_X.Text);
-						TempArm.EndEffector.Pos_Y=(float)Convert.ToDouble(textBox_BigArm_Y.Text);
-						TempArm.EndEffector.Pos_Z=(float)Convert.ToDouble(textBox_BigArm_Z.Text);
-						TempArm.EndEffector.Orient_Rz=(float)Convert.ToDouble(textBox_BigArm_Rz.Text);
-						TempArm.EndEffector.Orient_Ry=(float)Convert.ToDouble(textBox_BigArm_Ry.Text);
-						TempArm.EndEffector.Orient_Rx=(float)Convert.ToDouble(textBox_BigArm_Rx.Text);
-					}
-					else
-					{							
-						TempArm.Arm.Angle_1=(float)Convert.ToDouble(textBox_SmallArm_J1.Text);
-						TempArm.Arm.Angle_2=(float)Convert.ToDouble(textBox_SmallArm_J2.Text);
-						TempArm.Arm.Angle_3=(float)Convert.ToDouble(textBox_SmallArm_J3.Text);
-						TempArm.Arm.Angle_4=(float)Convert.ToDouble(textBox_SmallArm_J4.Text);
-						TempArm.Arm.Angle_5=(float)Convert.ToDouble(textBox_SmallArm_J5.Text);
-						TempArm.Arm.Angle_6=(float)Convert.ToDouble(textBox_SmallArm_J6.Text);
-						TempArm.Arm.Angle_7=(float)Convert.ToDouble(textBox_SmallArm_J7.Text);
+							TempArm.EndEffector.Pos_X=(float)Convert.ToDouble(textBox_BigArm_X.Text);
+							TempArm.EndEffector.Pos_Y=(float)Convert.ToDouble(textBox_BigArm_Y.Text);
+							TempArm.EndEffector.Pos_Z=(float)Convert.ToDouble(textBox_BigArm_Z.Text);
+							TempArm.EndEffector.Orient_Rz=(float)Convert.ToDouble(textBox_BigArm_Rz.Text);
+							TempArm.EndEffector.Orient_Ry=(float)Convert.ToDouble(textBox_BigArm_Ry.Text);
+							TempArm.EndEffector.Orient_Rx=(float)Convert.ToDouble(textBox_BigArm_Rx.Text);
+						}
+						else
+						{							
+							TempArm.Arm.Angle_1=(float)Convert.ToDouble(textBox_SmallArm_J1.Text);
+							TempArm.Arm.Angle_2=(float)Convert.ToDouble(textBox_SmallArm_J2.Text);
+							TempArm.Arm.Angle_3=(float)Convert.ToDouble(textBox_SmallArm_J3.Text);
+							TempArm.Arm.Angle_4=(float)Convert.ToDouble(textBox_SmallArm_J4.Text);
+							TempArm.Arm.Angle_5=(float)Convert.ToDouble(textBox_SmallArm_J5.Text);
+							TempArm.Arm.Angle_6=(float)Convert.ToDouble(textBox_SmallArm_J6.Text);
+							TempArm.Arm.Angle_7=(float)Convert.ToDouble(textBox_SmallArm_J7.Text);
 
-						TempArm.EndEffector.Pos_X=(float)Convert.ToDouble(textBox_SmallArm_X.Text);
-						TempArm.EndEffector.Pos_Y=(float)Convert.ToDouble(textBox_SmallArm_Y.Text);
-						TempArm.EndEffector.Pos_Z=(float)Convert.ToDouble(textBox_SmallArm_Z.Text);
-						TempArm.EndEffector.Orient_Rz=(float)Convert.ToDouble(textBox_SmallArm_Rz.Text);
-						TempArm.EndEffector.Orient_Ry=(float)Convert.ToDouble(textBox_SmallArm_Ry.Text);
-						TempArm.EndEffector.Orient_Rx=(float)Convert.ToDouble(textBox_SmallArm_Rx.Text);
-					}
+							TempArm.EndEffector.Pos_X=(float)Convert.ToDouble(textBox_SmallArm_X.Text);
+							TempArm.EndEffector.Pos_Y=(float)Convert.ToDouble(textBox_SmallArm_Y.Text);
+							TempArm.EndEffector.Pos_Z=(float)Convert.ToDouble(textBox_SmallArm_Z.Text);
+							TempArm.EndEffector.Orient_Rz=(float)Convert.ToDouble(textBox_SmallArm_Rz.Text);
+							TempArm.EndEffector.Orient_Ry=(float)Convert.ToDouble(textBox_SmallArm_Ry.Text);
+							TempArm.EndEffector.Orient_Rx=(float)Convert.ToDouble(textBox_SmallArm_Rx.Text);
+						}
 
-					// The operator pose is always read from the Obj1 boxes, whichever arm is
-					// selected.
-					TempArm.Operator.Pos_X=(float)Convert.ToDouble(textBox_Obj1_X.Text);
-					TempArm.Operator.Pos_Y=(float)Convert.ToDouble(textBox_Obj1_Y.Text);
-					TempArm.Operator.Pos_Z=(float)Convert.ToDouble(textBox_Obj1_Z.Text);
-					TempArm.Operator.Orient_Rz=(float)Convert.ToDouble(textBox_Obj1_Rz.Text);
-					TempArm.Operator.Orient_Ry=(float)Convert.ToDouble(textBox_Obj1_Ry.Text);
-					TempArm.Operator.Orient_Rx=(float)Convert.ToDouble(textBox_Obj1_Rx.Text);
+						// The operator pose is always read from the Obj1 boxes, whichever arm is
+						// selected.
+						TempArm.Operator.Pos_X=(float)Convert.ToDouble(textBox_Obj1_X.Text);
+						TempArm.Operator.Pos_Y=(float)Convert.ToDouble(textBox_Obj1_Y.Text);
+						TempArm.Operator.Pos_Z=(float)Convert.ToDouble(textBox_Obj1_Z.Text);
+						TempArm.Operator.Orient_Rz=(float)Convert.ToDouble(textBox_Obj1_Rz.Text);
+						TempArm.Operator.Orient_Ry=(float)Convert.ToDouble(textBox_Obj1_Ry.Text);
+						TempArm.Operator.Orient_Rx=(float)Convert.ToDouble(textBox_Obj1_Rx.Text);
 
-					Arms.SaveArmList();
-					break;
-				case object_type.CAMERA:
-					TeleRobotCameraClass TempCamera;
-					TempCamera=Cameras.CameraList[CurrentTarget.TargetObjectIndex];
-					TempCamera.Camera.PosOrient6.Pos_X=(float)Convert.ToDouble(textBox_V1.Text);
-					TempCamera.Camera.PosOrient6.Pos_Y=(float)Convert.ToDouble(textBox_V2.Text);
-					TempCamera.Camera.PosOrient6.Pos_Z=(float)Convert.ToDouble(textBox_V3.Text);
-					TempCamera.Camera.PosOrient6.Orient_Rz=(float)Convert.ToDouble(textBox_V4.Text);
-					TempCamera.Camera.PosOrient6.Orient_Ry=(float)Convert.ToDouble(textBox_V5.Text);
-					TempCamera.Camera.PosOrient6.Orient_Rx=(float)Convert.ToDouble(textBox_V6.Text);
-					TempCamera.Camera.FieldOfView=(float)Convert.ToDouble(textBox_V7.Text);
-					Cameras.SaveCameraList();
-					break;
-				case object_type.OTHER:
-					TeleRobotObjectClass TempObject;
-					TempObject=Objects.ObjectList[CurrentTarget.TargetObjectIndex];
-					TempObject.Object.PosOrient6.Pos_X=(float)Convert.ToDouble(textBox_V1.Text);
-					TempObject.Object.PosOrient6.Pos_Y=(float)Convert.ToDouble(textBox_V2.Text);
-					TempObject.Object.PosOrient6.Pos_Z=(float)Convert.ToDouble(textBox_V3.Text);
-					TempObject.Object.PosOrient6.Orient_Rz=(float)Convert.ToDouble(textBox_V4.Text);
-					TempObject.Object.PosOrient6.Orient_Ry=(float)Convert.ToDouble(textBox_V5.Text);
-					TempObject.Object.PosOrient6.Orient_Rx=(float)Convert.ToDouble(textBox_V6.Text);
-					Objects.SaveObjectList();
-					break;
-				case object_type.HTY:
-					TeleRobotHTYClass TempHTY;
-					TempHTY=HTYs.HTYList[CurrentTarget.TargetObjectIndex];
-					TempHTY.HTY.PosOrient6.Pos_X=(float)Convert.ToDouble(textBox_V1.Text);
-					TempHTY.HTY.PosOrient6.Pos_Y=(float)Convert.ToDouble(textBox_V2.Text);
-					TempHTY.HTY.PosOrient6.Pos_Z=(float)Convert.ToDouble(textBox_V3.Text);
-					TempHTY.HTY.PosOrient6.Orient_Rz=(float)Convert.ToDouble(textBox_V4.Text);
-					TempHTY.HTY.PosOrient6.Orient_Ry=(float)Convert.ToDouble(textBox_V5.Text);
-					TempHTY.HTY.PosOrient6.Orient_Rx=(float)Convert.ToDouble(textBox_V6.Text);
-					HTYs.SaveHTYList();
-					break;
+						Arms.SaveArmList();
+						break;
+					case object_type.CAMERA:
+						TeleRobotCameraClass TempCamera;
+						TempCamera=Cameras.CameraList[CurrentTarget.TargetObjectIndex];
+						TempCamera.Camera.PosOrient6.Pos_X=(float)Convert.ToDouble(textBox_V1.Text);
+						TempCamera.Camera.PosOrient6.Pos_Y=(float)Convert.ToDouble(textBox_V2.Text);
+						TempCamera.Camera.PosOrient6.Pos_Z=(float)Convert.ToDouble(textBox_V3.Text);
+						TempCamera.Camera.PosOrient6.Orient_Rz=(float)Convert.ToDouble(textBox_V4.Text);
+						TempCamera.Camera.PosOrient6.Orient_Ry=(float)Convert.ToDouble(textBox_V5.Text);
+						TempCamera.Camera.PosOrient6.Orient_Rx=(float)Convert.ToDouble(textBox_V6.Text);
+						TempCamera.Camera.FieldOfView=(float)Convert.ToDouble(textBox_V7.Text);
+						Cameras.SaveCameraList();
+						break;
+					case object_type.OTHER:
+						TeleRobotObjectClass TempObject;
+						TempObject=Objects.ObjectList[CurrentTarget.TargetObjectIndex];
+						TempObject.Object.PosOrient6.Pos_X=(float)Convert.ToDouble(textBox_V1.Text);
+						TempObject.Object.PosOrient6.Pos_Y=(float)Convert.ToDouble(textBox_V2.Text);
+						TempObject.Object.PosOrient6.Pos_Z=(float)Convert.ToDouble(textBox_V3.Text);
+						TempObject.Object.PosOrient6.Orient_Rz=(float)Convert.ToDouble(textBox_V4.Text);
+						TempObject.Object.PosOrient6.Orient_Ry=(float)Convert.ToDouble(textBox_V5.Text);
+						TempObject.Object.PosOrient6.Orient_Rx=(float)Convert.ToDouble(textBox_V6.Text);
+						Objects.SaveObjectList();
+						break;
+					case object_type.HTY:
+						TeleRobotHTYClass TempHTY;
+						TempHTY=HTYs.HTYList[CurrentTarget.TargetObjectIndex];
+						TempHTY.HTY.PosOrient6.Pos_X=(float)Convert.ToDouble(textBox_V1.Text);
+						TempHTY.HTY.PosOrient6.Pos_Y=(float)Convert.ToDouble(textBox_V2.Text);
+						TempHTY.HTY.PosOrient6.Pos_Z=(float)Convert.ToDouble(textBox_V3.Text);
+						TempHTY.HTY.PosOrient6.Orient_Rz=(float)Convert.ToDouble(textBox_V4.Text);
+						TempHTY.HTY.PosOrient6.Orient_Ry=(float)Convert.ToDouble(textBox_V5.Text);
+						TempHTY.HTY.PosOrient6.Orient_Rx=(float)Convert.ToDouble(textBox_V6.Text);
+						HTYs.SaveHTYList();
+						break;
+				}
+			}
+			catch(FormatException)
+			{
+				DisplayMsg("当前位姿尚不完整，未保存。");
 			}
 			this.ProcessInteraction(sender,e,"Clicked");
 		}

@@ -173,6 +173,9 @@ namespace FenreNo.Tests
         public void SavingTheCurrentPoseRewritesTheListThatIsReadBack()
         {
             Host.ChooseTarget("radioButton_Other", "天线");
+            // Before the simulator has sent a state the pose boxes are empty, and nothing is saved.
+            Host.Do(() => Host.Get<TextBox>("textBox_V1").Text = "");
+            Assert.Contains("未保存", Host.Answer(() => Host.Get<Button>("button_SavePos").PerformClick(), "OK"));
             Host.SendToClient(FormHost.Record(0x65, 8, 2100, -3100, 2600, 1, 2, 3));
             FormHost.WaitFor(() => Host.Text("textBox_V1") == "2100");
             Assert.Contains("Objects.txt", Host.Answer(() => Host.Get<Button>("button_SavePos").PerformClick(), "Yes"));
