@@ -181,6 +181,9 @@ namespace FenreNo
                         if (line[0] == '&') continue;
                         if (line.Contains("//")) line = line.Substring(0, line.IndexOf("//"));
                         if (line.Contains("&")) line = line.Substring(0, line.IndexOf("&"));
+                        // The blanks before a cut comment are dropped, so they do not become a
+                        // trailing empty field.
+                        line = line.Trim();
                         line = line.Replace(' ', '\t');
                         while (line.IndexOf("\t\t") >= 0) line = line.Replace("\t\t", "\t");
                         line = line.Replace(",\t", ",");

@@ -48,7 +48,7 @@ namespace FenreNo.Tests
         {
             Host.ChooseTarget("radioButton_Other", "货架");
             TeleRobotTarget Target = Host.Get<TeleRobotTarget>("CurrentTarget");
-            string FileName = Write("Candidates.txt", "ID,X,Y,Z,Rz,Ry,Rx", "C1,1000,0,0,0,0,0", "C2,2000,0,1000,0,0,0", "C3,2000,1000,0,0,0,0", "C4,3000,0,0,0,0,0");
+            string FileName = Write("Candidates.txt", "ID,X,Y,Z,Rz,Ry,Rx", "C1,1000,0,0,0,0,0", "C2,2000,0,1000,0,0,0", "C3,2000,1000,0,0,0,0", "C4,3000,0,0,0,0,0 // a trailing comment");
             Host.ServerSends("PerformAction#ActionCommand:LoadCandidatePoints;Type:其他物体;Name:货架;FileName:" + FileName);
             FormHost.WaitFor(() => Rows("listBox_CandidatePoints").LastOrDefault() == "3000,0,0,0,0,0");
 
