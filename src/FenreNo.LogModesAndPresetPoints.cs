@@ -211,6 +211,10 @@ namespace FenreNo
 				button_SelectCandidatePointsFile.Enabled = true;
 				button_SelectPathPointsFile.Enabled = true;
 				
+				// The edit buttons' state is saved before they are forced on, so control mode
+				// restores what they were.
+				IfEditCandidatePointsBak = button_SetCurrentCandidatePoint.Enabled;
+				IfEditPathPointsBak = button_SetCurrentPathPoint.Enabled;
 				button_SetCurrentCandidatePoint.Enabled	  = true;
 				button_UpdateSelectedCandidatePoint.Enabled = true;
 				button_DeleteSelectedCandidatePoint.Enabled = true;
@@ -244,8 +248,6 @@ namespace FenreNo
 				IfVoiceCtrlBak = checkBox_VoiceCtrl.Checked;
 				IfAnimationEnabled = radioButton_Animation.Enabled;
 				IfDirectGoEnabled = radioButton_DirectGo.Enabled;
-				IfEditCandidatePointsBak = button_SetCurrentCandidatePoint.Enabled;
-				IfEditPathPointsBak = button_SetCurrentPathPoint.Enabled;
 				IfAutoSelectMidPointsBak = button_AutoSelectMidPoints.Visible;
 
 				MovingSpeedBak = CurrentTarget.MovingPath.MovingSpeed;

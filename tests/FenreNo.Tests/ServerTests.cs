@@ -199,6 +199,20 @@ namespace FenreNo.Tests
             Assert.True(Host.Do(() => Host.Get<RadioButton>("radioButton_DirectGo").Checked && !Host.Get<RadioButton>("radioButton_Animation").Enabled));
             Assert.Equal(Speed * 10, Host.Get<TeleRobotTarget>("CurrentTarget").MovingPath.MovingSpeed, 3);
 
+            // Debug mode turns the point editing on; back in control mode it is off again if the
+            // experimenter had turned it off.
+            Func<bool> Editable = () => Host.Do(() => Host.Get<Button>("button_SortCandidatePoints").Enabled);
+            Host.Do(() => Host.Get<RadioButton>("radioButton_ControlMode").Checked = true);
+            Host.ServerSends("PerformAction#ActionCommand:SetFunction;UseCandidatePoints:Yes;EditCandidatePoints:No");
+            FormHost.WaitFor(() => !Editable());
+            Host.Do(() => Host.Get<RadioButton>("radioButton_DebugMode").Checked = true);
+            Assert.True(Editable());
+            Host.Do(() => Host.Get<RadioButton>("radioButton_ControlMode").Checked = true);
+            Assert.False(Editable());
+            Host.ServerSends("PerformAction#ActionCommand:SetFunction;UseCandidatePoints:Yes;EditCandidatePoints:Yes");
+            FormHost.WaitFor(Editable);
+            Host.Do(() => Host.Get<RadioButton>("radioButton_DebugMode").Checked = true);
+
             Host.Click("button_SetParticipant");
             Assert.False(Host.Do(() => Host.Get<Panel>("panel_Misc").Visible));
             Host.Raise("label_ObjectType", "OnDoubleClick", EventArgs.Empty);
