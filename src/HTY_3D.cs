@@ -891,7 +891,7 @@ namespace FenreNo
         {
             // k is the signed distance of p along the axis from the base center.
             double k = BaseCircle.Orient.l * (p.x - BaseCircle.Center.x) + BaseCircle.Orient.m * (p.y - BaseCircle.Center.y) + BaseCircle.Orient.n * (p.z - BaseCircle.Center.z);
-            if (k > Height)
+            if (k < 0 || k > Height)
                 return false;
             // This is the point on the axis at height k. The distance from there to p is the
             // radial distance tested against the radius.
@@ -1136,8 +1136,11 @@ namespace FenreNo
             // closest in angle.
             Plane3D plane = new Plane3D(new Line3D(CentralCircle.Center, CentralCircle.Orient), p);
             Point3D IntersectPoint = CentralCircle.CalIntersectionWithPlane(plane);
-            // The tube distance is taken to the nearer of the two plane crossings.
-            if (IntersectPoint.CalDistance(p) > SphereRadius)
+            // The plane crosses the circle at two opposite points, both at the radius from the
+            // center, so the one returned may be the far one; the other is its mirror through the
+            // center. The tube distance is taken to the nearer of the two.
+            Point3D OppositePoint = new Point3D(2 * CentralCircle.Center.x - IntersectPoint.x, 2 * CentralCircle.Center.y - IntersectPoint.y, 2 * CentralCircle.Center.z - IntersectPoint.z);
+            if (IntersectPoint.CalDistance(p) > SphereRadius && OppositePoint.CalDistance(p) > SphereRadius)
                 return false;
             else return true;
         }
