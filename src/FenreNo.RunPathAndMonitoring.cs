@@ -179,7 +179,8 @@ namespace FenreNo
                 // the next node.
                 Target.PreviousPos = new TeleRobotPosOrientClass(Target.TargetData.Data);
                 // The optional (adjusted posture) nodes are indexed with the same i1. The posture
-                // button only switches to them when that list is at least as long as PathNodes.
+                // button only switches to them when that list is at least as long as
+                // RunningPathNodes.
                 if (!Target.MovingPath.IfOptional)
                     CommonFun.CopyPosOrient(Target.TargetData.Data, Target.MovingPath.RunningPathNodes.Points[i1]);
                 else
@@ -700,8 +701,8 @@ namespace FenreNo
         }
         /// <summary>
         /// Switches running HTY targets to the optional posture nodes. The switch happens only when
-        /// that list has at least as many nodes as PathNodes, so RunPath's shared index stays in
-        /// range.
+        /// that list has at least as many nodes as RunningPathNodes, so RunPath's shared index stays
+        /// in range.
         /// </summary>
         private void button_AdjustPos_Click(object sender, EventArgs e)
         {
@@ -713,8 +714,8 @@ namespace FenreNo
                 {
                     Str = TargetList.Targets[i].TargetData.Data.GetPosOrientStr6();
                     ProcessInteraction(sender, e, "Clicked at " + Str);
-                    // This compares against PathNodes, the pending list, not against
-                    // RunningPathNodes, which RunPath actually indexes.
+                    // This compares against RunningPathNodes, which RunPath indexes, not against
+                    // PathNodes, the pending list.
                     if (TargetList.Targets[i].MovingPath.OptionalPathNodes.Points.Count >= TargetList.Targets[i].MovingPath.RunningPathNodes.Points.Count)
                     {
                         TargetList.Targets[i].MovingPath.IfOptional = true;
